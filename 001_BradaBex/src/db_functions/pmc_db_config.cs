@@ -8,7 +8,6 @@ using System.Globalization;
 
 using ZedGraph;
 
-using inverter_driver;
 using BradaBex;
 using BradaBex.structures;
 

@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.Windows.Forms;
 using BradaBex.structures;
-using BradaBex.Properties;
 using System.ComponentModel;
 
 

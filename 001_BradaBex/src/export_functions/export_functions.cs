@@ -19,7 +19,6 @@ using System.Data.SQLite;
 using BradaBex.gui_functions;
 using BradaBex.structures;
 using BradaBex.db_functions;
-using BradaBex.thread_functions;
 
 namespace BradaBex.export_functions
 {
@@ -453,6 +452,11 @@ namespace BradaBex.export_functions
         /// separated by m_esSettings.Seperator. It returns false on cancel, and any failure after
         /// the file opens becomes ArgumentException.
         /// </summary>
+        private Boolean ExcelExport(String i_szFileName, BackgroundWorker i_bwWorker, DoWorkEventArgs i_dwevArgv)
+        {
+            throw new NotImplementedException(); // TEMPORARY placeholder
+        }
+
         private Boolean TXTExport(String i_szFileName, BackgroundWorker i_bwWorker, DoWorkEventArgs i_dwevArgv)
         {
 

@@ -675,7 +675,7 @@ namespace BradaBex.graph_functions
             gpPane.GraphObjList.Add(m_toCurrentDescriptionText);
 
             TextObj text = new TextObj(m_dbHandler.LocalizationDB.translate("Str_CopyRight", "Copyright"), 0.01f, 0.995f);
-            text.Location.CoordinateFrame = CoordType.AxisFraction;
+            text.Location.CoordinateFrame = CoordType.ChartFraction;
             text.FontSpec.FontColor = Color.Black;
             text.FontSpec.IsBold = true;
             text.FontSpec.Size = 9f;
@@ -696,6 +696,20 @@ namespace BradaBex.graph_functions
 
             // update the ranges to compensate for the axis value labels with no changes in the size
             i_zgcControl.AxisChange();
+        }
+
+        /// <summary>
+        /// Text of the current graph's point under the mouse: the outline bars and the normalised
+        /// plant bar carry the shown value as their tag, the fill bars carry none.
+        /// </summary>
+        private string CurrentGraphPointValueHandler(ZedGraphControl i_zgcSender, GraphPane i_gpPane, CurveItem i_ciCurve, int i_nPoint)
+        {
+            string szValue = i_ciCurve[i_nPoint].Tag as string;
+            if (szValue == null)
+            {
+                return "";
+            }
+            return szValue + (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.ABSOLUTE_VALUE ? " W" : " %");
         }
 
 
@@ -1313,7 +1327,7 @@ namespace BradaBex.graph_functions
             // Add the "Graph description" text
             m_toReportingDescriptionText = new TextObj("", 0.5f, -0.02f);
 
-            m_toReportingDescriptionText.Location.CoordinateFrame = CoordType.AxisFractionAllAxisInverted;
+            m_toReportingDescriptionText.Location.CoordinateFrame = CoordType.ChartFraction;
             m_toReportingDescriptionText.FontSpec.FontColor = Color.Black;
             m_toReportingDescriptionText.FontSpec.IsBold = true;
             m_toReportingDescriptionText.FontSpec.Size = 15.0f;
@@ -1329,7 +1343,7 @@ namespace BradaBex.graph_functions
             gpPane.Margin.Bottom = 25;
 
             TextObj text = new TextObj(m_dbHandler.LocalizationDB.translate("Str_CopyRight", "Copyright"), 0.01f, 0.995f);
-            text.Location.CoordinateFrame = CoordType.AxisFraction;
+            text.Location.CoordinateFrame = CoordType.ChartFraction;
             text.FontSpec.FontColor = Color.Black;
             text.FontSpec.IsBold = true;
             text.FontSpec.Size = 9f;
@@ -1344,6 +1358,16 @@ namespace BradaBex.graph_functions
 
             // update the ranges to compensate for the axis value labels with no changes in the size
             i_zgcControl.AxisChange();
+        }
+
+        /// <summary>
+        /// Text of the reporting graph's point under the mouse: curve name, time and value.
+        /// </summary>
+        private string ReportGraphPointValueHandler(ZedGraphControl i_zgcSender, GraphPane i_gpPane, CurveItem i_ciCurve, int i_nPoint)
+        {
+            PointPair ppPoint = i_ciCurve[i_nPoint];
+            string szTime = i_gpPane.XAxis.Type == AxisType.Date ? XDate.ToString(ppPoint.X, "g") : ppPoint.X.ToString();
+            return i_ciCurve.Label.Text + "\n" + szTime + ": " + ppPoint.Y.ToString("f2");
         }
 
         /// <summary>
