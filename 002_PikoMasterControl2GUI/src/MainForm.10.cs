@@ -6,7 +6,6 @@ using BradaBex;
 using BradaBex.config_functions;
 using BradaBex.driver_functions;
 using BradaBex.gui_functions;
-using BradaBex.settings_functions;
 using BradaBex.structures;
 
 namespace PikoMasterControl2_GUI
@@ -75,19 +74,19 @@ namespace PikoMasterControl2_GUI
 				{
 					switch( driverError.ErrorCode )
 					{
-						case pmc_driver_wrapper.DriverErrors.Error_NetAddress:
+						case pmc_driver_wrapper.DriverErrors.DriverError_INVERTER_NOT_FOUND:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_NoInverterFound", "MsgBox_NoInverterFound"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_NotAnInverter:
+						case pmc_driver_wrapper.DriverErrors.DriverError_NO_INVERTER:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_NotAnInverter", "MsgBox_NotAnInverter"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_Accessdenied:
+						case pmc_driver_wrapper.DriverErrors.DriverError_UNAUTHORIZED:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_UnauthorizedAccess", "MsgBox_UnauthorizedAccess"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_DuplicateSerial:
+						case pmc_driver_wrapper.DriverErrors.DriverError_INVERTER_ALREADY_EXISTS:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_InverterAlreadyExists", "MsgBox_InverterAlreadyExists"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_Timeout:
+						case pmc_driver_wrapper.DriverErrors.DriverError_TIMEOUT:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_TimeOut", "MsgBox_TimeOut"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
 						default:
@@ -148,19 +147,19 @@ namespace PikoMasterControl2_GUI
 				{
 					switch( driverError.ErrorCode )
 					{
-						case pmc_driver_wrapper.DriverErrors.Error_NetAddress:
+						case pmc_driver_wrapper.DriverErrors.DriverError_INVERTER_NOT_FOUND:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_NoInverterFound", "MsgBox_NoInverterFound"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_NotAnInverter:
+						case pmc_driver_wrapper.DriverErrors.DriverError_NO_INVERTER:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_NotAnInverter", "MsgBox_NotAnInverter"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_Accessdenied:
+						case pmc_driver_wrapper.DriverErrors.DriverError_UNAUTHORIZED:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_UnauthorizedAccess", "MsgBox_UnauthorizedAccess"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_DuplicateSerial:
+						case pmc_driver_wrapper.DriverErrors.DriverError_INVERTER_ALREADY_EXISTS:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_InverterAlreadyExists", "MsgBox_InverterAlreadyExists"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
-						case pmc_driver_wrapper.DriverErrors.Error_Timeout:
+						case pmc_driver_wrapper.DriverErrors.DriverError_TIMEOUT:
 							System.Windows.Forms.MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_TimeOut", "MsgBox_TimeOut"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
 							break;
 						default:
@@ -363,7 +362,7 @@ namespace PikoMasterControl2_GUI
 
 			// Marks the progress bar busy. The add, edit and delete handlers accept actions only
 			// in the FINISHED state, so they are blocked until the search ends.
-			m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.NO_ACTION_BUT_BUSY;
+			m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.SEARCHING_INVERTER;
 
 			this.backgroundWorkerAddInverter.RunWorkerAsync( pInfo );
 		}
@@ -372,7 +371,7 @@ namespace PikoMasterControl2_GUI
 		private void gui_btnAddInverter_Click(object sender, System.EventArgs e)
 		{
 			// Inverters can be added only when no other operation is in progress.
-			if( m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.FINISHED )
+			if( m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.OFFLINE )
 			{
 				toolTipWizard.Active = false;
 				toolTipGlobal.Active = true;
@@ -416,7 +415,7 @@ namespace PikoMasterControl2_GUI
 
 		private void listViewInverterList_DoubleClick(object sender, System.EventArgs e)
 		{
-			if( m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.FINISHED )
+			if( m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.OFFLINE )
 			{
 				// Column 1 holds the key of the inverter table, the same column the selection
 				// handler uses.
@@ -589,7 +588,7 @@ namespace PikoMasterControl2_GUI
 					m_iSelectedInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ iKey ];
 					// Deleting is allowed only for an inverter that is online or has its last
 					// measurements loaded. In any other state the button is disabled.
-					if( (m_iSelectedInverter.State == Inverter.InverterStates.INVERTER_ONLINE) || (m_iSelectedInverter.State == Inverter.InverterStates.INVERTER_LAST_MEASUREMENTS_LOADED) )
+					if( (m_iSelectedInverter.State == Inverter.InverterStates.ACTIVE) || (m_iSelectedInverter.State == Inverter.InverterStates.INACTIVE) )
 						gui_btnDeleteInverter.Enabled = true;		
 					else
 						gui_btnDeleteInverter.Enabled = false;		
@@ -602,7 +601,7 @@ namespace PikoMasterControl2_GUI
 		/// </summary>
 		private void gui_btnDeleteInverter_Click(object sender, System.EventArgs e)
 		{
-			if( m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.FINISHED )           
+			if( m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.OFFLINE )           
 			{
 				// The confirmation dialog is shown only when an inverter is selected, because the
 				// && stops at null.

@@ -10,9 +10,7 @@ using System.ComponentModel;
 using GlacialComponents.Controls;
 
 using PikoMasterControl2_GUI.Properties;
-using PikoData;
 using System.Collections.Generic;
-using DbAccess;
 
 namespace PikoMasterControl2_GUI
 {

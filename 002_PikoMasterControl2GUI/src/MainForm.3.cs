@@ -8,10 +8,7 @@ using System.Security;
 using Microsoft.Win32;
 using System.Data.SqlTypes;
 using PikoMasterControl2_GUI.Properties;
-using FMSProto;
-using LabelNotification;
 
-using PMCWrapper;
 
 namespace PikoMasterControl2_GUI
 {

@@ -42,17 +42,17 @@ namespace PikoMasterControl2_GUI
                 switch (m_pcCore.s_efExportHandler.Settings.Source)
                 {
                     // Additional export # D001
-                    case pmc_export_settings.ExportSource.ES_Summary:
+                    case pmc_export_settings.ExportSource.SUMMARY:
                         gui_rBtnExpSum.Checked = true;
                         gui_groupBoxInverterList.Enabled = false;
                         m_pcCore.s_dbfDataBaseHandler.SummaryDB.getMinMaxTimestamp(out m_dtExportBegin, out m_dtExportEnd);
                         break;
-                    case pmc_export_settings.ExportSource.ES_Details:
+                    case pmc_export_settings.ExportSource.DETAILS:
                         gui_rBtnExpDetails.Checked = true;
                         gui_groupBoxInverterList.Enabled = true;
                         m_pcCore.s_dbfDataBaseHandler.DetailsDB.getMinMaxTimestamp(out m_dtExportBegin, out m_dtExportEnd);   // D002
                         break;
-                    case pmc_export_settings.ExportSource.ES_Events:
+                    case pmc_export_settings.ExportSource.EVENTS:
                         gui_rBtnExpEvents.Checked = true;
                         gui_groupBoxInverterList.Enabled = true;
                         m_pcCore.s_dbfDataBaseHandler.EventsDB.getMinMaxTimestamp(out m_dtExportBegin, out m_dtExportEnd);   // D002
@@ -100,7 +100,7 @@ namespace PikoMasterControl2_GUI
 
             switch (m_pcCore.s_efExportHandler.Settings.Source)
             {
-                case pmc_export_settings.ExportSource.ES_Summary:
+                case pmc_export_settings.ExportSource.SUMMARY:
 
                     // A stored column whose ColRef is no longer in the hash is skipped instead of
                     // failing the fill.
@@ -135,7 +135,7 @@ namespace PikoMasterControl2_GUI
 
                 // Additional export # D001
 
-                case pmc_export_settings.ExportSource.ES_Details:
+                case pmc_export_settings.ExportSource.DETAILS:
 
                     foreach (string sColRef in m_pcCore.s_efExportHandler.Settings.SelectedColRefs)
                     {
@@ -182,7 +182,7 @@ namespace PikoMasterControl2_GUI
 
                 // Additional export # D001
 
-                case pmc_export_settings.ExportSource.ES_Events:
+                case pmc_export_settings.ExportSource.EVENTS:
 
                     // Event columns are the event types info, warn and fail. They are only offered
                     // when the events database holds at least one event.
@@ -219,7 +219,7 @@ namespace PikoMasterControl2_GUI
             listBoxExportInverterList.Items.Clear();
 
             // Additional export # D001
-            if (m_pcCore.s_efExportHandler.Settings.Source == pmc_export_settings.ExportSource.ES_Events)
+            if (m_pcCore.s_efExportHandler.Settings.Source == pmc_export_settings.ExportSource.EVENTS)
             {
                 // For events, the inverter list gets a "Complete plant" entry ahead of the real
                 // inverters.
@@ -276,8 +276,6 @@ namespace PikoMasterControl2_GUI
         {
             if (m_mcMainConfig.ProjectHash.Count == 0 || 
                 m_pcCore.s_dbfDataBaseHandler.DataBasesInitialized == false ||
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.PBS_NoDatabase ||         // M016
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.PBS_NoValidDatabase ||   // M016
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable == null ||                       // M016
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.Count == 0)
             {
@@ -307,7 +305,7 @@ namespace PikoMasterControl2_GUI
             if (gui_rBtnExpSum.Checked)
             {
                 gui_groupBoxInverterList.Enabled = false;
-                m_pcCore.s_efExportHandler.Settings.Source = pmc_export_settings.ExportSource.ES_Summary;
+                m_pcCore.s_efExportHandler.Settings.Source = pmc_export_settings.ExportSource.SUMMARY;
                 m_pcCore.s_dbfDataBaseHandler.SummaryDB.getMinMaxTimestamp(out m_dtExportBegin, out m_dtExportEnd);
                 m_pcCore.s_efExportHandler.Settings.LoadSettings(m_pcCore.s_dbfDataBaseHandler.ProjectConfig, false);
 
@@ -325,7 +323,7 @@ namespace PikoMasterControl2_GUI
             if (gui_rBtnExpDetails.Checked)
             {
                 gui_groupBoxInverterList.Enabled = true;
-                m_pcCore.s_efExportHandler.Settings.Source = pmc_export_settings.ExportSource.ES_Details;
+                m_pcCore.s_efExportHandler.Settings.Source = pmc_export_settings.ExportSource.DETAILS;
                 m_pcCore.s_dbfDataBaseHandler.DetailsDB.getMinMaxTimestamp(out m_dtExportBegin, 
                     out m_dtExportEnd);     // D002
                 m_pcCore.s_efExportHandler.Settings.LoadSettings(m_pcCore.s_dbfDataBaseHandler.ProjectConfig, false);
@@ -342,7 +340,7 @@ namespace PikoMasterControl2_GUI
             if (gui_rBtnExpEvents.Checked)
             {
                 gui_groupBoxInverterList.Enabled = true;
-                m_pcCore.s_efExportHandler.Settings.Source = pmc_export_settings.ExportSource.ES_Events;
+                m_pcCore.s_efExportHandler.Settings.Source = pmc_export_settings.ExportSource.EVENTS;
                 m_pcCore.s_dbfDataBaseHandler.EventsDB.getMinMaxTimestamp(out m_dtExportBegin, 
                     out m_dtExportEnd);     // D002
                 m_pcCore.s_efExportHandler.Settings.LoadSettings(m_pcCore.s_dbfDataBaseHandler.ProjectConfig, false);
@@ -731,7 +729,7 @@ namespace PikoMasterControl2_GUI
         /// </summary>
         private void gui_btnStartExport_Click(Object sender, System.EventArgs e)
         {
-            if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.ES_Inactive)
+            if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.NOEXPORT)
             {
                 // Settings are written back before the file dialog, so the export format checked
                 // below reflects the current choice.
@@ -741,7 +739,7 @@ namespace PikoMasterControl2_GUI
 
                 // For Excel the user must first confirm a message box. Answering No leaves
                 // strFilter empty, so no dialog opens and no export starts.
-                if (m_pcCore.s_efExportHandler.Settings.Format == pmc_export_settings.ExportFormat.EF_Excel)
+                if (m_pcCore.s_efExportHandler.Settings.Format == pmc_export_settings.ExportFormat.FORMAT_XLS)
                 {
                     if (MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.translate("MsgBox_ExcelExport", 
                         "MsgBox_ExcelExport"), m_pcCore.s_dbfDataBaseHandler.translate("MsgBox_Info", 
@@ -751,7 +749,7 @@ namespace PikoMasterControl2_GUI
                         saveFileDialogExport.DefaultExt = "xls";
                     }
                 }
-                else if (m_pcCore.s_efExportHandler.Settings.Format == pmc_export_settings.ExportFormat.EF_XML)
+                else if (m_pcCore.s_efExportHandler.Settings.Format == pmc_export_settings.ExportFormat.FORMAT_XML)
                 {
                     strFilter = m_pcCore.s_dbfDataBaseHandler.translate("Str_XMLFiles", "Str_XMLFiles");
                     saveFileDialogExport.DefaultExt = "xml";
@@ -769,7 +767,7 @@ namespace PikoMasterControl2_GUI
                     {
                         // timerExport polls the export state. The progress bar timer runs at 50 ms
                         // during the export and goes back to 2000 ms once it ends.
-                        m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PBS_Exporting;
+                        m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.EXPORTING;
                         timerProgressbar.Interval = 50;
                         timerExport.Start();
                         m_pcCore.s_efExportHandler.StartExport(saveFileDialogExport.FileName);
@@ -778,7 +776,7 @@ namespace PikoMasterControl2_GUI
                     }
                 }
             }
-            else if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.ES_Exporting)
+            else if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.EXPORTING)
             {
                 m_pcCore.s_efExportHandler.CancelExport();
             }
@@ -790,7 +788,7 @@ namespace PikoMasterControl2_GUI
         /// </summary>
         private void timerExport_Tick(Object sender, System.EventArgs e)
         {
-            if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.ES_Canceled)
+            if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.EXPORT_CANCEL)
             {
                 this.timerExport.Stop();
                 // A dialog with only OK normally returns OK. The reset runs after the user closes
@@ -801,13 +799,13 @@ namespace PikoMasterControl2_GUI
                 {
                     m_pcCore.s_efExportHandler.ResetExport();
                     m_pcCore.s_pbProgressBarState.Progress = 0;
-                    m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PBS_Ready;
+                    m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.LASTSTATE;
                     timerProgressbar.Interval = 2000;
                     gui_btnStartExport.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnStartExport", 
                         "Start export");
                 }
             }
-            else if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.ES_Failure)
+            else if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.EXPORT_ERROR)
             {
                 this.timerExport.Stop();
                 //Rev4 A5 begin
@@ -818,13 +816,13 @@ namespace PikoMasterControl2_GUI
                 {
                     m_pcCore.s_efExportHandler.ResetExport();
                     m_pcCore.s_pbProgressBarState.Progress = 0;
-                    m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PBS_Ready;
+                    m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.LASTSTATE;
                     timerProgressbar.Interval = 2000;
                     gui_btnStartExport.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnStartExport", 
                         "Start export");
                 }
             }
-            else if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.ES_Succeeded)
+            else if (m_pcCore.s_efExportHandler.State == pmc_export_functions.ExportState.EXPORT_SUCCESS)
             {
                 this.timerExport.Stop();
                 if (MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.translate("MsgBox_ExportSuccess", 
@@ -836,7 +834,7 @@ namespace PikoMasterControl2_GUI
                     m_pcCore.s_efExportHandler.Settings.SaveSettings(m_pcCore.s_dbfDataBaseHandler.ProjectConfig);
                     m_pcCore.s_efExportHandler.ResetExport();
                     m_pcCore.s_pbProgressBarState.Progress = 0;
-                    m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PBS_Ready;
+                    m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.LASTSTATE;
                     timerProgressbar.Interval = 2000;
                     gui_btnStartExport.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnStartExport", 
                         "Start export");
@@ -859,34 +857,34 @@ namespace PikoMasterControl2_GUI
                 if (frmExportSettings.gui_cBoxLineNum.Checked)
                 {
                     m_pcCore.s_efExportHandler.Settings.addExportFlag(
-                        pmc_export_settings.ExportFlags.EE_LineNumberCol);
+                        pmc_export_settings.ExportFlags.FLAG_LINENUMBER);
                 }
                 else
                 {
                     m_pcCore.s_efExportHandler.Settings.removeExportFlag(
-                        pmc_export_settings.ExportFlags.EE_LineNumberCol);
+                        pmc_export_settings.ExportFlags.FLAG_LINENUMBER);
                 }
 
                 if (frmExportSettings.gui_cBoxTimeLine.Checked)
                 {
                     m_pcCore.s_efExportHandler.Settings.addExportFlag(
-                        pmc_export_settings.ExportFlags.EE_TimeLine);
+                        pmc_export_settings.ExportFlags.FLAG_TIMELINE);
                 }
                 else
                 {
                     m_pcCore.s_efExportHandler.Settings.removeExportFlag(
-                        pmc_export_settings.ExportFlags.EE_TimeLine);
+                        pmc_export_settings.ExportFlags.FLAG_TIMELINE);
                 }
 
                 if (frmExportSettings.gui_cBoxHeaderLine.Checked)
                 {
                     m_pcCore.s_efExportHandler.Settings.addExportFlag(
-                        pmc_export_settings.ExportFlags.EE_HeaderLine);
+                        pmc_export_settings.ExportFlags.FLAG_HEADLINE);
                 }
                 else
                 {
                     m_pcCore.s_efExportHandler.Settings.removeExportFlag
-                        (pmc_export_settings.ExportFlags.EE_HeaderLine);
+                        (pmc_export_settings.ExportFlags.FLAG_HEADLINE);
                 }
 
                 m_pcCore.s_efExportHandler.Settings.ExportSeperatorSelectionIndex =

@@ -10,10 +10,7 @@ using BradaBex;
 using BradaBex.db_functions;
 using BradaBex.driver_functions;
 using BradaBex.config_functions;
-using BradaBex.plant_functions;
 using BradaBex.gui_functions;
-using BradaBex.math_functions;
-using BradaBex.communication_functions;
 
 
 namespace PikoMasterControl2_GUI
@@ -567,6 +564,43 @@ namespace PikoMasterControl2_GUI
 			}
 		}
 
+        /// <summary>
+        /// false starts the chain connect -> download -> insert -> live values; true stops the live
+        /// values, disconnects the driver and sets the controls back.
+        /// </summary>
+        private void DoConnectDisconnect(bool i_bDisconnect)
+        {
+            if (i_bDisconnect)
+            {
+                this.timerGetOnlineData.Stop();
+                // Waits for a running GetOnlineData, which holds the same lock.
+                s_sGetOnlineDataLock.WaitOne();
+                m_pcCore.s_dwInverterDriver.DisconnectOnline();
+                m_pcCore.s_dwInverterDriver.Disconnect();
+                s_sGetOnlineDataLock.Release();
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.OFFLINE;
+                gui_btnConnectNow.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnConnectNow", "Connect");
+                Connection = m_pcCore.s_dbfDataBaseHandler.ConfigDB != null &&
+                    m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable != null &&
+                    m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count > 0;
+                this.gui_groupBoxPlants.Enabled = true;
+            }
+            else if (!backgroundWorkerConnect.IsBusy)
+            {
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.CONNECTING;
+                this.gui_groupBoxPlants.Enabled = false;
+                Connection = false;
+                backgroundWorkerConnect.RunWorkerAsync();
+            }
+        }
+
+        private void gui_btnConnectNow_Click(object sender, EventArgs e)
+        {
+            // The caption says Disconnect in the connected states (timerGUIControl_Tick).
+            DoConnectDisconnect(m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE ||
+                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_REFRESH);
+        }
+
        
        
         #endregion
@@ -577,7 +611,7 @@ namespace PikoMasterControl2_GUI
                 // While a marquee with unchanged text is showing, nothing is reassigned. This
                 // keeps the per-tick refresh from touching the running animation.
                 if (ProgressBar.Style == ProgressBarStyle.Marquee
-                    && m_pcCore.s_pbProgressBarState.Style == BradaBex.gui_functions.pmc_gui_progressbar.PBStyle.pmc_marquee
+                    && m_pcCore.s_pbProgressBarState.Style == (short)BradaBex.gui_functions.pmc_gui_progressbar.styleType.MARQUEE
                  && gui_labelState.Text == m_pcCore.s_pbProgressBarState.StateDescription)
                 {
                     return;
@@ -591,13 +625,12 @@ namespace PikoMasterControl2_GUI
                 ProgressBar.Value = Convert.ToInt32(m_pcCore.s_pbProgressBarState.Progress);
                 ProgressBar.Maximum = Convert.ToInt32(m_pcCore.s_pbProgressBarState.Range);
 
-                // Both continuous styles are shown as Blocks.
-                if (m_pcCore.s_pbProgressBarState.Style == BradaBex.gui_functions.pmc_gui_progressbar.PBStyle.pmc_continuous
-                    || m_pcCore.s_pbProgressBarState.Style == BradaBex.gui_functions.pmc_gui_progressbar.PBStyle.pmc_cont_blocks)
+                // The block style is shown as Blocks.
+                if (m_pcCore.s_pbProgressBarState.Style == (short)BradaBex.gui_functions.pmc_gui_progressbar.styleType.BLOCK_PERCENT)
                 {
                     ProgressBar.Style = ProgressBarStyle.Blocks;
                 }
-                else if (m_pcCore.s_pbProgressBarState.Style == BradaBex.gui_functions.pmc_gui_progressbar.PBStyle.pmc_marquee)
+                else if (m_pcCore.s_pbProgressBarState.Style == (short)BradaBex.gui_functions.pmc_gui_progressbar.styleType.MARQUEE)
                 {
                     ProgressBar.Style = ProgressBarStyle.Marquee;
                 }
@@ -638,9 +671,9 @@ namespace PikoMasterControl2_GUI
             // pmc_progress means a connection already exists. The state is switched to
             // pmc_cont_progress for the duration of the fetch instead of reconnecting, and it is
             // switched back at the end.
-            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress)
+            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE)
             {
-                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_cont_progress;
+                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH;
                 bConnected = true;
             }
             else
@@ -661,7 +694,7 @@ namespace PikoMasterControl2_GUI
             {
                 // A failed connect is reported as a result, not as an exception, so
                 // RunWorkerCompleted handles it like any other state.
-                e.Result = BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.Connection_Failed;
+                e.Result = BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_NoConnection;
             }
             // Released before the cancellation check, so a closing form can proceed even when the
             // result is discarded.
@@ -675,9 +708,9 @@ namespace PikoMasterControl2_GUI
             }
             // Restores pmc_progress only if the state is still the one set above. Any other state
             // set meanwhile is left alone.
-            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_cont_progress)
+            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH)
             {
-                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress;
+                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE;
             }
                 
         }
@@ -696,17 +729,17 @@ namespace PikoMasterControl2_GUI
 
             // e.Result always holds an OnlineStates value when the work was not cancelled.
             m_osState = (BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates)e.Result;
-            if (m_osState == BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineDataOK || m_osState == BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineDataOK_Some_Errors)
+            if (m_osState == BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_OK || m_osState == BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_NoPower)
             {
                 //if not stoped from user
-                if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_visible_cont)
+                if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY)
                 {
                     // pmc_visible_cont is turned into pmc_progress, which the following check then
                     // uses to restart polling.
-                    m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress;
+                    m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE;
                     gui_btnConnectNow.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnDisconnect", "Disconnect");
                 }
-                if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress)
+                if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE)
                 {
                     //Restart timer if no write access is needed
                     if (m_bIsClosed == false)
@@ -731,7 +764,7 @@ namespace PikoMasterControl2_GUI
                 gui_btnConnectNow.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnConnectNow", "gui_btnConnectNow"); ;
 
                 // pmc_visible keeps Download All available while Connect is shown again.
-                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_visible;
+                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.OFFLINE;
 
             }
             //clear errors                               
@@ -796,9 +829,9 @@ namespace PikoMasterControl2_GUI
         private void timerGUIControl_Tick(object sender, System.EventArgs e)
         {
             //if state waiting, then show download all button
-            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_cont_progress
-                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress
-                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_visible)
+            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH
+                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE
+                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.OFFLINE)
             {
                 // Download All is enabled only in the connected and idle-visible states.
                 gui_btnDownloadAll.Enabled = true;
@@ -808,9 +841,9 @@ namespace PikoMasterControl2_GUI
                 gui_btnDownloadAll.Enabled = false;
             }
 
-            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_invisible
-                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_cont_invisible
-                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_error)
+            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.CONNECTING
+                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.DOWNLOAD_DATA
+                || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.INSERT_DATA)
             {
                 // In the hidden and error states, Connect is disabled directly, without changing
                 // the Connection flag.
@@ -821,8 +854,8 @@ namespace PikoMasterControl2_GUI
                 // Reassigning the flag re-enables the button after a state that had disabled it.
                 Connection = true;
             }
-            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress
-            || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_cont_progress)
+            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE
+            || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH)
             {
                 // The button toggles its caption by state. A single button is used for both
                 // connect and disconnect.
@@ -1069,7 +1102,7 @@ namespace PikoMasterControl2_GUI
         /// </summary>
         private void gui_tabPageInformation_Enter(object sender, EventArgs e)
         {
-            if (m_pcCore.s_pbProgressBarState.State != BradaBex.gui_functions.pmc_gui_progressbar.PBState.pmc_progress)
+            if (m_pcCore.s_pbProgressBarState.State != BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE)
             {
                 //clear online values
                 txtBoxCurPower.Text = "X";

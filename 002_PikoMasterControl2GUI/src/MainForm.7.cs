@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZedGraph;
 
-using pmc_core = BradaBex.core;
-using log = BradaBex.logger;
 using BradaBex.db_functions;
 using BradaBex.graph_functions;
 using BradaBex.gui_functions;
@@ -21,8 +19,8 @@ namespace PikoMasterControl2_GUI
     {
         private void UpdateInfoTab()
         {
-            if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED
-                || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED_FIRST)
+            if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE
+                || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY)
             {
                 // -1 from the driver means the inverter could not be read. It is shown as
                 // "offline" rather than as a value.
@@ -128,7 +126,7 @@ namespace PikoMasterControl2_GUI
             }
             // On entry, the graph is only drawn in the ONLINE_STARTED state. The timer tick also
             // draws during ONLINE_STARTED_FIRST.
-            if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED)
+            if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
                 UpdateDetailsListView();
@@ -159,7 +157,7 @@ namespace PikoMasterControl2_GUI
             // any other state the setting is just stored.
             if (m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable != null && 
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count > 0 &&
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED)
+                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
             }
@@ -169,14 +167,14 @@ namespace PikoMasterControl2_GUI
         {
             if (gui_rBtnAbsValues.Checked)
             {
-                m_pcCore.s_gfGraphFunctions.CurrentSettings.ValueState = pmc_gf_currentsettings.ValueStates.ABS_NUM;
+                m_pcCore.s_gfGraphFunctions.CurrentSettings.ValueState = pmc_gf_currentsettings.ValueStates.ABSOLUTE_VALUE;
                 gui_cBoxSumPower.Enabled = true;
                 // Absolute values allow the summed-power bar, and it is switched on by default.
                 gui_cBoxSumPower.Checked = true;
             }
             if (m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable != null &&
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count > 0 &&
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED)
+                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
             }
@@ -186,14 +184,14 @@ namespace PikoMasterControl2_GUI
         {
             if (gui_rBtnNormValues.Checked)
             {
-                m_pcCore.s_gfGraphFunctions.CurrentSettings.ValueState = pmc_gf_currentsettings.ValueStates.NORMED;
+                m_pcCore.s_gfGraphFunctions.CurrentSettings.ValueState = pmc_gf_currentsettings.ValueStates.NORMALIZED_VALUE;
                 // Normed values cannot be summed, so the sum option is cleared and locked.
                 gui_cBoxSumPower.Checked = false;
                 gui_cBoxSumPower.Enabled = false;
             }
             if (m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable != null &&
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count > 0 &&
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED)
+                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
             }
@@ -300,8 +298,8 @@ namespace PikoMasterControl2_GUI
 
         private void timerCurrent_Tick(object sender, EventArgs e)
         {
-            if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED 
-                || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STARTED_FIRST)
+            if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE 
+                || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
                 UpdateDetailsListView();
@@ -451,16 +449,13 @@ namespace PikoMasterControl2_GUI
 
         private void InitReportingTab()
         {
-            // The report tab is refused while data is being reduced, parsed or downloaded, when
-            // online mode is stopped, or when there are no inverters. In all these cases the user
+            // The report tab is refused while data is being downloaded or inserted, or when there
+            // are no inverters. In all these cases the user
             // is sent to the settings tab.
             if (m_mcMainConfig.ProjectHash.Count == 0 ||
                 !m_pcCore.s_dbfDataBaseHandler.DataBasesInitialized ||
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.REDUCING_DATA ||
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.REDUCING_DATA_FINISHED ||
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.FILE_PARSING ||
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.DATA_DOWNLOAD ||
-                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_STOPPED ||
+                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.INSERT_DATA ||
+                m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.DOWNLOAD_DATA ||
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable == null ||
                 m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.Count == 0)
             {
@@ -504,7 +499,7 @@ namespace PikoMasterControl2_GUI
             {
                 comboBoxAddParam.Enabled = true;
                 datePickerReporting.Format = DateTimePickerFormat.Short;
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.SINGLE_DAY;
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.DAY;
                 // A single day is reported from 05:00 to 22:59. Readings outside that window are
                 // not part of the day graph.
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime = datePickerReporting.Value.Date + new TimeSpan(5, 0, 0);
@@ -535,7 +530,7 @@ namespace PikoMasterControl2_GUI
                 }
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime = dateTime;
                 datePickerReporting.CustomFormat += dateTime.ToString("d");
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.ONE_WEEK;
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.WEEK;
                 gui_btnBackward.Enabled = true;
                 gui_btnForward.Enabled = true;
             }
@@ -547,7 +542,7 @@ namespace PikoMasterControl2_GUI
                 comboBoxAddParam.Enabled = false;
                 datePickerReporting.Format = DateTimePickerFormat.Custom;
                 datePickerReporting.CustomFormat = "MMMM yyyy";
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.ONE_MONTH;
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.MONTH;
                 DateTime dateTime = datePickerReporting.Value;
                 dateTime = dateTime.Date;
                 // Steps back Day-1 days to reach the 1st of the month. The next line steps forward
@@ -568,11 +563,11 @@ namespace PikoMasterControl2_GUI
                 // The year range is only rebuilt when the year or the span type has changed.
                 // Picking another date in the same year keeps the existing settings.
                 if (dateTime.Year != m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Year ||
-                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan != pmc_gf_reportingsettings.ReportingTimeSpan.ONE_YEAR)
+                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan != pmc_gf_reportingsettings.ReportingTimeSpan.YEAR)
                 {
                     m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime = new DateTime(dateTime.Year, 1, 1);
                     m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime = new DateTime(dateTime.Year, 12, 31);
-                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.ONE_YEAR;
+                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan = pmc_gf_reportingsettings.ReportingTimeSpan.YEAR;
                 }
                 gui_btnBackward.Enabled = true;
                 gui_btnForward.Enabled = true;
@@ -641,8 +636,8 @@ namespace PikoMasterControl2_GUI
             {
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportValue = pmc_gf_reportingsettings.ReportingValue.YIELD;
                 // The additional-parameter selector is only enabled for day and week spans.
-                if (m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.SINGLE_DAY ||
-                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.ONE_WEEK)
+                if (m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.DAY ||
+                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.WEEK)
                 {
                     comboBoxAddParam.Enabled = true;
                     comboBoxAddParam.Update();

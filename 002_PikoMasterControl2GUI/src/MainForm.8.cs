@@ -3,46 +3,18 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using PikoMasterControl2_GUI.error_check;
-using PikoMasterControl2_GUI.factory;
-using PikoMasterControl2_GUI.factory.form_factory;
-using PikoMasterControl2_GUI.factory.help_form_factory;
-using PikoMasterControl2_GUI.factory.live_data_sheet_factory;
-using PikoMasterControl2_GUI.factory.progress_bar_factory;
-using PikoMasterControl2_GUI.factory.splash_form_factory;
-using PikoMasterControl2_GUI.factory.user_control_factory;
-using PikoMasterControl2_GUI.forms.user_controls.more;
-using PikoMasterControl2_GUI.forms.user_controls.standard_controls.help_form;
-using PikoMasterControl2_GUI.forms.user_controls.standard_controls.live_data_form;
-using PikoMasterControl2_GUI.forms.user_controls.standard_controls.splash_form;
 using BradaBex;
-using BradaBex.doses;
 using BradaBex.structures;
-using BradaBex.graph_functions.pmc_graph_functions;
-using BradaBex.gui_functions.pmc_gui_graphFunctions;
-using BradaBex.gui_functions.pmc_gui_progressbar;
-using BradaBex.gui_functions.pmc_gui_guiFunctions;
-using BradaBex.gui_functions.pmc_gui_connectDisconnect;
+using static BradaBex.graph_functions.pmc_graph_functions;
+using static BradaBex.gui_functions.pmc_gui_progressbar;
 using ZedGraph;
 using BradaBex.db_functions;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using BradaBex.gui_functions.pmc_gui_inverter_analysis;
 using Microsoft.Win32;
 
 namespace PikoMasterControl2_GUI
 {
-    using PikoMasterControl2_GUI.factory;
-    using PikoMasterControl2_GUI.factory.user_control_factory;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.commons;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.form_helper;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.messge_form;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.msg_form;
-    using PikoMasterControl2_GUI.woac_wrapper_namespace;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.commons.dt_controls.adjustment_dt;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.status_group_form;
-    using PikoMasterControl2_GUI.forms.user_controls.standard_controls.plant_forecast;
 
     public partial class MainForm : Form
     {
@@ -72,7 +44,7 @@ namespace PikoMasterControl2_GUI
                 {
                     // Only reached when a reimbursement is set up. Otherwise the selection falls
                     // back to yield and the user may jump to the reimbursement settings.
-                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportValue = pmc_gf_reportingsettings.ReportingValue.GAIN;
+                    m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportValue = pmc_gf_reportingsettings.ReportingValue.PROCEEDS;
 
                     // The additional parameter combo is only usable for day and week spans.
                     if (m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.DAY || m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.WEEK)
@@ -137,7 +109,7 @@ namespace PikoMasterControl2_GUI
         {
             if (gui_rBtnCO2Saving.Checked)
             {
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportValue = pmc_gf_reportingsettings.ReportingValue.CO2SAVING;
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportValue = pmc_gf_reportingsettings.ReportingValue.CARBON_DIOXIDE;
 
                 if (m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.DAY || m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.WEEK)
                 {
@@ -292,7 +264,7 @@ namespace PikoMasterControl2_GUI
         {
             // An open connection or a running download is disconnected first, before the full
             // download is started.
-            if (m_pcCore.s_pbProgressBarState.State == PBState.Connected || m_pcCore.s_pbProgressBarState.State == PBState.DownloadStarted)
+            if (m_pcCore.s_pbProgressBarState.State == PBState.ONLINE || m_pcCore.s_pbProgressBarState.State == PBState.DOWNLOAD_DATA)
             {
                 DoConnectDisconnect(true);
             }

@@ -7,13 +7,11 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
 using BradaBex.config_functions;
-using BradaBex.database_functions;
 using BradaBex.structures;
 using BradaBex;
-using BradaBex.db_functions.pmc_db_configuration;
 using BradaBex.export_functions;
 using BradaBex.driver_functions;
-using BradaBex.structures.Reimbursement;
+using static BradaBex.structures.Reimbursement;
 using BradaBex.db_functions;
 using BradaBex.gui_functions;
 
@@ -188,11 +186,11 @@ namespace PikoMasterControl2_GUI
             m_bReimursementTabInitializing = true;
 
             //prepare everything
-            m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ClearIntervalls(ManualStorageContainer.Provisional);
+            m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ClearIntervalls(ManualStorageContainer.PROVISIONAL);
             // The provisional interval set is rebuilt from the confirmed one every time the tab is
             // initialised. Edits made in the dialogs and deletions act only on the provisional
             // copy.
-            m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CopyIntervals(ManualStorageContainer.Confirmed, ManualStorageContainer.Provisional);
+            m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CopyIntervals(ManualStorageContainer.FINAL, ManualStorageContainer.PROVISIONAL);
 
             txtBoxCo2Factor.Text = m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CO2Factor.ToString();
             txtBoxYieldStartvalue.Text = m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.StartYield.ToString();
@@ -202,14 +200,14 @@ namespace PikoMasterControl2_GUI
             if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement != null)
             {
                 //refresh reimbursement
-                if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType == ReimbursementTypes.EEG)
+                if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType == ReimbursementTypes.REIMBURSEMENT_EEG)
                 {
                     rBtnEEG.Checked = true;
-                    if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.roof)
+                    if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.INSTALLATION_ROOF)
                     {
                         gui_rBtnRoof.Checked = true;
                     }
-                    else if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.facade)
+                    else if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.INSTALLATION_FACADE)
                     {
                         gui_rBtnFacade.Checked = true;
                     }
@@ -334,7 +332,7 @@ namespace PikoMasterControl2_GUI
         {
             if (gui_rBtnRoof.Checked)
             {
-                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType = InstallationTypes.roof;
+                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType = InstallationTypes.INSTALLATION_ROOF;
             }
         }
 
@@ -342,7 +340,7 @@ namespace PikoMasterControl2_GUI
         {
             if (gui_rBtnFacade.Checked)
             {
-                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType = InstallationTypes.facade;
+                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType = InstallationTypes.INSTALLATION_FACADE;
             }
         }
 
@@ -350,7 +348,7 @@ namespace PikoMasterControl2_GUI
         {
             if (gui_rBtnField.Checked)
             {
-                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType = InstallationTypes.openfield;
+                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType = InstallationTypes.INSTALLATION_OPEN_FIELD;
             }
         }
 
@@ -411,7 +409,7 @@ namespace PikoMasterControl2_GUI
                 // That text was written with ToShortDateString, so the parse relies on the same
                 // current culture.
                 DateTime tmpTime = Convert.ToDateTime(listViewManualReimbursement.SelectedItems[0].Text);
-                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.removeInterval(tmpTime, ManualStorageContainer.Provisional);
+                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.removeInterval(tmpTime, ManualStorageContainer.PROVISIONAL);
                 UpdateReimbursementListView();
             }
         }
@@ -420,16 +418,16 @@ namespace PikoMasterControl2_GUI
         {
             if (rBtnEEG.Checked)
             {
-                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType = ReimbursementTypes.EEG;
+                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType = ReimbursementTypes.REIMBURSEMENT_EEG;
             }
             else
             {
                 //plantsize is nonEEG --> no usage of it!
                 m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.PlantSize = 0;
                 txtBoxPlantsize.Text = "0";
-                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType = ReimbursementTypes.nonEEG;
+                m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType = ReimbursementTypes.REIMBURSEMENT_MANUAL;
             }
-            if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType == ReimbursementTypes.EEG)
+            if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType == ReimbursementTypes.REIMBURSEMENT_EEG)
             {
                 double dNValue;
                 // This uses double.TryParse with the current culture, unlike the CO2 handler,
@@ -451,11 +449,11 @@ namespace PikoMasterControl2_GUI
                     txtBoxPlantsize.Text = "0";
                 }
                 m_pcCore.s_dbfDataBaseHandler.ProjectConfig.setConfigValue("AllowanceReference", "EEG");
-                if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.roof)
+                if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.INSTALLATION_ROOF)
                 {
                     m_pcCore.s_dbfDataBaseHandler.ProjectConfig.setConfigValue("InstallationType", "roof");
                 }
-                else if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.facade)
+                else if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.InstallationType == InstallationTypes.INSTALLATION_FACADE)
                 {
                     m_pcCore.s_dbfDataBaseHandler.ProjectConfig.setConfigValue("InstallationType", "facade");
                 }
@@ -691,7 +689,7 @@ namespace PikoMasterControl2_GUI
         /// </summary>
         private void backgroundWorkerAddInverter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.Off;
+            m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.OFFLINE;
             if (m_iiInverterInformation != null)
             {
                 gui_FormInverterSettings GFI = new gui_FormInverterSettings();
@@ -770,25 +768,25 @@ namespace PikoMasterControl2_GUI
                 {
                     switch (derLastError.ErrorCode)
                     {
-                        case pmc_driver_wrapper.DriverErrors.NoInverterFound:
+                        case pmc_driver_wrapper.DriverErrors.DriverError_INVERTER_NOT_FOUND:
                             MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_NoInverterFound", "MsgBox_NoInverterFound"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
                             bDeleteInverter = true;
                             break;
-                        case pmc_driver_wrapper.DriverErrors.NotAnInverter:
+                        case pmc_driver_wrapper.DriverErrors.DriverError_NO_INVERTER:
                             MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_NotAnInverter", "MsgBox_NotAnInverter"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
                             bDeleteInverter = true;
                             break;
-                        case pmc_driver_wrapper.DriverErrors.UnauthorizedAccess:
+                        case pmc_driver_wrapper.DriverErrors.DriverError_UNAUTHORIZED:
                             MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_UnauthorizedAccess", "MsgBox_UnauthorizedAccess"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
                             bDeleteInverter = true;
                             break;
                         // Only the already-exists case leaves bDeleteInverter false, so the
                         // driver's last inverter is kept. Every other error, including an unknown
                         // code or a null error, removes it.
-                        case pmc_driver_wrapper.DriverErrors.InverterAlreadyExists:
+                        case pmc_driver_wrapper.DriverErrors.DriverError_INVERTER_ALREADY_EXISTS:
                             MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_InverterAlreadyExists", "MsgBox_InverterAlreadyExists"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
                             break;
-                        case pmc_driver_wrapper.DriverErrors.TimeOut:
+                        case pmc_driver_wrapper.DriverErrors.DriverError_TIMEOUT:
                             MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_TimeOut", "MsgBox_TimeOut"), m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("MsgBox_Warning", "Warning"));
                             bDeleteInverter = true;
                             break;

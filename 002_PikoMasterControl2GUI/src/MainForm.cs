@@ -24,7 +24,7 @@ namespace PikoMasterControl2_GUI
             // The init worker returns the plant name as its result.
             string szPlantName = (string)e.Result;
             // Clear the init progress display before any message box blocks the UI thread.
-            m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_None;
+            m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.OFFLINE;
 
             InitProjectListView();
 
@@ -148,7 +148,7 @@ namespace PikoMasterControl2_GUI
         {
             if (m_bConnectOK)
             {
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_Connected;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.DOWNLOAD_DATA;
                 gui_btnCancelDownl.Enabled = true;
 
                 // The logging interval is sent after a successful connect and before the download
@@ -171,11 +171,11 @@ namespace PikoMasterControl2_GUI
                     // update inverter status
                     if (m_pcCore.s_dwInverterDriver.IsInverterError(eInv.HostAddress, eInv.DownloadPort.ToString()))
                     {
-                        eInv.State = Inverter.InverterStates.Error;
+                        eInv.State = Inverter.InverterStates.NOTREACHABLE;
                     }
                     else
                     {
-                        eInv.State = Inverter.InverterStates.Online;
+                        eInv.State = Inverter.InverterStates.ACTIVE;
                     }
 
                     pmc_driver_wrapper.InverterInformation inv_info = m_pcCore.s_dwInverterDriver.GetInverterInformation(eInv.SerialNumber);
@@ -205,7 +205,7 @@ namespace PikoMasterControl2_GUI
             }
             else
             {
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_Init;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.OFFLINE;
 
                 pmc_driver_wrapper.DriverError eError = m_pcCore.s_dwInverterDriver.GetLastError();
                 if (eError != null)
@@ -213,7 +213,7 @@ namespace PikoMasterControl2_GUI
                     pmc_driver_wrapper.DriverErrors eErrorCode = eError.ErrorCode;
                     switch (eErrorCode)
                     {
-                        case pmc_driver_wrapper.DriverErrors.ConnectToServerError:
+                        case pmc_driver_wrapper.DriverErrors.DriverError_CONNECTION_FAILED:
                             MessageBox.Show(m_pcCore.s_dbfDataBaseHandler.translate("MsgBox_ConnectionFailed", "MsgBox_ConnectionFailed"),
                                 m_pcCore.s_dbfDataBaseHandler.translate("MsgBox_Warning", "Warning"));
                             break;
@@ -250,7 +250,7 @@ namespace PikoMasterControl2_GUI
 
             if (m_bDownloadOK)
             {
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_Downloaded;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.INSERT_DATA;
                 // The start time from the download worker is passed on, so the summary and sensor
                 // data are built from the same point in time.
                 backgroundWorkerInsertData.RunWorkerAsync(e.Result);
@@ -258,7 +258,7 @@ namespace PikoMasterControl2_GUI
             else
             {
                 // Even when the download fails, the online data of the inverters is still fetched.
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_LastData;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY;
                 backgroundWorkerGetOnlineData.RunWorkerAsync();
             }
         }
@@ -347,7 +347,7 @@ namespace PikoMasterControl2_GUI
                     // calc day yield
                     SortedList slDayYields = m_pcCore.s_dbfDataBaseHandler.DetailsDB.CalculateDayYield(szSerial, dayYieldCalc);
                     m_pcCore.s_dbfDataBaseHandler.DetailsDB.InsertDayYieldQueries(slDayYields, szSerial);
-                    m_pcCore.s_dbfDataBaseHandler.DetailsDB.FlushQueries();
+                    m_pcCore.s_dbfDataBaseHandler.DetailsDB.FlushQueries(null, 0, 0);
                 }
             }
 
@@ -428,7 +428,7 @@ namespace PikoMasterControl2_GUI
             // instead of fetching online data.
             if (m_bDontConnect)
             {
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_Init;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.OFFLINE;
                 m_bDontConnect = false;
                 Connection = true;
                 gui_groupBoxPlants.Enabled = true;
@@ -436,7 +436,7 @@ namespace PikoMasterControl2_GUI
             else
             {
                 // Get inverter online data
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_LastData;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY;
                 backgroundWorkerGetOnlineData.RunWorkerAsync();
             }
         }
@@ -470,7 +470,7 @@ namespace PikoMasterControl2_GUI
                             // runs. BackgroundWorker throws if RunWorkerAsync is called while it
                             // is still busy.
                             DoConnectDisconnect(true);
-                            m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_InitProject;
+                            m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.CHECKING_INVERTER;
                             m_bInitProjectSucceded = false;
                             this.gui_groupBoxPlants.Enabled = false;
                             this.Connection = false;
@@ -510,11 +510,34 @@ namespace PikoMasterControl2_GUI
                 // user.
                 DoConnectDisconnect(true);
 
-                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.PB_InitProject;
+                m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.CHECKING_INVERTER;
                 m_bInitProjectSucceded = false;
                 this.gui_groupBoxPlants.Enabled = false;
                 this.Connection = false;
                 this.backgroundWorkerInitProject.RunWorkerAsync(szProject);
+            }
+        }
+
+        private void gui_btnDelete_Click(object sender, EventArgs e)
+        {
+            if (this.listViewProjects.SelectedItems.Count > 0)
+            {
+                string szPlantName = this.listViewProjects.SelectedItems[0].Text;
+                Project pProject = (Project)m_mcMainConfig.ProjectHash[m_mcMainConfig.ProjectMap[szPlantName]];
+                // The open plant is disconnected and closed first; its files stay on disk.
+                if (m_pcCore.s_dbfDataBaseHandler.ProjectName == szPlantName)
+                {
+                    DoConnectDisconnect(true);
+                    m_pcCore.s_dbfDataBaseHandler.CloseActualProject();
+                    m_pcCore.s_dwInverterDriver.ClearActualGroup();
+                    m_mcMainConfig.ActualProject = "";
+                    UpdateInverterList();
+                }
+                m_mcMainConfig.DeleteProject(pProject);
+                InitProjectListView();
+                this.Text = m_mcMainConfig.WindowText;
+                labelPlantName.Text = m_mcMainConfig.ProjectName;
+                HandleProjectDependentControls(m_mcMainConfig.ProjectMap.Count);
             }
         }
 

@@ -5,18 +5,12 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using GlacialComponents.Controls;
-using GlacialComponents.Controls.GLItems;
-using GlacialComponents.Controls.GlacialTreeList.GLItems;
 using BradaBex;
 using BradaBex.config_functions;
-using BradaBex.data_input_devices;
-using BradaBex.database_functions;
 using BradaBex.driver_functions;
-using BradaBex.file_export;
-using BradaBex.s0_devices;
 using BradaBex.structures;
-using PikoMasterControl2_GUI.comboBox_items;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace PikoMasterControl2_GUI
 {

@@ -77,17 +77,17 @@ namespace PikoMasterControl2_GUI {
             this.comboBoxTimeFormat.Items.Add(DateTime.Now.ToString("u", objCultureInfo));
   
             //Fill in the export options
-            if (this.m_esSettings.ExportFlagList.Contains(pmc_export_functions.pmc_export_settings.ExportFlags.LINENUMBER)) {
+            if (this.m_esSettings.ExportFlagList.Contains(pmc_export_functions.pmc_export_settings.ExportFlags.FLAG_LINENUMBER)) {
                 // Check boxes are only ever set here, never cleared; they rely on starting
                 // unchecked from the designer.
                 this.gui_cBoxLineNum.Checked = true;
             }
 
-            if (this.m_esSettings.ExportFlagList.Contains(pmc_export_functions.pmc_export_settings.ExportFlags.TIMELINE)) {
+            if (this.m_esSettings.ExportFlagList.Contains(pmc_export_functions.pmc_export_settings.ExportFlags.FLAG_TIMELINE)) {
                 this.gui_cBoxTimeLine.Checked = true;
             }
 
-            if (this.m_esSettings.ExportFlagList.Contains(pmc_export_functions.pmc_export_settings.ExportFlags.HEADLINE)) {
+            if (this.m_esSettings.ExportFlagList.Contains(pmc_export_functions.pmc_export_settings.ExportFlags.FLAG_HEADLINE)) {
                 this.gui_cBoxHeaderLine.Checked = true;
             }
 
@@ -97,29 +97,6 @@ namespace PikoMasterControl2_GUI {
             this.comboBoxInvertedComma.SelectedIndex = this.m_esSettings.ExportInvertedCommaSelectionIndex;
             this.comboBoxDecimalSeperator.SelectedIndex = this.m_esSettings.ExportDecimalSeperatorSelectionIndex;
             this.comboBoxTimeFormat.SelectedIndex = this.m_esSettings.ExportTimeFormatSelectionIndex;
-
-            //DPOST AND LIVIS DO NOT CONTAIN A SEPERATOR ITEM
-            if (this.m_esSettings.Format == pmc_export_functions.pmc_export_settings.ExportFormat.D_POST ||
-                this.m_esSettings.Format == pmc_export_functions.pmc_export_settings.ExportFormat.LIVIS) {
-
-                this.gui_labelExpColSplit.Enabled = false;
-                // Runs after the stored indices are applied, so the format restriction overrides
-                // the saved separator choice.
-                this.comboBoxExpColSplit.SelectedIndex = 0;  
-                this.comboBoxExpColSplit.Enabled = false;
-            }
-
-            //LIVIS DOES NOT CONTAINS INVERTED COMMAS
-            if (this.m_esSettings.Format == pmc_export_functions.pmc_export_settings.ExportFormat.LIVIS) {
-                // The three check boxes below are disabled but keep the checked state loaded
-                // above.
-                this.gui_LabelInvertedComma.Enabled = false;
-                this.comboBoxInvertedComma.SelectedIndex = 0;
-                this.comboBoxInvertedComma.Enabled = false;
-                this.gui_cBoxHeaderLine.Enabled = false;
-                this.gui_cBoxLineNum.Enabled = false;
-                this.gui_cBoxTimeLine.Enabled = false;
-            }
         }
 
         /// <summary>

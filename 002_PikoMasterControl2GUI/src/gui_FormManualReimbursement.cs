@@ -5,7 +5,7 @@ using System.Drawing;
 using BradaBex;
 using BradaBex.config_functions;
 using BradaBex.db_functions;
-using BradaBex.structures.Reimbursement;
+using static BradaBex.structures.Reimbursement;
 
 namespace PikoMasterControl2_GUI
 { 
@@ -87,7 +87,7 @@ namespace PikoMasterControl2_GUI
             if (m_riiInterval == null && m_riiCopy != null)
             {
                 m_dbHandler.ActualReimbursement.addInterval(m_riiCopy.StartDate, m_riiCopy.EndDate,
-                    m_riiCopy.Allowance, ManualStorageContainer.Nothing);
+                    m_riiCopy.Allowance, ManualStorageContainer.PROVISIONAL);
             }
         }
 
@@ -100,7 +100,7 @@ namespace PikoMasterControl2_GUI
             {
                 if (m_riiInterval != null)
                 {
-                    m_dbHandler.ActualReimbursement.removeInterval(m_riiInterval.StartDate,ManualStorageContainer.Nothing);
+                    m_dbHandler.ActualReimbursement.removeInterval(m_riiInterval.StartDate,ManualStorageContainer.PROVISIONAL);
                     // Clearing this keeps a second OK from removing again and tells Cancel to
                     // restore.
                     m_riiInterval = null;
@@ -111,7 +111,7 @@ namespace PikoMasterControl2_GUI
                 DateTime start = this.dateTimePickerReimbStartDate.Value.Date;
                 DateTime end = this.dateTimePickerReimbEndDate.Value.Date;
 
-                if (m_dbHandler.ActualReimbursement.addInterval(start, end, dblAllowance, ManualStorageContainer.Nothing))
+                if (m_dbHandler.ActualReimbursement.addInterval(start, end, dblAllowance, ManualStorageContainer.PROVISIONAL))
                 {
                     // The OK button carries no DialogResult, so the dialog closes only here. On
                     // failure it stays open.

@@ -266,7 +266,7 @@ namespace BradaBex.gui_functions
 			ONLINE_REFRESH = 12
 		}
 
-		private enum styleType
+		public enum styleType
 		{
 			NONE = 0,
 			BLOCK_PERCENT = 1,
