@@ -636,7 +636,7 @@ namespace PikoMasterControl2_GUI
         {
             // The last path segment names the .pmc file. For example, a directory ending in \Roof
             // gives Roof.pmc inside that directory.
-            int iIndex = i_szDirectory.LastIndexOf('\\');
+            int iIndex = i_szDirectory.LastIndexOfAny(new char[] { '\\', '/' });
             if (iIndex != -1)
             {
                 string szBaseName = i_szDirectory.Substring(iIndex + 1);

@@ -246,7 +246,7 @@ namespace BradaBex.db_functions {
         }
 
         /// <summary>
-        /// Splits a full file name at the last '\\' and the last '.'. Example: "C:\\p\\solar.pmc"
+        /// Splits a full file name at the last '\\' or '/' and the last '.'. Example: "C:\\p\\solar.pmc"
         /// gives the path "C:\\p", the name "solar" and the suffix ".pmc". Returns false when
         /// either character is missing.
         /// </summary>
@@ -255,7 +255,7 @@ namespace BradaBex.db_functions {
             i_szProjectPath = "";
             i_szSuffix = "";
 
-            int nLastSep = i_szFullName.LastIndexOf('\\');
+            int nLastSep = i_szFullName.LastIndexOfAny(new char[] { '\\', '/' });
             int nLastPoint = i_szFullName.LastIndexOf('.');
             if (nLastSep != -1 && nLastPoint != -1) {
                 i_szProjectPath = i_szFullName.Substring(0, nLastSep);

@@ -213,6 +213,12 @@ namespace BradaBex.db_functions
 			// Reads a non-public field of ToolTip through reflection to reach the native window;
 			// the message can be sent only once its handle exists.
 			FieldInfo fiTooltip = i_ttTip.GetType().GetField("window", BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic);
+			// Without that native window (Mono) the managed property sets the same delay.
+			if (fiTooltip == null)
+			{
+				i_ttTip.AutoPopDelay = i_nDelay;
+				return;
+			}
 			NativeWindow window = (NativeWindow) fiTooltip.GetValue(i_ttTip);
 			if (window.Handle != IntPtr.Zero)
 				SendMessageDelay(window.Handle, TTM_SETDELAYTIME, TTDT_AUTOPOP, i_nDelay);			

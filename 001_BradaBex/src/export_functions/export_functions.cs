@@ -186,8 +186,8 @@ namespace BradaBex.export_functions
                     // writing data
 
                     int nNumItems;
-                    // alCols must be the same list used for the description. The items below index
-                    // alCols by reader field position.
+                    // alCols must be the same list used for the description. The items below look
+                    // each alCols entry up by name in the reader.
                     SQLReader = collectRequestedData(alCols, out nNumItems);
 
                     int nDatasetCount = 1;
@@ -204,14 +204,15 @@ namespace BradaBex.export_functions
                              * Ansonsten wird weitergeschaut.
                              */
 
-                            if (m_esSettings.InverterSerials.Contains(SQLReader.GetString(SQLReader.GetOrdinal("serialnumber"))))
+                            if (m_esSettings.InverterSerials.Contains(SQLReader.GetString(SQLReader.GetOrdinal("serialnumber"))) ||
+                                m_esSettings.Source == pmc_export_settings.ExportSource.SUMMARY)
                             {
                                 XWriter.WriteStartElement("row");
                                 /*
                                  * <row
                                  */
 
-                                for (int j = 0; j < SQLReader.FieldCount; j++)
+                                for (int j = 0; j < alCols.Count; j++)
                                 {
 
                                     // write an attribute element
@@ -233,7 +234,7 @@ namespace BradaBex.export_functions
                                         {
                                             DataDesc = (DataDescription)htDataDesc[alCols[j]];
                                         }
-                                        XWriter.WriteAttributeString("value", m_dbHandler.DetailsDB.getFieldValue(m_dbHandler.LocalizationDB, SQLReader, j, DataDesc, "", m_esSettings));
+                                        XWriter.WriteAttributeString("value", m_dbHandler.DetailsDB.getFieldValue(m_dbHandler.LocalizationDB, SQLReader, SQLReader.GetOrdinal((String)alCols[j]), DataDesc, "", m_esSettings));
                                         /*
                                          * value="x"
                                          */
@@ -448,15 +449,175 @@ namespace BradaBex.export_functions
 
 
         /// <summary>
+        /// Fills a DataTable (progress 0 to 50) and hands it to ExportDataTableToWorksheet (50 to
+        /// 100). Details get one row per timestamp and one column block per selected inverter,
+        /// labelled by the rows of addSerial_InverterName. It returns false on cancel.
+        /// </summary>
+        private Boolean ExcelExport(String i_szFileName, BackgroundWorker i_bwWorker, DoWorkEventArgs i_dwevArgv)
+        {
+            DataTable dtDataSource = new DataTable(m_esSettings.Source.ToString());
+            Hashtable htDataDesc = null;
+            ArrayList alCols = new ArrayList();
+            ArrayList alColsHeader = new ArrayList();
+            SortedList slData = new SortedList();
+            SQLiteDataReader SQLReader = null;
+            Boolean bDetails = (m_esSettings.Source == pmc_export_settings.ExportSource.DETAILS);
+            Boolean bSerialRow = false;
+            int nNumItems = 0;
+            int nDatasetCount = 0;
+
+            try
+            {
+                if (m_esSettings.Source == pmc_export_settings.ExportSource.EVENTS)
+                {
+                    alColsHeader.Add(m_dbHandler.LocalizationDB.translate("Str_ExportTimestamp", "Timestamp"));
+                    alColsHeader.Add(m_dbHandler.LocalizationDB.translate("Str_ExportEventtype", "Event Type"));
+                    alColsHeader.Add(m_dbHandler.LocalizationDB.translate("Str_ExportEvent", "Event"));
+                    slData = m_dbHandler.EventsDB.getEvents(m_dbHandler.LocalizationDB, m_esSettings.ExportBegin, m_esSettings.ExportEnd, false, m_esSettings.SelectedColRefs.Contains("fail"), m_esSettings.SelectedColRefs.Contains("warn"), m_esSettings.SelectedColRefs.Contains("info"), m_esSettings.InverterSerials, false, false);
+                    nNumItems = slData.Count;
+                }
+                else
+                {
+                    alCols = getSelectedDataDescription(out htDataDesc);
+                    if (bDetails)
+                    {
+                        // CollectDetailsData wants the timestamp first; serial number and inverter
+                        // name become header rows over the inverter blocks instead of columns.
+                        bSerialRow = alCols.Contains("serialnumber");
+                        alCols.Remove("timestamp");
+                        alCols.Remove("serialnumber");
+                        alCols.Remove("inverter_name");
+                        alCols.Insert(0, "timestamp");
+                        nNumItems = CollectDetailsData(alCols, htDataDesc, out slData);
+                    }
+                    else
+                    {
+                        SQLReader = collectRequestedData(alCols, out nNumItems);
+                    }
+
+                    for (int j = 0; j < alCols.Count; j++)
+                    {
+                        DataDescription DataDesc = (DataDescription)htDataDesc[alCols[j]];
+                        String szHeader;
+                        if (DataDesc != null)
+                        {
+                            szHeader = m_dbHandler.LocalizationDB.translate(DataDesc.DictRef, DataDesc.ColRef);
+                            if (DataDesc.Unit != "")
+                            {
+                                szHeader = szHeader + " [" + DataDesc.Unit + "]";
+                            }
+                        }
+                        else
+                        {
+                            szHeader = m_dbHandler.LocalizationDB.translate((String)alCols[j], "Inverter name");
+                        }
+                        for (int k = 0; k < ((bDetails && j > 0) ? m_esSettings.InverterList.Count : 1); k++)
+                        {
+                            alColsHeader.Add(szHeader);
+                        }
+                    }
+                }
+
+                // The optional line number and timeline columns come in front of the data columns.
+                Int16 nColumnOffset = 0;
+                int nColumnCount = alColsHeader.Count + m_esSettings.ExportFlagList.Count - (m_esSettings.ExportFlagList.Contains(pmc_export_settings.ExportFlags.FLAG_HEADLINE) ? 1 : 0);
+                DataColumn[] dcColumns = new DataColumn[nColumnCount];
+                Object[] oRow = new Object[nColumnCount];
+                addLNandTLColumn(oRow, dcColumns, ref nColumnOffset);
+                foreach (String szHeader in alColsHeader)
+                {
+                    dcColumns[nColumnOffset] = new DataColumn();
+                    oRow[nColumnOffset++] = m_esSettings.ExportFlagList.Contains(pmc_export_settings.ExportFlags.FLAG_HEADLINE) ? szHeader : "";
+                }
+                dtDataSource.Columns.AddRange(dcColumns);
+                dtDataSource.Rows.Add(oRow);
+                if (bDetails)
+                {
+                    if (bSerialRow)
+                    {
+                        addSerial_InverterName(dtDataSource, alCols, nColumnCount, OptionalHeaders.SERIALNUMBER);
+                    }
+                    addSerial_InverterName(dtDataSource, alCols, nColumnCount, OptionalHeaders.INVERTERNAME);
+                }
+
+                // Summary rows come from the reader, events and details from slData.
+                IEnumerator ieData = (m_esSettings.Source == pmc_export_settings.ExportSource.EVENTS) ? slData.Values.GetEnumerator() : slData.GetEnumerator();
+                m_dtFirstTimeStamp = DateTime.MinValue;
+                while ((SQLReader != null) ? SQLReader.Read() : ieData.MoveNext())
+                {
+                    oRow = new Object[nColumnCount];
+                    nColumnOffset = 0;
+                    if (SQLReader != null)
+                    {
+                        writeLNandTL_xls(oRow, SQLReader.GetDateTime(SQLReader.GetOrdinal("timestamp")), nDatasetCount + 1, ref nColumnOffset);
+                        foreach (String szCol in alCols)
+                        {
+                            if (szCol != "inverter_name")
+                            {
+                                oRow[nColumnOffset++] = m_dbHandler.DetailsDB.getFieldValue(m_dbHandler.LocalizationDB, SQLReader, SQLReader.GetOrdinal(szCol), (DataDescription)htDataDesc[szCol], "", m_esSettings);
+                            }
+                            else
+                            {
+                                String szSerial = SQLReader.GetString(SQLReader.GetOrdinal("serialnumber"));
+                                oRow[nColumnOffset++] = m_dbHandler.ConfigDB.InverterTable.ContainsKey(szSerial) ? m_dbHandler.getInverter(szSerial).Name : szSerial;
+                            }
+                        }
+                    }
+                    else if (bDetails)
+                    {
+                        DictionaryEntry deData = (DictionaryEntry)ieData.Current;
+                        writeLNandTL_xls(oRow, (DateTime)deData.Key, nDatasetCount + 1, ref nColumnOffset);
+                        oRow[nColumnOffset++] = ((DateTime)deData.Key).ToString(m_esSettings.TimeFormat);
+                        // Same order as the header rows: per column, every inverter of InverterList.
+                        // An inverter without a record at this time gets empty cells.
+                        for (int j = 1; j < alCols.Count; j++)
+                        {
+                            foreach (Inverter Inv in m_esSettings.InverterList.Values)
+                            {
+                                Hashtable htValues = (Hashtable)((Hashtable)deData.Value)[Inv.SerialNumber];
+                                oRow[nColumnOffset++] = (htValues != null) ? htValues[alCols[j]] : "";
+                            }
+                        }
+                    }
+                    else
+                    {
+                        Event CheckEvent = (Event)ieData.Current;
+                        writeLNandTL_xls(oRow, CheckEvent.TimeOccure, nDatasetCount + 1, ref nColumnOffset);
+                        oRow[nColumnOffset++] = CheckEvent.TimeOccure.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                        oRow[nColumnOffset++] = CheckEvent.Type;
+                        oRow[nColumnOffset++] = m_dbHandler.getMessage(CheckEvent);
+                    }
+                    dtDataSource.Rows.Add(oRow);
+
+                    nDatasetCount++;
+
+                    if (i_bwWorker.CancellationPending)
+                    {
+                        if (SQLReader != null)
+                            SQLReader.Close();
+                        i_dwevArgv.Cancel = true;
+                        return false;
+                    }
+
+                    i_bwWorker.ReportProgress((int)(((float)nDatasetCount / (float)nNumItems) * 50.0), pmc_gui_progressbar.PBState.EXPORTING);
+                }
+                if (SQLReader != null)
+                    SQLReader.Close();
+            }
+            catch (Exception ex)
+            {
+                m_dbHandler.Exception = ex.Message;
+                throw new ArgumentException(ex.Message);
+            }
+
+            return ExportDataTableToWorksheet(dtDataSource, i_szFileName, i_bwWorker, i_dwevArgv);
+        }
+
+        /// <summary>
         /// Writes the delimited text export: one quoted header line, then one line per record
         /// separated by m_esSettings.Seperator. It returns false on cancel, and any failure after
         /// the file opens becomes ArgumentException.
         /// </summary>
-        private Boolean ExcelExport(String i_szFileName, BackgroundWorker i_bwWorker, DoWorkEventArgs i_dwevArgv)
-        {
-            throw new NotImplementedException(); // TEMPORARY placeholder
-        }
-
         private Boolean TXTExport(String i_szFileName, BackgroundWorker i_bwWorker, DoWorkEventArgs i_dwevArgv)
         {
 
@@ -621,7 +782,7 @@ namespace BradaBex.export_functions
                                 bFirstElem = writeLNandTL_txt(SWriter, SQLReader.GetDateTime(SQLReader.GetOrdinal("timestamp")), nDatasetCount, bFirstElem, ref nColumnOffset);
 
                                 int nSum = 0;
-                                for (int j = 0; j < SQLReader.FieldCount; j++)
+                                for (int j = 0; j < alCols.Count + nSum; j++)
                                 {
                                     // When serialnumber was auto-prepended, reader field 0 is that
                                     // extra column and is skipped. nSum = 1 then maps field j to
@@ -642,10 +803,9 @@ namespace BradaBex.export_functions
                                         {
                                             DataDesc = (DataDescription)htDataDesc[alCols[j - nSum]];
                                         }
-                                        // The reader index j is passed while the description comes
-                                        // from alCols[j - nSum]. getFieldValue receives the raw
-                                        // field position.
-                                        SWriter.Write(m_dbHandler.DetailsDB.getFieldValue(m_dbHandler.LocalizationDB, SQLReader, j, DataDesc, "", m_esSettings));
+                                        // The field is looked up by the name alCols[j - nSum], as
+                                        // inverter_name has no field in the reader.
+                                        SWriter.Write(m_dbHandler.DetailsDB.getFieldValue(m_dbHandler.LocalizationDB, SQLReader, SQLReader.GetOrdinal((String)alCols[j - nSum]), DataDesc, "", m_esSettings));
                                         
                                         bFirstElem = false;
                                     }
