@@ -3,7 +3,7 @@
 cd "$(dirname "$0")"
 dotnet build -v q PlantMonitor.sln || exit 1
 ./start.sh --install || exit 1
-MONO_IOMAP=all xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+HOME=$(mktemp -d) MONO_IOMAP=all xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
     tests/bin/Debug/net48/Tests.dll "$@" > tests.log 2>&1
 rc=$?
 cat tests.log

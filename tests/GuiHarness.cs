@@ -1,0 +1,126 @@
+// Runs the program's own main window on one UI thread for the tests and answers its modal dialogs:
+// each new dialog gets the next queued answer, a message box without one is closed and its text kept.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PikoMasterControl2_GUI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Gui : IDisposable
+{
+    private static Control s_cInvoker;
+    private static readonly Queue<Action<Form>> s_qAnswers = new Queue<Action<Form>>();
+    private static readonly List<Form> s_lAnswered = new List<Form>();
+    public static readonly List<string> Messages = new List<string>();
+
+    public readonly MainForm Form;
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "gui" + Guid.NewGuid().ToString("N"));
+
+    private static void StartUiThread()
+    {
+        ManualResetEvent mreReady = new ManualResetEvent(false);
+        Thread tUi = new Thread(() =>
+        {
+            s_cInvoker = new Control();
+            s_cInvoker.CreateControl();
+            System.Windows.Forms.Timer tAnswer = new System.Windows.Forms.Timer { Interval = 100 };
+            tAnswer.Tick += (s, e) => Answer();
+            tAnswer.Start();
+            mreReady.Set();
+            Application.Run();
+        });
+        tUi.IsBackground = true;
+        tUi.SetApartmentState(ApartmentState.STA);
+        tUi.Start();
+        mreReady.WaitOne();
+    }
+
+    private static void Answer()
+    {
+        foreach (Form fForm in new ArrayList(Application.OpenForms))
+        {
+            if (!fForm.Modal || !fForm.Visible || s_lAnswered.Contains(fForm))
+                continue;
+            s_lAnswered.Add(fForm);
+            FieldInfo fiText = fForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (fiText != null)
+                Messages.Add((string)fiText.GetValue(fForm));
+            if (s_qAnswers.Count > 0)
+                s_qAnswers.Dequeue()(fForm);
+            else if (fiText != null)
+                fForm.DialogResult = DialogResult.No;
+        }
+    }
+
+    /// <summary>
+    /// Starts the main window with the shipped data files (run-tests.sh puts them in place) and a
+    /// user settings folder of its own, and waits until it has loaded.
+    /// </summary>
+    public Gui()
+    {
+        Directory.CreateDirectory(Folder);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
+        Messages.Clear();
+        if (s_cInvoker == null)
+            StartUiThread();
+        Form = Do(() => { MainForm mfForm = new MainForm(false); mfForm.Show(); return mfForm; });
+        WaitFor(() => !Get<System.Windows.Forms.Timer>("timerStart").Enabled && NoDialog());
+    }
+
+    public static bool NoDialog()
+    {
+        foreach (Form fForm in Application.OpenForms)
+            if (fForm.Modal && fForm.Visible)
+                return false;
+        return true;
+    }
+
+    /// <summary>The next dialog that opens gets this answer.</summary>
+    public static void Queue(Action<Form> i_aAnswer)
+    {
+        Do(() => s_qAnswers.Enqueue(i_aAnswer));
+    }
+
+    public static void Do(Action i_aAction)
+    {
+        s_cInvoker.Invoke(i_aAction);
+    }
+
+    public static T Do<T>(Func<T> i_fFunction)
+    {
+        return (T)s_cInvoker.Invoke(i_fFunction);
+    }
+
+    /// <summary>A field of the main window (controls, workers, timers, state), read on the UI thread.</summary>
+    public T Get<T>(string i_szName)
+    {
+        return Do(() => (T)typeof(MainForm).GetField(i_szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form));
+    }
+
+    public void Click(string i_szButton)
+    {
+        Do(() => ((Button)typeof(MainForm).GetField(i_szButton, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form)).PerformClick());
+    }
+
+    public static void WaitFor(Func<bool> i_fCondition, int i_nSeconds = 30)
+    {
+        DateTime dtEnd = DateTime.Now.AddSeconds(i_nSeconds);
+        while (!Do(i_fCondition))
+        {
+            Assert.True(DateTime.Now < dtEnd, "timed out");
+            Thread.Sleep(100);
+        }
+    }
+
+    public void Dispose()
+    {
+        Do(() => Form.Close());
+        Do(() => s_qAnswers.Clear());
+    }
+}
