@@ -16,20 +16,31 @@ public class StandInProcess : IDisposable
 {
     public readonly ushort Port = FreePort(), OnlinePort = FreePort();
     private Process m_pProcess;
-    private string m_szCsv = Path.GetTempFileName();
+    private string m_szCsv;
 
     // yesterday two rows, now one row, and one row in the future that the inverter does not have yet
-    public StandInProcess()
+    public StandInProcess() : this(null, "90123456", "Roof east")
     {
-        string szDay = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd ");
-        DateTime dtNow = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerHour * TimeSpan.TicksPerHour);
-        File.WriteAllText(m_szCsv, "timestamp,power,day_yield,status\n" + szDay + "12:00:00,800,3.000,3\n" + szDay + "12:10:00,900,3.150,3\n"
-            + dtNow.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ",1500,2.500,3\n"
-            + dtNow.AddMinutes(70).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ",9999,9.990,3\n");
+    }
+
+    /// <summary>A stand-in serving the given CSV moved to today, or, without one, the four rows above.</summary>
+    public StandInProcess(string i_szCsv, string i_szSerial, string i_szName)
+    {
+        m_szCsv = i_szCsv ?? Path.GetTempFileName();
+        if (i_szCsv == null)
+        {
+            string szDay = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd ");
+            DateTime dtNow = new DateTime(DateTime.Now.Ticks / TimeSpan.TicksPerHour * TimeSpan.TicksPerHour);
+            File.WriteAllText(m_szCsv, "timestamp,power,day_yield,status\n" + szDay + "12:00:00,800,3.000,3\n" + szDay + "12:10:00,900,3.150,3\n"
+                + dtNow.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ",1500,2.500,3\n"
+                + dtNow.AddMinutes(70).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ",9999,9.990,3\n");
+        }
         string szExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InverterStandIn.exe");
-        m_pProcess = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --csv \"{1}\" --port {2} --online-port {3} --serial 90123456 --name \"Roof east\"",
-            szExe, m_szCsv, Port, OnlinePort)) { UseShellExecute = false, RedirectStandardOutput = true });
+        m_pProcess = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --csv \"{1}\" --port {2} --online-port {3} --serial {4} --name \"{5}\"{6}",
+            szExe, m_szCsv, Port, OnlinePort, i_szSerial, i_szName, i_szCsv == null ? "" : " --shift-to-today")) { UseShellExecute = false, RedirectStandardOutput = true });
         Assert.NotNull(m_pProcess.StandardOutput.ReadLine());
+        if (i_szCsv != null)
+            m_szCsv = null;
     }
 
     public static ushort FreePort()
@@ -55,7 +66,8 @@ public class StandInProcess : IDisposable
     {
         m_pProcess.Kill();
         m_pProcess.Dispose();
-        File.Delete(m_szCsv);
+        if (m_szCsv != null)
+            File.Delete(m_szCsv);
     }
 }
 

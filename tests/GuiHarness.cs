@@ -103,9 +103,39 @@ public class Gui : IDisposable
         return Do(() => (T)typeof(MainForm).GetField(i_szName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form));
     }
 
+    /// <summary>Clicks a button of the main window, also one on a tab page that is not shown.</summary>
     public void Click(string i_szButton)
     {
-        Do(() => ((Button)typeof(MainForm).GetField(i_szButton, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form)).PerformClick());
+        Button bButton = Get<Button>(i_szButton);
+        Do(() => typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bButton, new object[] { EventArgs.Empty }));
+    }
+
+    /// <summary>A new plant in the test's folder, created the way the New button does.</summary>
+    public void AddPlant(string i_szName)
+    {
+        Do(() => typeof(MainForm).GetMethod("AddProject", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { i_szName, Folder + "/" + i_szName }));
+        WaitFor(NoDialog);
+    }
+
+    /// <summary>Adds the stand-in through Add, Connect inverter and OK in the settings dialog.</summary>
+    public void AddInverter(ushort i_nPort, ushort i_nOnlinePort)
+    {
+        int nCount = Do(() => Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable == null ? 0 : Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
+        Click("gui_btnAddInverter");
+        Do(() =>
+        {
+            Get<TextBox>("txtBoxIPAdress").Text = "127.0.0.1";
+            Get<TextBox>("txtBoxDownloadPort").Text = i_nPort.ToString();
+            Get<TextBox>("txtBoxOnlinePort").Text = i_nOnlinePort.ToString();
+        });
+        Queue(f => ((Button)f.Controls.Find("gui_btnOK", true)[0]).PerformClick());
+        Click("gui_btnConnectInverter");
+        WaitFor(() => Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable != null && Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count == nCount + 1 && NoDialog());
+    }
+
+    public BradaBex.gui_functions.pmc_gui_progressbar.PBState State
+    {
+        get { return Do(() => Form.m_pcCore.s_pbProgressBarState.State); }
     }
 
     public static void WaitFor(Func<bool> i_fCondition, int i_nSeconds = 30)
@@ -122,5 +152,36 @@ public class Gui : IDisposable
     {
         Do(() => Form.Close());
         Do(() => s_qAnswers.Clear());
+    }
+}
+
+/// <summary>Two inverter stand-ins serving the sample file (three days up to today).</summary>
+public class SampleInverters : IDisposable
+{
+    public readonly StandInProcess[] Inverters = new StandInProcess[2];
+
+    public SampleInverters()
+    {
+        string szCsv = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/InverterStandIn/sample.csv");
+        Inverters[0] = new StandInProcess(szCsv, "90123456", "Roof east");
+        Inverters[1] = new StandInProcess(szCsv, "90123457", "Roof west");
+    }
+
+    /// <summary>A plant with both inverters, connected and showing live values.</summary>
+    public Gui ConnectedPlant()
+    {
+        Gui gGui = new Gui();
+        gGui.AddPlant("Roof");
+        gGui.AddInverter(Inverters[0].Port, Inverters[0].OnlinePort);
+        gGui.AddInverter(Inverters[1].Port, Inverters[1].OnlinePort);
+        gGui.Click("gui_btnConnectNow");
+        Gui.WaitFor(() => gGui.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE, 60);
+        return gGui;
+    }
+
+    public void Dispose()
+    {
+        foreach (StandInProcess siInverter in Inverters)
+            siInverter.Dispose();
     }
 }
