@@ -24,7 +24,7 @@ public class StandInProcess : IDisposable
     }
 
     /// <summary>A stand-in serving the given CSV moved to today, or, without one, the four rows above.</summary>
-    public StandInProcess(string i_szCsv, string i_szSerial, string i_szName)
+    internal StandInProcess(string i_szCsv, string i_szSerial, string i_szName)
     {
         m_szCsv = i_szCsv ?? Path.GetTempFileName();
         if (i_szCsv == null)
