@@ -1050,10 +1050,11 @@ namespace BradaBex.graph_functions
                         barBorder.Bar.Border.Width = 3;
                     }
 
-                    // Each outline bar is moved to the end of the curve list, which puts it after
-                    // its filled bar. The fill and the outline are stacked on the same row, and
-                    // the outline, with its transparent fill and its PPeak length, is drawn last.
-                    gpPane.CurveList.Move(gpPane.CurveList.Count - 1, 999);
+                    // Each outline bar is moved in front of its filled bar in the curve list. The
+                    // fill and the outline lie on the same row, and the outline, with its
+                    // transparent fill and its PPeak length, is drawn last and is the bar a click
+                    // or the mouse finds, also over the fill.
+                    gpPane.CurveList.Move(gpPane.CurveList.Count - 1, -1);
                     nCount++;
                 }
             }
@@ -1112,7 +1113,7 @@ namespace BradaBex.graph_functions
                         bar2.Bar.Border.Width = 3;
                     }
                 }
-                gpPane.CurveList.Move(gpPane.CurveList.Count - 1, 999);
+                gpPane.CurveList.Move(gpPane.CurveList.Count - 1, -1);
                 nCount++;
             }
             if (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.NORMALIZED_VALUE)
@@ -1137,7 +1138,9 @@ namespace BradaBex.graph_functions
             gpPane.BarSettings.Base = BarBase.Y;
 
             // Define type of graph (Bar diagram with settings) -> To set lables on bars
-            gpPane.BarSettings.Type = BarType.Stack;
+            // Fill and outline of a row both start at 0, so the outline ends at the peak power;
+            // stacking would need every earlier curve to have a point on each later row.
+            gpPane.BarSettings.Type = BarType.Overlay;
 
             // Description of the axes
             gpPane.YAxis.Type = AxisType.Text;
