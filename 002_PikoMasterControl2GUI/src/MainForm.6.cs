@@ -903,7 +903,9 @@ namespace PikoMasterControl2_GUI
             //wait for program init
             while (m_bCloseDialog == false)
             {
-                // Waits until MainForm_Load sets m_bCloseDialog, including its final 1.5 s pause.
+                // Waits until MainForm_Load sets m_bCloseDialog, including its final 1.5 s pause;
+                // meanwhile the dialog, which lives on this thread, is painted.
+                Application.DoEvents();
                 Thread.Sleep(100);
             }
             if(m_dStartDialog != null)
