@@ -586,9 +586,9 @@ namespace PikoMasterControl2_GUI
 				if( m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Contains( iKey ) )
 				{
 					m_iSelectedInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ iKey ];
-					// Deleting is allowed only for an inverter that is online or has its last
-					// measurements loaded. In any other state the button is disabled.
-					if( (m_iSelectedInverter.State == Inverter.InverterStates.ACTIVE) || (m_iSelectedInverter.State == Inverter.InverterStates.INACTIVE) )
+					// Deleting is allowed for every inverter that is not deleted already, also for
+					// one that was just added or is not reachable.
+					if( m_iSelectedInverter.State != Inverter.InverterStates.DELETE )
 						gui_btnDeleteInverter.Enabled = true;		
 					else
 						gui_btnDeleteInverter.Enabled = false;		
