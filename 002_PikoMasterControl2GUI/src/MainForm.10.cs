@@ -375,6 +375,9 @@ namespace PikoMasterControl2_GUI
 			{
 				toolTipWizard.Active = false;
 				toolTipGlobal.Active = true;
+				// Marks the add as running from here on, so the tab page's Enter (which Mono raises
+				// again when the focus moves to the address box below) does not hide the settings.
+				m_bInverterAdding = true;
 				HandleVisibility_InverterSettings( true, false );
 
 				txtBoxIPAdress.Focus();
