@@ -375,6 +375,9 @@ namespace PikoMasterControl2_GUI
 			{
 				toolTipWizard.Active = false;
 				toolTipGlobal.Active = true;
+				// Marks the add as running from here on, so the tab page's Enter (which Mono raises
+				// again when the focus moves to the address box below) does not hide the settings.
+				m_bInverterAdding = true;
 				HandleVisibility_InverterSettings( true, false );
 
 				txtBoxIPAdress.Focus();
@@ -586,9 +589,9 @@ namespace PikoMasterControl2_GUI
 				if( m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Contains( iKey ) )
 				{
 					m_iSelectedInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ iKey ];
-					// Deleting is allowed only for an inverter that is online or has its last
-					// measurements loaded. In any other state the button is disabled.
-					if( (m_iSelectedInverter.State == Inverter.InverterStates.ACTIVE) || (m_iSelectedInverter.State == Inverter.InverterStates.INACTIVE) )
+					// Deleting is allowed for every inverter that is not deleted already, also for
+					// one that was just added or is not reachable.
+					if( m_iSelectedInverter.State != Inverter.InverterStates.DELETE )
 						gui_btnDeleteInverter.Enabled = true;		
 					else
 						gui_btnDeleteInverter.Enabled = false;		
