@@ -107,6 +107,8 @@ namespace PikoMasterControl2_GUI
                 if (m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable == null || 
                     m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.Count == 0)
                 {
+                    // Without the connect flow nothing else unlocks the plant selection.
+                    gui_groupBoxPlants.Enabled = true;
                     NoInverter();
                 }
                 else
