@@ -534,6 +534,8 @@ namespace PikoMasterControl2_GUI
                     m_pcCore.s_dwInverterDriver.ClearActualGroup();
                     m_mcMainConfig.ActualProject = "";
                     UpdateInverterList();
+                    // No plant is open now, so there is nothing to connect.
+                    Connection = false;
                 }
                 m_mcMainConfig.DeleteProject(pProject);
                 InitProjectListView();
