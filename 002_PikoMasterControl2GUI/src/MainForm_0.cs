@@ -583,10 +583,9 @@ namespace PikoMasterControl2_GUI
                 // Compared by exact name; if no project matches the open one, no row is selected.
                 if (p.ProjectName == m_pcCore.s_dbfDataBaseHandler.ProjectName)
                 {
-                    // The item just added is always the last one, so Count-1 addresses it; lvi
-                    // refers to the same item.
-                    listViewProjects.Items[listViewProjects.Items.Count-1].Selected = true;
-                    listViewProjects.Items[listViewProjects.Items.Count-1].EnsureVisible();
+                    // lvi is the item just added; with a sorted list it need not be the last one.
+                    lvi.Selected = true;
+                    lvi.EnsureVisible();
                 }
 
             }//foreach
