@@ -679,10 +679,9 @@ namespace PikoMasterControl2_GUI
                 DateTime dtProjectLastConnect = Convert.ToDateTime(
                     m_pcCore.s_dbfDataBaseHandler.ProjectConfig.getConfigValue("LastConnect", "0001-01-01 00:00:00"));
 
-                // The project is keyed by the name from ProjectConfig, while the ProjectMap check
-                // above uses the name returned by InitProject; both are expected to match or a
-                // duplicate entry could be added.
-                Project proj = new Project(m_pcCore.s_dbfDataBaseHandler.ProjectConfig.Name,
+                // The project is keyed by the name returned by InitProject, the same name the
+                // ProjectMap check above uses.
+                Project proj = new Project(i_szProjectName,
                                             szUnsafeConfString,
                                             m_pcCore.s_dbfDataBaseHandler.ProjectConfig.ConfigFile,
                                             dtProjectLastConnect);
