@@ -20,7 +20,7 @@ public class Gui : IDisposable
     public static readonly List<string> Messages = new List<string>();
 
     public readonly MainForm Form;
-    public readonly string Folder = Path.Combine(Path.GetTempPath(), "gui" + Guid.NewGuid().ToString("N"));
+    public readonly string Folder;
 
     private static void StartUiThread()
     {
@@ -60,10 +60,11 @@ public class Gui : IDisposable
 
     /// <summary>
     /// Starts the main window with the shipped data files (run-tests.sh puts them in place) and a
-    /// user settings folder of its own, and waits until it has loaded.
+    /// user settings folder of its own (or that of an earlier start, to start again), and waits until it has loaded.
     /// </summary>
-    public Gui()
+    public Gui(string i_szFolder = null)
     {
+        Folder = i_szFolder ?? Path.Combine(Path.GetTempPath(), "gui" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Folder);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
         Messages.Clear();
