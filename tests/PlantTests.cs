@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using BradaBex;
 using BradaBex.driver_functions;
 using BradaBex.gui_functions;
-using BradaBex.structures;
 using PikoMasterControl2_GUI;
 using Xunit;
 
@@ -89,7 +88,7 @@ public class PlantTests : IClassFixture<StandInProcess>
         }
         using (Gui gGui = new Gui(szFolder))
         {
-            Assert.Equal("Roof east", gGui.Get<Program_Core>("m_pcCore").s_dbfDataBaseHandler.ProjectName);
+            Assert.Equal("Roof east", gGui.Form.m_pcCore.s_dbfDataBaseHandler.ProjectName);
             Assert.Equal(new List<string> { NoInverterText }, Gui.Messages);
             Gui.Do(() => gGui.Get<TabControl>("gui_tabSettings").SelectedTab = gGui.Get<TabPage>("gui_tabPagePVPlants"));
             Assert.Equal("Roof east*|Barn", Plants(gGui));
@@ -101,16 +100,10 @@ public class PlantTests : IClassFixture<StandInProcess>
     {
         using (Gui gGui = new Gui())
         {
-            Program_Core pcCore = gGui.Get<Program_Core>("m_pcCore");
+            Program_Core pcCore = gGui.Form.m_pcCore;
             NewPlant(gGui, "Roof east", "roof");
             string szBarn = NewPlant(gGui, "Barn", "barn");
-            // one inverter (the stand-in) for the open plant, stored as the add-inverter dialog stores it
-            Gui.Do(() =>
-            {
-                pmc_driver_wrapper.InverterInformation iiInfo = pcCore.s_dwInverterDriver.AddNewInverter(m_siInverter.Data(m_siInverter.Port, "pvwr"));
-                pcCore.s_dbfDataBaseHandler.ConfigDB.addInverter(new Inverter { HostAddress = iiInfo.Host, DownloadPort = iiInfo.DownloadPort, OnlinePort = iiInfo.OnlinePort,
-                    Username = "pvserver", Password = "pvwr", Name = iiInfo.Name, SerialNumber = iiInfo.SerialNumber, Group = iiInfo.Group, InverterType = "", Address = iiInfo.Address });
-            });
+            gGui.AddInverter(m_siInverter.Port, m_siInverter.OnlinePort);
             Handler(gGui, "gui_lViewProjects_ColumnClick", new ColumnClickEventArgs(0));
             Assert.Equal("Barn*|Roof east", Plants(gGui));
             Handler(gGui, "gui_lViewProjects_ColumnClick", new ColumnClickEventArgs(0));
@@ -131,7 +124,7 @@ public class PlantTests : IClassFixture<StandInProcess>
             // loading its file lists it again under its name, opens it and connects its inverter
             Gui.Queue(fForm => ChooseFile(gGui.Get<OpenFileDialog>("openFileDialogProject"), Path.Combine(szBarn, "barn.pmc")));
             gGui.Click("gui_btnLoad");
-            Gui.WaitFor(() => pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE && Gui.NoDialog());
+            Gui.WaitFor(() => gGui.State == pmc_gui_progressbar.PBState.ONLINE && Gui.NoDialog());
             Assert.Equal("Plant Monitor V2.0 - Stable", Gui.Do(() => gGui.Form.Text));
             Assert.Equal("Stable*|Roof east", Plants(gGui));
 
