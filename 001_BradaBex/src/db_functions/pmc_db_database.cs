@@ -606,6 +606,9 @@ namespace BradaBex.db_functions
                 }
             }
             string TypeName = i_sqlrReader.GetDataTypeName(i_nIndex);
+            // A computed column such as max(x) has no declared type; the type of its value is used.
+            if (TypeName == "")
+                TypeName = i_sqlrReader.GetFieldType(i_nIndex).Name;
             TypeName = TypeName.ToUpper();
             if( bWasCustom )
             {
