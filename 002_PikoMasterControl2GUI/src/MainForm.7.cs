@@ -377,7 +377,7 @@ namespace PikoMasterControl2_GUI
                 comboBoxAddParam.Items.Add(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("radiation", "radiation"));
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParams.Add("radiation");
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsUnits.Add("W/m²");
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(true);
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(m_pcCore.s_dbfDataBaseHandler.SummaryDB.DDHash.ContainsKey("radiation"));
             }
             if (m_pcCore.s_dbfDataBaseHandler.DetailsDB.DDHash.ContainsKey("mod_temp") || 
                 m_pcCore.s_dbfDataBaseHandler.SummaryDB.DDHash.ContainsKey("mod_temp"))
@@ -385,7 +385,7 @@ namespace PikoMasterControl2_GUI
                 comboBoxAddParam.Items.Add(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("mod_temp", "mod_temp"));
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParams.Add("mod_temp");
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsUnits.Add("°C");
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(true);
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(m_pcCore.s_dbfDataBaseHandler.SummaryDB.DDHash.ContainsKey("mod_temp"));
             }
             if (m_pcCore.s_dbfDataBaseHandler.DetailsDB.DDHash.ContainsKey("env_temp") || 
                 m_pcCore.s_dbfDataBaseHandler.SummaryDB.DDHash.ContainsKey("env_temp"))
@@ -393,7 +393,7 @@ namespace PikoMasterControl2_GUI
                 comboBoxAddParam.Items.Add(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("env_temp", "env_temp"));
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParams.Add("env_temp");
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsUnits.Add("°C");
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(true);
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(m_pcCore.s_dbfDataBaseHandler.SummaryDB.DDHash.ContainsKey("env_temp"));
             }
             if (m_pcCore.s_dbfDataBaseHandler.DetailsDB.DDHash.ContainsKey("temperature") || 
                 m_pcCore.s_dbfDataBaseHandler.SummaryDB.DDHash.ContainsKey("temperature"))
@@ -401,7 +401,8 @@ namespace PikoMasterControl2_GUI
                 comboBoxAddParam.Items.Add(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("temperature", "temperature"));
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParams.Add("temperature");
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsUnits.Add("°C");
-                // Unlike all the others, "temperature" is marked as not coming from the summary.
+                // Like the inverter columns above when the summary lacks them, "temperature" is
+                // read from the details.
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.AdditionalParamsIsSummary.Add(false);
             }
         }

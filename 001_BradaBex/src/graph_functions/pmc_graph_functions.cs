@@ -1361,13 +1361,17 @@ namespace BradaBex.graph_functions
         }
 
         /// <summary>
-        /// Text of the reporting graph's point under the mouse: curve name, time and value.
+        /// Text of the reporting graph's point under the mouse: curve name, time and value. A
+        /// stacked bar reaches from the bars below it (Z) up to Y, so its own value is Y - Z. The
+        /// time shows the hour in a day, the day of a bar in a week or month, the month in a year.
         /// </summary>
         private string ReportGraphPointValueHandler(ZedGraphControl i_zgcSender, GraphPane i_gpPane, CurveItem i_ciCurve, int i_nPoint)
         {
             PointPair ppPoint = i_ciCurve[i_nPoint];
-            string szTime = i_gpPane.XAxis.Type == AxisType.Date ? XDate.ToString(ppPoint.X, "g") : ppPoint.X.ToString();
-            return i_ciCurve.Label.Text + "\n" + szTime + ": " + ppPoint.Y.ToString("f2");
+            string szFormat = m_rsReportingSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.DAY ? "t" :
+                m_rsReportingSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.YEAR ? "MMMM yyyy" : i_ciCurve is HiLowBarItem ? "d" : "g";
+            string szTime = i_gpPane.XAxis.Type == AxisType.Date ? XDate.ToString(ppPoint.X, szFormat) : ppPoint.X.ToString();
+            return i_ciCurve.Label.Text.Trim() + "\n" + szTime + ": " + (i_ciCurve is HiLowBarItem ? ppPoint.Y - ppPoint.Z : ppPoint.Y).ToString("f2");
         }
 
         /// <summary>
@@ -1409,6 +1413,12 @@ namespace BradaBex.graph_functions
                                 || (inverter_tmp.SerialNumber == "0")
                                 || !m_rsReportingSettings.InverterList.Contains("0"))
                             {
+                                // The plant row has no detail parameters, so a detail parameter
+                                // is drawn from the first chosen inverter.
+                                if (!(bool)m_rsReportingSettings.AdditionalParamsIsSummary[m_rsReportingSettings.SelectedParam] && inverter_tmp.SerialNumber == "0")
+                                {
+                                    continue;
+                                }
                                 // Iterate over full time span interval
                                 for (DateTime dtIterator = m_rsReportingSettings.StartTime; dtIterator <= m_rsReportingSettings.EndTime; dtIterator = dtIterator.AddDays(1.0))
                                 {
