@@ -1868,7 +1868,7 @@ namespace BradaBex.graph_functions
                 m_toReportingDescriptionText.Text = m_rsReportingSettings.ProjectName + ": ";
                 m_toReportingDescriptionText.Text += m_rsReportingSettings.StartTime.ToString("D", cInfo);
 
-                gpPane.BarSettings.Type = BarType.Stack;
+                gpPane.BarSettings.Type = BarType.Overlay;
 
                 gpPane.XAxis.Scale.FormatAuto = true;
                 gpPane.XAxis.Scale.Format = "HH:mm";
@@ -1994,7 +1994,7 @@ namespace BradaBex.graph_functions
                 m_toReportingDescriptionText.Text += m_rsReportingSettings.StartTime.ToString("d", cInfo) + " - ";
                 m_toReportingDescriptionText.Text += m_rsReportingSettings.EndTime.ToString("d", cInfo);
 
-                gpPane.BarSettings.Type = BarType.Stack;
+                gpPane.BarSettings.Type = BarType.Overlay;
 
                 switch (m_rsReportingSettings.ReportTimeSpan)
                 {
@@ -2150,7 +2150,7 @@ namespace BradaBex.graph_functions
                 m_toReportingDescriptionText.Text += m_rsReportingSettings.StartTime.ToString("d", cInfo) + " - ";
                 m_toReportingDescriptionText.Text += m_rsReportingSettings.EndTime.ToString("d", cInfo);
 
-                gpPane.BarSettings.Type = BarType.Stack;
+                gpPane.BarSettings.Type = BarType.Overlay;
 
                 gpPane.XAxis.Scale.FormatAuto = true;
                 gpPane.XAxis.Scale.Format = "MMMM";
