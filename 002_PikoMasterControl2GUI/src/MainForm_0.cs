@@ -583,10 +583,9 @@ namespace PikoMasterControl2_GUI
                 // Compared by exact name; if no project matches the open one, no row is selected.
                 if (p.ProjectName == m_pcCore.s_dbfDataBaseHandler.ProjectName)
                 {
-                    // The item just added is always the last one, so Count-1 addresses it; lvi
-                    // refers to the same item.
-                    listViewProjects.Items[listViewProjects.Items.Count-1].Selected = true;
-                    listViewProjects.Items[listViewProjects.Items.Count-1].EnsureVisible();
+                    // lvi is the item just added; with a sorted list it need not be the last one.
+                    lvi.Selected = true;
+                    lvi.EnsureVisible();
                 }
 
             }//foreach
@@ -680,10 +679,9 @@ namespace PikoMasterControl2_GUI
                 DateTime dtProjectLastConnect = Convert.ToDateTime(
                     m_pcCore.s_dbfDataBaseHandler.ProjectConfig.getConfigValue("LastConnect", "0001-01-01 00:00:00"));
 
-                // The project is keyed by the name from ProjectConfig, while the ProjectMap check
-                // above uses the name returned by InitProject; both are expected to match or a
-                // duplicate entry could be added.
-                Project proj = new Project(m_pcCore.s_dbfDataBaseHandler.ProjectConfig.Name,
+                // The project is keyed by the name returned by InitProject, the same name the
+                // ProjectMap check above uses.
+                Project proj = new Project(i_szProjectName,
                                             szUnsafeConfString,
                                             m_pcCore.s_dbfDataBaseHandler.ProjectConfig.ConfigFile,
                                             dtProjectLastConnect);
