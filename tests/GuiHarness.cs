@@ -153,7 +153,14 @@ public class Gui : IDisposable
 
     public void Dispose()
     {
-        Do(() => Form.Close());
+        // the window leaves its timers to the end of the program: a tab's refresh timer would tick on in the closed window
+        Do(() =>
+        {
+            Form.Close();
+            foreach (FieldInfo fiTimer in typeof(MainForm).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                if (fiTimer.FieldType == typeof(System.Windows.Forms.Timer))
+                    ((System.Windows.Forms.Timer)fiTimer.GetValue(Form)).Stop();
+        });
         Do(() => s_qAnswers.Clear());
     }
 }
