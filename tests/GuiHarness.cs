@@ -44,7 +44,7 @@ public class Gui : IDisposable
     private static void Answer()
     {
         // a file dialog shows the same form again each time it is opened
-        s_lAnswered.RemoveAll(f => !f.Visible);
+        s_lAnswered.RemoveAll(f => !f.Visible && !f.Modal);
         foreach (Form fForm in new ArrayList(Application.OpenForms))
         {
             if (!fForm.Modal || !fForm.Visible || s_lAnswered.Contains(fForm))

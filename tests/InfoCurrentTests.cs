@@ -21,9 +21,9 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
         m_siInverters = i_siInverters;
     }
 
-    private static void Raise(Control i_cControl, string i_szEvent, EventArgs i_eaArgs)
+    private static void Raise(object i_oControl, string i_szEvent, EventArgs i_eaArgs)
     {
-        Gui.Do(() => typeof(Control).GetMethod("On" + i_szEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(i_cControl, new object[] { i_eaArgs }));
+        Gui.Do(() => i_oControl.GetType().GetMethod("On" + i_szEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(i_oControl, new object[] { i_eaArgs }));
     }
 
     /// <summary>Double-clicks the picture and types the file into the file dialog.</summary>
@@ -142,6 +142,22 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
                 Raise(zgcGraph, "Click", new MouseEventArgs(MouseButtons.Left, 1, ptFill.X, ptFill.Y, 0));
                 Assert.Equal("Details: " + aInverters[i].Name, gGui.Get<System.Windows.Forms.Label>("gui_labelDetails").Text);
             }
+        }
+    }
+
+    [Fact]
+    public void BothTabsKeepShowingTheLiveValuesWhileTheyAreRefreshed()
+    {
+        using (Gui gGui = m_siInverters.ConnectedPlant())
+        {
+            // the state the online worker holds while it fetches the next values
+            Show(gGui, "gui_tabPageCurrent");
+            Gui.Do(() => gGui.Form.m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.ONLINE_REFRESH);
+            Raise(gGui.Get<Timer>("timerCurrent"), "Tick", EventArgs.Empty);
+            Assert.NotEmpty(Gui.Do(() => gGui.Get<ZedGraphControl>("currentGraphCtrl").GraphPane.CurveList.OfType<BarItem>().ToArray()));
+            Show(gGui, "gui_tabPageInformation");
+            Raise(gGui.Get<Timer>("timerInfo"), "Tick", EventArgs.Empty);
+            Assert.EndsWith(" W", gGui.Get<TextBox>("txtBoxCurPower").Text);
         }
     }
 }

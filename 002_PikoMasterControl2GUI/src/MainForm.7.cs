@@ -20,6 +20,7 @@ namespace PikoMasterControl2_GUI
         private void UpdateInfoTab()
         {
             if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE
+                || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_REFRESH
                 || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY)
             {
                 // -1 from the driver means the inverter could not be read. It is shown as
@@ -299,6 +300,7 @@ namespace PikoMasterControl2_GUI
         private void timerCurrent_Tick(object sender, EventArgs e)
         {
             if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE 
+                || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE_REFRESH
                 || m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
