@@ -321,6 +321,7 @@ namespace PikoMasterControl2_GUI
 			gui_tabPageExport.Text = "Data export";
 			gui_tabPageExport.UseVisualStyleBackColor = true;
 			gui_tabPageExport.Enter += new System.EventHandler(this.OnTabExport_Enter);
+			gui_tabPageExport.Leave += new System.EventHandler(this.OnTabExport_Leave);
 			// 
 			// gui_groupBoxInverterList
 			// 

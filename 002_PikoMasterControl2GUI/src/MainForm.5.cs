@@ -285,6 +285,14 @@ namespace PikoMasterControl2_GUI
                 return;
             }
 
+            // Mono raises Enter again on every focus change inside the tab page. The page is
+            // only filled on the first Enter after a Leave, so the choices made on it are kept.
+            if (m_bInExportTab)
+            {
+                return;
+            }
+            m_bInExportTab = true;
+
             // Set while the tab loads so that the radio button handlers, which fire when
             // InitializeTabExport checks a button, do not call InitializeTabExport again inside
             // the running call.
@@ -296,6 +304,11 @@ namespace PikoMasterControl2_GUI
             InitializeTabExport(true);
 
             m_bEnterExportTab = false;
+        }
+
+        private void OnTabExport_Leave(Object sender, EventArgs e)
+        {
+            m_bInExportTab = false;
         }
 
         // Additional export # D001

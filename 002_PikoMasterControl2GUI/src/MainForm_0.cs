@@ -497,6 +497,7 @@ namespace PikoMasterControl2_GUI
 
         private bool m_bEnterExportTab;
         private bool m_bInitializing;
+        private bool m_bInExportTab;
         #endregion Tabpage Export
 
         #region TabPage Inverter
