@@ -163,11 +163,9 @@ namespace PikoMasterControl2_GUI
                     }
 
                     // For details, "inverter_name" is a pseudo column not held in DetailsDDHash,
-                    // so it is offered by hand. This check reads ListBoxAvailableColRefs, which is
-                    // still empty here, so the pseudo column is only added if that list already
-                    // has items.
+                    // so it is offered by hand, next to the other columns still available.
                     if (!m_pcCore.s_efExportHandler.Settings.SelectedColRefs.Contains("inverter_name") &&
-                        ListBoxAvailableColRefs.Items.Count > 0)
+                        sortedListExportItemsD.Count > 0)
                     {
                         sortedListExportItemsD.Add(m_pcCore.s_dbfDataBaseHandler.translate("inverter_name",
                             "Inverter name"), null);
