@@ -567,7 +567,8 @@ namespace BradaBex.export_functions
                     {
                         DictionaryEntry deData = (DictionaryEntry)ieData.Current;
                         writeLNandTL_xls(oRow, (DateTime)deData.Key, nDatasetCount + 1, ref nColumnOffset);
-                        oRow[nColumnOffset++] = ((DateTime)deData.Key).ToString(m_esSettings.TimeFormat);
+                        // Written as getFieldValue writes a timestamp: UNIX is seconds since 1970.
+                        oRow[nColumnOffset++] = (m_esSettings.TimeFormat != "UNIX") ? ((DateTime)deData.Key).ToString(m_esSettings.TimeFormat) : ((DateTime)deData.Key - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds.ToString();
                         // Same order as the header rows: per column, every inverter of InverterList.
                         // An inverter without a record at this time gets empty cells.
                         for (int j = 1; j < alCols.Count; j++)
