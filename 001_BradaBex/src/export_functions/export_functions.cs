@@ -824,7 +824,7 @@ namespace BradaBex.export_functions
                                         {
                                             SWriter.Write("\"" + m_dbHandler.getInverter(SQLReader.GetString(SQLReader.GetOrdinal("serialnumber"))).Name + "\"");
                                         }
-                                        
+                                        bFirstElem = false;
                                     }
                                 }
                                 SWriter.WriteLine();
