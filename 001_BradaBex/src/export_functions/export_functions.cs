@@ -2324,8 +2324,7 @@ namespace BradaBex.export_functions
             {
                 set
                 {
-                    // This setter only ORs bits in and never clears the flag group first. Flags
-                    // that are already set stay set when a new value is loaded.
+                    m_nExportSettings &= (uint)ExportSettingsClearing.CLEAR_FLAG;
                     m_nExportSettings |= value & (uint)ExportSettingsMask.MASK_FLAG;
                 }
 
