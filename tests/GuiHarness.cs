@@ -43,6 +43,8 @@ public class Gui : IDisposable
 
     private static void Answer()
     {
+        // a dialog object may show the same form again (Mono's file dialogs do)
+        s_lAnswered.RemoveAll(f => !f.Visible);
         foreach (Form fForm in new ArrayList(Application.OpenForms))
         {
             if (!fForm.Modal || !fForm.Visible || s_lAnswered.Contains(fForm))
