@@ -163,11 +163,9 @@ namespace PikoMasterControl2_GUI
                     }
 
                     // For details, "inverter_name" is a pseudo column not held in DetailsDDHash,
-                    // so it is offered by hand. This check reads ListBoxAvailableColRefs, which is
-                    // still empty here, so the pseudo column is only added if that list already
-                    // has items.
+                    // so it is offered by hand, next to the other columns still available.
                     if (!m_pcCore.s_efExportHandler.Settings.SelectedColRefs.Contains("inverter_name") &&
-                        ListBoxAvailableColRefs.Items.Count > 0)
+                        sortedListExportItemsD.Count > 0)
                     {
                         sortedListExportItemsD.Add(m_pcCore.s_dbfDataBaseHandler.translate("inverter_name",
                             "Inverter name"), null);
@@ -285,6 +283,14 @@ namespace PikoMasterControl2_GUI
                 return;
             }
 
+            // Mono raises Enter again on every focus change inside the tab page. The page is
+            // only filled on the first Enter after a Leave, so the choices made on it are kept.
+            if (m_bInExportTab)
+            {
+                return;
+            }
+            m_bInExportTab = true;
+
             // Set while the tab loads so that the radio button handlers, which fire when
             // InitializeTabExport checks a button, do not call InitializeTabExport again inside
             // the running call.
@@ -296,6 +302,11 @@ namespace PikoMasterControl2_GUI
             InitializeTabExport(true);
 
             m_bEnterExportTab = false;
+        }
+
+        private void OnTabExport_Leave(Object sender, EventArgs e)
+        {
+            m_bInExportTab = false;
         }
 
         // Additional export # D001
