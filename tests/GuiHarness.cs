@@ -43,7 +43,8 @@ public class Gui : IDisposable
 
     private static void Answer()
     {
-        // a file dialog shows the same form again each time it is opened
+        // a dialog object may show the same form again (Mono's file dialogs do); a closing
+        // message box is briefly hidden while still modal and must not be answered twice
         s_lAnswered.RemoveAll(f => !f.Visible && !f.Modal);
         foreach (Form fForm in new ArrayList(Application.OpenForms))
         {

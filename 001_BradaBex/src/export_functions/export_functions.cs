@@ -567,7 +567,8 @@ namespace BradaBex.export_functions
                     {
                         DictionaryEntry deData = (DictionaryEntry)ieData.Current;
                         writeLNandTL_xls(oRow, (DateTime)deData.Key, nDatasetCount + 1, ref nColumnOffset);
-                        oRow[nColumnOffset++] = ((DateTime)deData.Key).ToString(m_esSettings.TimeFormat);
+                        // Written as getFieldValue writes a timestamp: UNIX is seconds since 1970.
+                        oRow[nColumnOffset++] = (m_esSettings.TimeFormat != "UNIX") ? ((DateTime)deData.Key).ToString(m_esSettings.TimeFormat) : ((DateTime)deData.Key - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds.ToString();
                         // Same order as the header rows: per column, every inverter of InverterList.
                         // An inverter without a record at this time gets empty cells.
                         for (int j = 1; j < alCols.Count; j++)
@@ -823,7 +824,7 @@ namespace BradaBex.export_functions
                                         {
                                             SWriter.Write("\"" + m_dbHandler.getInverter(SQLReader.GetString(SQLReader.GetOrdinal("serialnumber"))).Name + "\"");
                                         }
-                                        
+                                        bFirstElem = false;
                                     }
                                 }
                                 SWriter.WriteLine();
@@ -2323,8 +2324,7 @@ namespace BradaBex.export_functions
             {
                 set
                 {
-                    // This setter only ORs bits in and never clears the flag group first. Flags
-                    // that are already set stay set when a new value is loaded.
+                    m_nExportSettings &= (uint)ExportSettingsClearing.CLEAR_FLAG;
                     m_nExportSettings |= value & (uint)ExportSettingsMask.MASK_FLAG;
                 }
 
