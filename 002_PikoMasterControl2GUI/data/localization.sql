@@ -34,7 +34,7 @@ INSERT INTO translations (dict_ref, lang_id, value) VALUES
 ('gui_btnCancel', 'en-US', 'Cancel'), ('gui_btnCancel', 'de-DE', 'Abbrechen'),
 ('gui_btnCancelDownl', 'en-US', 'Interrupt download'), ('gui_btnCancelDownl', 'de-DE', 'Download abbrechen'),
 ('gui_btnCancelExport', 'en-US', 'Cancel export'), ('gui_btnCancelExport', 'de-DE', 'Export abbrechen'),
-('gui_btnConnectInverter', 'en-US', 'Apply and connect'), ('gui_btnConnectInverter', 'de-DE', 'Übernehmen und verbinden'),
+('gui_btnConnectInverter', 'en-US', 'Apply and connect'), ('gui_btnConnectInverter', 'de-DE', 'Verbinden'),
 ('gui_btnConnectNow', 'en-US', 'Connect'), ('gui_btnConnectNow', 'de-DE', 'Verbinden'),
 ('gui_btnCopyTo', 'en-US', 'Copy to'), ('gui_btnCopyTo', 'de-DE', 'Kopieren nach'),
 ('gui_btnDelete', 'en-US', 'Delete'), ('gui_btnDelete', 'de-DE', 'Löschen'),
