@@ -120,8 +120,8 @@ public class Gui : IDisposable
         WaitFor(NoDialog);
     }
 
-    /// <summary>Adds the stand-in through Add, Connect inverter and OK in the settings dialog.</summary>
-    public void AddInverter(ushort i_nPort, ushort i_nOnlinePort)
+    /// <summary>Adds the stand-in through Add, Connect inverter and OK in the settings dialog (filled in first by i_aSettings).</summary>
+    public void AddInverter(ushort i_nPort, ushort i_nOnlinePort, Action<Form> i_aSettings = null)
     {
         int nCount = Do(() => Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable == null ? 0 : Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
         Click("gui_btnAddInverter");
@@ -131,7 +131,7 @@ public class Gui : IDisposable
             Get<TextBox>("txtBoxDownloadPort").Text = i_nPort.ToString();
             Get<TextBox>("txtBoxOnlinePort").Text = i_nOnlinePort.ToString();
         });
-        Queue(f => ((Button)f.Controls.Find("gui_btnOK", true)[0]).PerformClick());
+        Queue(f => { i_aSettings?.Invoke(f); ((Button)f.Controls.Find("gui_btnOK", true)[0]).PerformClick(); });
         Click("gui_btnConnectInverter");
         WaitFor(() => Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable != null && Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count == nCount + 1 && NoDialog());
     }
