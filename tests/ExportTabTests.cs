@@ -31,7 +31,7 @@ public class ExportTabTests : IClassFixture<SampleInverters>
     /// <summary>Shows the export tab and clicks into it.</summary>
     private static void EnterTab(Gui i_gGui)
     {
-        Gui.Do(() => i_gGui.Get<TabControl>("tabControlMain").SelectedTab = i_gGui.Get<TabPage>("gui_tabPageExport"));
+        i_gGui.Show("gui_tabPageExport");
         Use<RadioButton>(i_gGui, "gui_rBtnExpSum", r => { });
     }
 
@@ -45,12 +45,6 @@ public class ExportTabTests : IClassFixture<SampleInverters>
         }
     }
 
-    /// <summary>A control of the save file dialog (Mono's own form).</summary>
-    private static T Dialog<T>(Gui i_gGui, string i_szName)
-    {
-        return (T)typeof(FileDialog).GetField(i_szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_gGui.Get<SaveFileDialog>("saveFileDialogExport"));
-    }
-
     /// <summary>Start export, answers the save dialog with a file in the test folder and the closing message
     /// with OK, and returns the written file's lines.</summary>
     private static string[] Export(Gui i_gGui, string i_szName)
@@ -58,7 +52,7 @@ public class ExportTabTests : IClassFixture<SampleInverters>
         string szFile = Path.Combine(i_gGui.Folder, i_szName);
         if (i_gGui.Form.m_pcCore.s_efExportHandler.Settings.Format == pmc_export_functions.pmc_export_settings.ExportFormat.FORMAT_XLS)
             Gui.Queue(f => f.DialogResult = DialogResult.Yes);
-        Gui.Queue(f => { Dialog<ComboBox>(i_gGui, "fileNameComboBox").Text = szFile; Dialog<Button>(i_gGui, "openSaveButton").PerformClick(); });
+        Gui.Queue(f => Gui.ChooseFile(i_gGui.Get<SaveFileDialog>("saveFileDialogExport"), szFile));
         Gui.Queue(f => f.DialogResult = DialogResult.OK);
         i_gGui.Click("gui_btnStartExport");
         Gui.WaitFor(() => !i_gGui.Get<Timer>("timerExport").Enabled && Gui.NoDialog()

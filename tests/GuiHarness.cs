@@ -142,6 +142,28 @@ public class Gui : IDisposable
         get { return Do(() => Form.m_pcCore.s_pbProgressBarState.State); }
     }
 
+    /// <summary>Shows a tab page as a user does: the pages that hold it first.</summary>
+    public void Show(string i_szPage)
+    {
+        Do(() =>
+        {
+            List<TabPage> lPages = new List<TabPage>();
+            for (Control cControl = Get<TabPage>(i_szPage); cControl != null; cControl = cControl.Parent)
+                if (cControl is TabPage)
+                    lPages.Insert(0, (TabPage)cControl);
+            foreach (TabPage tpPage in lPages)
+                ((TabControl)tpPage.Parent).SelectedTab = tpPage;
+        });
+        WaitFor(NoDialog);
+    }
+
+    /// <summary>Types the file name into a file dialog (Mono's own form) and clicks its Open or Save button.</summary>
+    public static void ChooseFile(FileDialog i_fdDialog, string i_szFile)
+    {
+        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_fdDialog)).Text = i_szFile;
+        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_fdDialog)).PerformClick();
+    }
+
     public static void WaitFor(Func<bool> i_fCondition, int i_nSeconds = 30)
     {
         DateTime dtEnd = DateTime.Now.AddSeconds(i_nSeconds);

@@ -31,18 +31,9 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
     {
         string szFile = i_gGui.Folder + "/" + i_szName + ".png";
         new Bitmap(4, 3).Save(szFile, System.Drawing.Imaging.ImageFormat.Png);
-        Gui.Queue(f =>
-        {
-            f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = szFile;
-            f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-        });
+        Gui.Queue(f => Gui.ChooseFile(i_gGui.Get<OpenFileDialog>("openFileDialogInfoPic"), szFile));
         Raise(i_gGui.Get<PictureBox>("picBoxInfo"), "DoubleClick", EventArgs.Empty);
         return szFile;
-    }
-
-    private static void Show(Gui i_gGui, string i_szTab)
-    {
-        Gui.Do(() => i_gGui.Get<TabControl>("tabControlMain").SelectedTab = i_gGui.Get<TabPage>(i_szTab));
     }
 
     [Fact]
@@ -74,9 +65,9 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
 
             // EEG tariff of a 10 kW roof plant started in 2010: 57.4 ct less 5 % a year 2005-2008 and 8 % in 2009 and 2010
             double dTariff = 0.574 * Math.Pow(0.95, 4) * Math.Pow(0.92, 2);
+            gGui.Show("gui_tabPageInformation");
             Gui.Do(() =>
             {
-                Show(gGui, "gui_tabPageInformation");
                 pmc_driver_wrapper dwDriver = gGui.Form.m_pcCore.s_dwInverterDriver;
                 double dTotal = dwDriver.GetOnlineYield("0") / 1000.0 + 30000;
                 Assert.Equal(dwDriver.GetOnlinePower("0", true) + " W", gGui.Get<TextBox>("txtBoxCurPower").Text);
@@ -99,7 +90,7 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
     {
         using (Gui gGui = m_siInverters.ConnectedPlant())
         {
-            Show(gGui, "gui_tabPageCurrent");
+            gGui.Show("gui_tabPageCurrent");
             ZedGraphControl zgcGraph = gGui.Get<ZedGraphControl>("currentGraphCtrl");
             Inverter iSecond = Gui.Do(() => (Inverter)gGui.Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(1));
             int nPower = Gui.Do(() => gGui.Form.m_pcCore.s_dwInverterDriver.GetOnlinePower(iSecond.SerialNumber, false));
@@ -122,7 +113,7 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
     {
         using (Gui gGui = m_siInverters.ConnectedPlant())
         {
-            Show(gGui, "gui_tabPageCurrent");
+            gGui.Show("gui_tabPageCurrent");
             ZedGraphControl zgcGraph = gGui.Get<ZedGraphControl>("currentGraphCtrl");
             Inverter[] aInverters = Gui.Do(() => gGui.Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.Values.Cast<Inverter>().ToArray());
             for (int i = 0; i < aInverters.Length; i++)
@@ -151,11 +142,11 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
         using (Gui gGui = m_siInverters.ConnectedPlant())
         {
             // the state the online worker holds while it fetches the next values
-            Show(gGui, "gui_tabPageCurrent");
+            gGui.Show("gui_tabPageCurrent");
             Gui.Do(() => gGui.Form.m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.ONLINE_REFRESH);
             Raise(gGui.Get<Timer>("timerCurrent"), "Tick", EventArgs.Empty);
             Assert.NotEmpty(Gui.Do(() => gGui.Get<ZedGraphControl>("currentGraphCtrl").GraphPane.CurveList.OfType<BarItem>().ToArray()));
-            Show(gGui, "gui_tabPageInformation");
+            gGui.Show("gui_tabPageInformation");
             Raise(gGui.Get<Timer>("timerInfo"), "Tick", EventArgs.Empty);
             Assert.EndsWith(" W", gGui.Get<TextBox>("txtBoxCurPower").Text);
         }

@@ -23,22 +23,6 @@ public class InverterTests : IClassFixture<StandInProcess>
         return (T)i_cParent.Controls.Find(i_szName, true)[0];
     }
 
-    private static void Show(Gui i_gGui, string i_szPage, string i_szSubTabs = null, string i_szSubPage = null)
-    {
-        Gui.Do(() =>
-        {
-            i_gGui.Get<TabControl>("tabControlMain").SelectedTab = i_gGui.Get<TabPage>("gui_tabPageSettings");
-            i_gGui.Get<TabControl>("gui_tabSettings").SelectedTab = i_gGui.Get<TabPage>(i_szPage);
-            if (i_szSubTabs != null)
-                i_gGui.Get<TabControl>(i_szSubTabs).SelectedTab = i_gGui.Get<TabPage>(i_szSubPage);
-        });
-    }
-
-    private static void ShowInverters(Gui i_gGui)
-    {
-        Show(i_gGui, "gui_tabPagePlantSettings", "gui_tabPlantSettings", "gui_tabPageInverter");
-    }
-
     private static pmc_db_functions Db(Gui i_gGui)
     {
         return i_gGui.Form.m_pcCore.s_dbfDataBaseHandler;
@@ -48,7 +32,7 @@ public class InverterTests : IClassFixture<StandInProcess>
     private static Gui NewPlant()
     {
         Gui gGui = new Gui();
-        Show(gGui, "gui_tabPagePVPlants");
+        gGui.Show("gui_tabPagePVPlants");
         Gui.Queue(fForm => { Find<TextBox>(fForm, "txtBoxDirectory").Text = gGui.Folder + "\\plant"; Find<Button>(fForm, "gui_btnOK").PerformClick(); });
         gGui.Click("gui_btnNew");
         Gui.WaitFor(Gui.NoDialog);
@@ -58,7 +42,7 @@ public class InverterTests : IClassFixture<StandInProcess>
     /// <summary>Add, address and login of the stand-in, Connect inverter; the settings dialog gets i_aAnswer.</summary>
     private void Connect(Gui i_gGui, string i_szPassword, Action<gui_FormInverterSettings> i_aAnswer = null)
     {
-        ShowInverters(i_gGui);
+        i_gGui.Show("gui_tabPageInverter");
         // the focus comes from the tab header, as after a click on it; the address box must stay shown
         Gui.Do(() => i_gGui.Get<TabControl>("gui_tabPlantSettings").Focus());
         i_gGui.Click("gui_btnAddInverter");
@@ -74,7 +58,7 @@ public class InverterTests : IClassFixture<StandInProcess>
             Gui.Queue(fForm => { i_aAnswer((gui_FormInverterSettings)fForm); Find<Button>(fForm, "gui_btnOK").PerformClick(); });
         i_gGui.Click("gui_btnConnectInverter");
         Gui.WaitFor(() => i_gGui.Get<GroupBox>("gui_grpBoxInverterSettings").Enabled && Gui.NoDialog());
-        ShowInverters(i_gGui);
+        i_gGui.Show("gui_tabPageInverter");
     }
 
     /// <summary>Clicks the first row of the inverter list, twice for a double-click.</summary>
@@ -175,7 +159,7 @@ public class InverterTests : IClassFixture<StandInProcess>
         using (Gui gGui = NewPlant())
         {
             szPmc = Path.Combine(gGui.Folder, "plant", "plant.pmc");
-            ShowInverters(gGui);
+            gGui.Show("gui_tabPageInverter");
             Gui.Do(() => gGui.Get<TextBox>("txtBoxPPeak").Text = "12.5");
             gGui.Click("gui_btnPPeakApply");
             Assert.Equal(12.5, Db(gGui).SummaryDB.PPeak);

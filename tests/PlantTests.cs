@@ -56,13 +56,6 @@ public class PlantTests : IClassFixture<StandInProcess>
         Gui.Do(() => typeof(MainForm).GetMethod(i_szName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(i_gGui.Form, new object[] { i_gGui.Get<ListView>("listViewProjects"), i_eaArgs }));
     }
 
-    /// <summary>Types the file name into the open file dialog (Mono's own) and clicks its Open button.</summary>
-    private static void ChooseFile(FileDialog i_fdDialog, string i_szFile)
-    {
-        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_fdDialog)).Text = i_szFile;
-        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_fdDialog)).PerformClick();
-    }
-
     [Fact]
     public void NewPlantsAreListedOpenedAndKeptForTheNextStart()
     {
@@ -122,7 +115,7 @@ public class PlantTests : IClassFixture<StandInProcess>
             Assert.False(gGui.Get<Button>("gui_btnConnectNow").Enabled);
 
             // loading its file lists it again under its name, opens it and connects its inverter
-            Gui.Queue(fForm => ChooseFile(gGui.Get<OpenFileDialog>("openFileDialogProject"), Path.Combine(szBarn, "barn.pmc")));
+            Gui.Queue(fForm => Gui.ChooseFile(gGui.Get<OpenFileDialog>("openFileDialogProject"), Path.Combine(szBarn, "barn.pmc")));
             gGui.Click("gui_btnLoad");
             Gui.WaitFor(() => gGui.State == pmc_gui_progressbar.PBState.ONLINE && Gui.NoDialog());
             Assert.Equal("Plant Monitor V2.0 - Stable", Gui.Do(() => gGui.Form.Text));

@@ -18,19 +18,6 @@ public class SettingsTests : IClassFixture<SampleInverters>
         m_siInverters = i_siInverters;
     }
 
-    /// <summary>Settings, then its page i_szPage, then (on the plant settings) i_szPlantPage.</summary>
-    private static void Show(Gui i_gGui, string i_szPage, string i_szPlantPage = null)
-    {
-        Gui.Do(() =>
-        {
-            i_gGui.Get<TabControl>("tabControlMain").SelectedTab = i_gGui.Get<TabPage>("gui_tabPageSettings");
-            i_gGui.Get<TabControl>("gui_tabSettings").SelectedTab = i_gGui.Get<TabPage>(i_szPage);
-            if (i_szPlantPage != null)
-                i_gGui.Get<TabControl>("gui_tabPlantSettings").SelectedTab = i_gGui.Get<TabPage>(i_szPlantPage);
-        });
-        Gui.WaitFor(Gui.NoDialog);
-    }
-
     private static void Set(Gui i_gGui, string i_szControl, string i_szText)
     {
         Gui.Do(() => i_gGui.Get<Control>(i_szControl).Text = i_szText);
@@ -61,7 +48,7 @@ public class SettingsTests : IClassFixture<SampleInverters>
         // the plant as the program opens it at the start
         using (Gui gGui = new Gui(szFolder))
         {
-            Show(gGui, "gui_tabPagePlantSettings", "gui_tabPageReimbursement");
+            gGui.Show("gui_tabPageReimbursement");
             Assert.True(Gui.Do(() => gGui.Get<GroupBox>("gui_grpBoxReimbursement").Enabled && gGui.Get<GroupBox>("gui_groupBoxVarDef").Enabled));
             Gui.Do(() =>
             {
@@ -82,7 +69,7 @@ public class SettingsTests : IClassFixture<SampleInverters>
         }
         using (Gui gGui = new Gui(szFolder))
         {
-            Show(gGui, "gui_tabPagePlantSettings", "gui_tabPageReimbursement");
+            gGui.Show("gui_tabPageReimbursement");
             Assert.True(Checked(gGui, "gui_rBtnFacade"));
             Assert.Equal(new[] { "12.5", "2010", "44.57", "0.6", "1000" },
                 new[] { "txtBoxPlantsize", "datePickerStartUpYear", "txtBoxReimbursement", "txtBoxCo2Factor", "txtBoxYieldStartvalue" }.Select(s => Text(gGui, s)));
@@ -96,14 +83,14 @@ public class SettingsTests : IClassFixture<SampleInverters>
             Assert.InRange(Number(gGui, "txtBoxEuroTotal") - 0.445714 * dTotal, -0.01, 0.01);
 
             // a manual tariff instead
-            Show(gGui, "gui_tabPagePlantSettings", "gui_tabPageReimbursement");
+            gGui.Show("gui_tabPageReimbursement");
             Gui.Do(() => gGui.Get<RadioButton>("rBtnNonEEG").Checked = true);
             Set(gGui, "txtBoxReimbursement", "30.5");
             gGui.Click("gui_btnReimbursementApply");
         }
         using (Gui gGui = new Gui(szFolder))
         {
-            Show(gGui, "gui_tabPagePlantSettings", "gui_tabPageReimbursement");
+            gGui.Show("gui_tabPageReimbursement");
             Assert.True(Checked(gGui, "rBtnNonEEG"));
             Assert.Equal("30.50", Text(gGui, "txtBoxReimbursement"));
             Assert.Equal(0.305, Gui.Do(() => gGui.Form.m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.AllowanceEuro(DateTime.Now)));
@@ -133,7 +120,7 @@ public class SettingsTests : IClassFixture<SampleInverters>
             gGui.AddInverter(m_siInverters.Inverters[0].Port, m_siInverters.Inverters[0].OnlinePort,
                 f => { Analog(f, 1, 0, "Irradiance", "120"); Analog(f, 2, 1, "Module", "10"); Analog(f, 3, 1, "Ambient", "10"); });
             gGui.AddInverter(m_siInverters.Inverters[1].Port, m_siInverters.Inverters[1].OnlinePort);
-            Show(gGui, "gui_tabPagePlantSettings", "gui_tabPageSensors");
+            gGui.Show("gui_tabPageSensors");
             Assert.False(Gui.Do(() => gGui.Get<GroupBox>("gui_groupBoxImpCount").Visible));
             int nInverter = Gui.Do(() => gGui.Get<ComboBox>("comboBoxRadInv").Items.Cast<string>().ToList().FindIndex(s => s.EndsWith(":" + m_siInverters.Inverters[0].Port)));
             for (int i = 0; i < aSensors.Length; i++)
@@ -169,7 +156,7 @@ public class SettingsTests : IClassFixture<SampleInverters>
         }
         using (Gui gGui = new Gui(szFolder))
         {
-            Show(gGui, "gui_tabPagePlantSettings", "gui_tabPageSensors");
+            gGui.Show("gui_tabPageSensors");
             for (int i = 0; i < aSensors.Length; i++)
             {
                 Assert.True(Checked(gGui, "gui_cBox" + aSensors[i] + "Conn"));
@@ -193,14 +180,14 @@ public class SettingsTests : IClassFixture<SampleInverters>
         {
             szFolder = gGui.Folder;
             Assert.StartsWith("Wochenbericht", ReportTitle(gGui));
-            Show(gGui, "gui_tabPageMainSettings");
+            gGui.Show("gui_tabPageMainSettings");
             Assert.Equal("Deutsch", Text(gGui, "comboBoxLanguage"));
             Gui.Do(() => gGui.Get<ComboBox>("comboBoxLanguage").SelectedItem = "English");
             Assert.Equal(new[] { "Settings", "Plant settings", "Reimbursement", "Apply", "Expert settings" },
                 new[] { "gui_tabPageSettings", "gui_tabPagePlantSettings", "gui_tabPageReimbursement", "gui_btnSensorsApply", "gui_groupBoxExpertSettings" }.Select(s => Text(gGui, s).Trim()));
             Assert.StartsWith("Weekly report", ReportTitle(gGui));
 
-            Show(gGui, "gui_tabPageMainSettings");
+            gGui.Show("gui_tabPageMainSettings");
             Gui.Do(() => gGui.Get<CheckBox>("checkBoxExpertSettings").Checked = true);
             Assert.True(Gui.Do(() => gGui.Get<TextBox>("textBoxTimeout").Enabled));
             foreach (string szRefused in new[] { "61", "2", "" })
@@ -218,7 +205,7 @@ public class SettingsTests : IClassFixture<SampleInverters>
         {
             Assert.Equal("Settings", Text(gGui, "gui_tabPageSettings"));
             Assert.Equal(20, Gui.Do(() => gGui.Form.m_pcCore.s_dwInverterDriver.Timeout));
-            Show(gGui, "gui_tabPageMainSettings");
+            gGui.Show("gui_tabPageMainSettings");
             Assert.Equal("English", Text(gGui, "comboBoxLanguage"));
             Assert.Equal("20", Text(gGui, "textBoxTimeout"));
             // the registration stays hidden and its check at the start finds no key
