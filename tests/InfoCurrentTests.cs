@@ -126,8 +126,9 @@ public class InfoCurrentTests : IClassFixture<SampleInverters>
                     new ValueHandler(zgcGraph.GraphPane, false).GetValues(biOutline, i, out dBase, out dLow, out dHigh);
                     Assert.Equal(new[] { 0.0, aInverters[i].PPeak }, new[] { dLow, dHigh });
                 });
-                // the mouse over the filled part gives the inverter's power, a click there its details
-                Point ptFill = At(zgcGraph, nPower / 2.0, i + 1);
+                // the mouse over the filled part (at night, with no fill, over the outline) gives the
+                // inverter's power, a click there its details
+                Point ptFill = At(zgcGraph, (nPower > 0 ? nPower : aInverters[i].PPeak) / 2.0, i + 1);
                 Raise(zgcGraph, "MouseMove", new MouseEventArgs(MouseButtons.None, 0, ptFill.X, ptFill.Y, 0));
                 Assert.Equal(nPower + " W", Gui.Do(() => ((ToolTip)typeof(ZedGraphControl).GetField("pointToolTip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(zgcGraph)).GetToolTip(zgcGraph)));
                 Raise(zgcGraph, "Click", new MouseEventArgs(MouseButtons.Left, 1, ptFill.X, ptFill.Y, 0));

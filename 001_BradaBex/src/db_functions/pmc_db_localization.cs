@@ -180,14 +180,14 @@ namespace BradaBex.db_functions
 							if (sReader.Read())
 							{
 								szRet = (string)sReader["value"];
-								m_htTranslations.Add(i_szDictID, szRet);
+								m_htTranslations[i_szDictID] = szRet;
 							}
 							else
 							{
 								// Misses are cached as the default, so a missing ID is queried
 								// only once per language.
 								szRet = i_szDefault;
-								m_htTranslations.Add(i_szDictID, szRet);
+								m_htTranslations[i_szDictID] = szRet;
 							}
 
 							sReader.Close();
