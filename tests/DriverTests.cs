@@ -149,4 +149,23 @@ public class DriverTests : IClassFixture<StandInProcess>
         Assert.Equal(1500, m_pcCore.s_dwInverterDriver.GetOnlinePower("0", true));
         Assert.Equal(2.5, m_pcCore.s_dwInverterDriver.GetOnlineDayYield("0"));
     }
+
+    [Fact]
+    public void FaultCodeGivesTheErrorTextOfItsRange()
+    {
+        string szCsv = Path.GetTempFileName();
+        File.WriteAllText(szCsv, "timestamp,power,day_yield,status\n" + DateTime.Today.AddHours(DateTime.Now.Hour).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + ",0,0.000,250\n");
+        using (StandInProcess siInverter = new StandInProcess(szCsv, "90123458", "Shed"))
+        {
+            string szSerial = m_pcCore.s_dwInverterDriver.AddNewInverter(siInverter.Data(siInverter.Port, "pvwr")).SerialNumber;
+            Assert.True(m_pcCore.s_dwInverterDriver.Connect(1));
+            m_pcCore.s_dwInverterDriver.GetOnlineData(1);
+            string szStatus, szError;
+            short nError;
+            Assert.True(m_pcCore.s_dwInverterDriver.GetOnlineStatus(szSerial, out szStatus, out szError, out nError));
+            Assert.Equal("piko_EC_200_299", szError);
+            Assert.Equal(250, nError);
+        }
+        File.Delete(szCsv);
+    }
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Xml;
 using BradaBex;
@@ -63,6 +64,18 @@ public class LibraryTests : IDisposable
         return dbHandler;
     }
 
+    // starts the export as the export tab does, polls its state and returns the written file
+    private string Export(string i_szName)
+    {
+        pmc_export_functions efExport = m_pcCore.s_efExportHandler;
+        string szFile = Path.Combine(m_szDir, i_szName);
+        efExport.StartExport(szFile);
+        for (int i = 0; i < 3000 && efExport.State == pmc_export_functions.ExportState.EXPORTING; i++)
+            Thread.Sleep(10);
+        Assert.Equal(pmc_export_functions.ExportState.EXPORT_SUCCESS, efExport.State);
+        return File.ReadAllText(szFile);
+    }
+
     [Fact]
     public void NewProjectCreatesFolderFileAndDatabases()
     {
@@ -91,9 +104,81 @@ public class LibraryTests : IDisposable
         Assert.Equal(m_dtDay.AddHours(10).AddMinutes(10).ToString("yyyy-MM-dd HH:mm:ss"), htLast["timestamp"]);
         Assert.Equal("3020", htLast["power"]);
         Assert.Equal("5", htLast["day_yield"]);
+        double dOffset = 0;
+        Assert.True(dbHandler.SummaryDB.addSensorData(dbHandler.DetailsDB, "plus_radiation", "90001", "power", m_dtDay, DateTime.Now, new BackgroundWorker { WorkerReportsProgress = true }, 1, ref dOffset));
     }
 
-    // as the export tab: details source with its stored settings and columns, start, then poll the state
+    // a row without a text column is stored too; a value with no description reads back as stored
+    [Fact]
+    public void DetailsKeepEveryRowAndReadBackValuesAsStored()
+    {
+        pmc_db_functions dbHandler = PlantWithDetails();
+        Hashtable htRow = new Hashtable();
+        htRow["serialnumber"] = "90001";
+        htRow["power"] = "5";
+        DateTime dtFirst = DateTime.MaxValue;
+        Hashtable htLastDatas = new Hashtable();
+        dbHandler.DetailsDB.InsertQueries(new ArrayList { htRow }, dbHandler.ConfigDB.InverterTable, ref dtFirst, ref htLastDatas, new BackgroundWorker { WorkerReportsProgress = true }, 0, 0);
+        dbHandler.DetailsDB.FlushQueries(null, 0, 0);
+        var drReader = dbHandler.DetailsDB.ExecQuery("select count(*), 1.53, 2.0 from data_items");
+        Assert.True(drReader.Read());
+        Assert.Equal(5, drReader.GetInt32(0));
+        Assert.Equal("1.53", dbHandler.DetailsDB.getFieldValue(null, drReader, 1, null, "", null));
+        Assert.Equal("2", dbHandler.DetailsDB.getFieldValue(null, drReader, 2, null, "", null));
+        drReader.Close();
+    }
+
+    // events of the inverters not chosen stay out, the last one too; the spreadsheet's UNIX time is seconds
+    [Fact]
+    public void EventsExportKeepsToTheChosenInvertersAndWritesUnixTime()
+    {
+        pmc_db_functions dbHandler = PlantWithDetails();
+        for (int i = 0; i < 3; i++)
+            Assert.True(dbHandler.EventsDB.ExecNonQuery(string.Format("insert into events values({0}, '{1:yyyy-MM-dd HH:mm:ss}', 'Event{0}', '', 0, '{2}', null, 'FAIL')", i, m_dtDay.AddHours(10 + i), i == 1 ? "90001" : "90002")));
+        pmc_export_functions efExport = m_pcCore.s_efExportHandler;
+        efExport.Settings.Source = pmc_export_functions.pmc_export_settings.ExportSource.EVENTS;
+        efExport.Settings.ExportFormatSelectionIndex = 0;
+        efExport.Settings.ExportTimeFormat = pmc_export_functions.pmc_export_settings.ExportTimeFormats.TIMEFORMAT_UNIX;
+        efExport.Settings.ExportBegin = m_dtDay;
+        efExport.Settings.ExportEnd = m_dtDay;
+        efExport.Settings.SelectedColRefsString = "fail,warn,info";
+        efExport.Settings.InverterListString = "WR1";
+
+        string szContent = Export("events");
+        Func<int, string> fSeconds = nHour => (m_dtDay.AddHours(nHour) - new DateTime(1970, 1, 1)).TotalSeconds.ToString();
+        Assert.Contains(">" + fSeconds(11) + "<", szContent);
+        Assert.DoesNotContain("Event2", szContent);
+        Assert.DoesNotContain(fSeconds(12), szContent);
+    }
+
+    // two inverters of one name are listed under name and serial; a copy keeps the plain name
+    [Fact]
+    public void InvertersSharingANameAreListedUnderNameAndSerial()
+    {
+        pmc_db_functions dbHandler = NewPlant();
+        foreach (string szSerial in new[] { "90001", "90002" })
+        {
+            Inverter iInv = new Inverter();
+            iInv.Name = "Roof";
+            iInv.SerialNumber = szSerial;
+            dbHandler.ConfigDB.addInverter(iInv);
+        }
+        Assert.Equal(new[] { "Roof (90001)", "Roof (90002)" }, dbHandler.ConfigDB.SortedInverterTable.Keys.Cast<string>());
+        foreach (Inverter iInv in dbHandler.ConfigDB.InverterTable.Values)
+            Assert.Same(iInv, dbHandler.ConfigDB.SortedInverterTable[iInv.Name]);
+        Inverter iCopy = new Inverter();
+        iCopy.SetValues((Inverter)dbHandler.ConfigDB.InverterTable["90001"]);
+        Assert.Equal("Roof", iCopy.RealName);
+    }
+
+    [Fact]
+    public void VersionTagPastTheLastPartIsMissing()
+    {
+        Assert.Equal(3, pmc_db_functions.GetSWVersionTag(pmc_db_functions.VersionTag.MINOR, "1.2.3"));
+        Assert.Equal(-1, pmc_db_functions.GetSWVersionTag(pmc_db_functions.VersionTag.BUILD, "1.2.3"));
+    }
+
+    // as the export tab: details source with its stored settings and columns
     [Theory]
     [InlineData(0, "<Data ss:Type=\"String\">WR2</Data>")]
     [InlineData(1, "<item key=\"power\" value=\"&quot;2010&quot;\" />")]
@@ -110,12 +195,7 @@ public class LibraryTests : IDisposable
         efExport.Settings.ExportEnd = m_dtDay.AddHours(23);
         efExport.Settings.SelectedColRefsString = "timestamp,power";
 
-        string szFile = Path.Combine(m_szDir, "export");
-        efExport.StartExport(szFile);
-        for (int i = 0; i < 3000 && efExport.State == pmc_export_functions.ExportState.EXPORTING; i++)
-            Thread.Sleep(10);
-        Assert.Equal(pmc_export_functions.ExportState.EXPORT_SUCCESS, efExport.State);
-        string szContent = File.ReadAllText(szFile);
+        string szContent = Export("export");
         if (nFormat < 2) new XmlDocument().LoadXml(szContent);
         Assert.Contains(szExpected, szContent);
         Assert.Contains("2010", szContent);

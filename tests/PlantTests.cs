@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using BradaBex;
+using BradaBex.config_functions;
 using BradaBex.driver_functions;
 using BradaBex.gui_functions;
 using PikoMasterControl2_GUI;
@@ -85,6 +86,11 @@ public class PlantTests : IClassFixture<StandInProcess>
             Assert.Equal(new List<string> { NoInverterText }, Gui.Messages);
             Gui.Do(() => gGui.Get<TabControl>("gui_tabSettings").SelectedTab = gGui.Get<TabPage>("gui_tabPagePVPlants"));
             Assert.Equal("Roof east*|Barn", Plants(gGui));
+            // the settings forget a deleted selected plant
+            pmc_mainConfig mcConfig = gGui.Get<pmc_mainConfig>("m_mcMainConfig");
+            Gui.Do(() => mcConfig.DeleteProject(mcConfig.getActualProject()));
+            Assert.Equal("", Gui.Do(() => mcConfig.ProjectName));
+            Assert.Equal("Plant Monitor V2.0", Gui.Do(() => mcConfig.WindowText));
         }
     }
 

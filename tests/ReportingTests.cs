@@ -121,7 +121,7 @@ public class ReportingTests : IClassFixture<SampleInverters>
     }
 
     /// <summary>
-    /// Radiation and temperatures of an inverter (details columns) are drawn when the plant is
+    /// Radiation and temperatures of each chosen inverter (details columns) are drawn when the plant is
     /// chosen too, and the point text gives the curve, a time fitting the span and a bar's own value.
     /// </summary>
     [Fact]
@@ -135,21 +135,24 @@ public class ReportingTests : IClassFixture<SampleInverters>
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(zgcGraph)).DynamicInvoke(zgcGraph, zgcGraph.GraphPane, c, i));
             Check(gGui, "gui_rBtnDay");
             gGui.Click("gui_btnBackward");
-            Inverter iFirst = Gui.Do(() => (Inverter)gGui.Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(0));
+            Inverter[] aInverters = Gui.Do(() => gGui.Form.m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.Values.Cast<Inverter>().ToArray());
             foreach (string szParam in new[] { "radiation", "mod_temp", "temperature" })
             {
                 Gui.Do(() => gGui.Get<ComboBox>("comboBoxAddParam").SelectedIndex = rsSettings.AdditionalParams.IndexOf(szParam));
-                LineItem liParam = Gui.Do(() => zgcGraph.GraphPane.CurveList.OfType<LineItem>().Single(c => c.IsY2Axis));
-                using (SQLiteConnection scConnection = new SQLiteConnection("Data Source=" + gGui.Folder + "/Roof/details.sqlite"))
-                {
-                    scConnection.Open();
-                    SQLiteCommand scCommand = scConnection.CreateCommand();
-                    scCommand.CommandText = "select total(" + szParam + ") from data_items where serialnumber = @serial and timestamp like @day";
-                    scCommand.Parameters.AddWithValue("@serial", iFirst.SerialNumber);
-                    scCommand.Parameters.AddWithValue("@day", rsSettings.StartTime.ToString("yyyy-MM-dd") + "%");
-                    Near((double)scCommand.ExecuteScalar(), Gui.Do(() => Enumerable.Range(0, liParam.Points.Count).Sum(i => liParam.Points[i].Y)), szParam);
-                }
-                Assert.Equal(liParam.Label.Text + "\n" + XDate.ToString(liParam.Points[0].X, "t") + ": " + liParam.Points[0].Y.ToString("f2"), fText(liParam, 0));
+                LineItem[] aParam = Gui.Do(() => zgcGraph.GraphPane.CurveList.OfType<LineItem>().Where(c => c.IsY2Axis).ToArray());
+                Assert.Equal(aInverters.Length, aParam.Length);
+                foreach (Inverter iInverter in aInverters)
+                    using (SQLiteConnection scConnection = new SQLiteConnection("Data Source=" + gGui.Folder + "/Roof/details.sqlite"))
+                    {
+                        LineItem liParam = aParam.Single(c => c.Label.Text.EndsWith(" " + iInverter.SerialNumber));
+                        scConnection.Open();
+                        SQLiteCommand scCommand = scConnection.CreateCommand();
+                        scCommand.CommandText = "select total(" + szParam + ") from data_items where serialnumber = @serial and timestamp like @day";
+                        scCommand.Parameters.AddWithValue("@serial", iInverter.SerialNumber);
+                        scCommand.Parameters.AddWithValue("@day", rsSettings.StartTime.ToString("yyyy-MM-dd") + "%");
+                        Near((double)scCommand.ExecuteScalar(), Gui.Do(() => Enumerable.Range(0, liParam.Points.Count).Sum(i => liParam.Points[i].Y)), szParam + " " + iInverter.Name);
+                    }
+                Assert.Equal(aParam[0].Label.Text + "\n" + XDate.ToString(aParam[0].Points[0].X, "t") + ": " + aParam[0].Points[0].Y.ToString("f2"), fText(aParam[0], 0));
             }
 
             // the upper inverter's bar of a day: its own yield, not the top of the stack

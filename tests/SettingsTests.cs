@@ -216,6 +216,12 @@ public class SettingsTests : IClassFixture<SampleInverters>
             Gui.Do(() => gGui.Get<ComboBox>("comboBoxLanguage").SelectedItem = "Deutsch");
             Assert.Equal("Einstellungen", Text(gGui, "gui_tabPageSettings"));
             Assert.StartsWith("Wochenbericht", ReportTitle(gGui));
+
+            // the window's texts can be read in again; the settings' language reaches the translations
+            BradaBex.db_functions.pmc_db_localization dbLocalization = gGui.Form.m_pcCore.s_dbfDataBaseHandler.LocalizationDB;
+            Assert.True(Gui.Do(() => dbLocalization.flushGUIIDs()));
+            Gui.Do(() => gGui.Get<pmc_mainConfig>("m_mcMainConfig").SetLanguage(1033));
+            Assert.Equal("Settings", Gui.Do(() => dbLocalization.translate("gui_tabPageSettings", "")));
         }
     }
 }

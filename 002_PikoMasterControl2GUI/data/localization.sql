@@ -394,6 +394,7 @@ Sample Street 1
 ('piko_SC_Unknown', 'en-US', 'Unknown state'), ('piko_SC_Unknown', 'de-DE', 'Unbekannter Zustand'),
 ('piko_EC_000_099', 'en-US', 'Inverter fault (group 000-099)'), ('piko_EC_000_099', 'de-DE', 'Wechselrichterstörung (Gruppe 000-099)'),
 ('piko_EC_100_199', 'en-US', 'Inverter fault (group 100-199)'), ('piko_EC_100_199', 'de-DE', 'Wechselrichterstörung (Gruppe 100-199)'),
+('piko_EC_200_299', 'en-US', 'Inverter fault (group 200-299)'), ('piko_EC_200_299', 'de-DE', 'Wechselrichterstörung (Gruppe 200-299)'),
 ('piko_EC_300_399', 'en-US', 'Inverter fault (group 300-399)'), ('piko_EC_300_399', 'de-DE', 'Wechselrichterstörung (Gruppe 300-399)'),
 ('piko_EC_400_499', 'en-US', 'Inverter fault (group 400-499)'), ('piko_EC_400_499', 'de-DE', 'Wechselrichterstörung (Gruppe 400-499)'),
 ('piko_EC_600_699', 'en-US', 'Inverter fault (group 600-699)'), ('piko_EC_600_699', 'de-DE', 'Wechselrichterstörung (Gruppe 600-699)'),

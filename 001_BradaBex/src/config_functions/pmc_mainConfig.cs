@@ -277,6 +277,7 @@ namespace BradaBex.config_functions
 
             m_cMainConfig.setConfigValue("Language", i_nLCID.ToString());
 
+            m_dbHandler.LocalizationDB.setLanguage((Int16)i_nLCID);
             m_dbHandler.LocalizationDB.flushGUIIDs();
         }
 
@@ -420,6 +421,11 @@ namespace BradaBex.config_functions
         public void DeleteProject(Project i_pProject)
         {
             // The key is looked up through the name map, so the map entry must be removed last.
+            // A deleted selected project leaves no project selected.
+            if ((string)m_htProjectMap[i_pProject.ProjectName] == m_szActualProject)
+            {
+                this.ActualProject = "";
+            }
             m_slProjectHash.Remove((string)m_htProjectMap[i_pProject.ProjectName]);
             m_cMainConfig.deleteConfigValue((string)m_htProjectMap[i_pProject.ProjectName]);
             m_htProjectMap.Remove(i_pProject.ProjectName);

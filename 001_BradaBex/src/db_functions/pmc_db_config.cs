@@ -330,14 +330,21 @@ namespace BradaBex.db_functions
                 {
                     Inverter iTemp = (Inverter)m_slInverterTable[iInv.Name];
                     m_slInverterTable.Remove(iInv.Name);
+                    // With the flag set, Name already is "Name (Serial)".
                     iInv.NameDouble = true;
-                    m_slInverterTable.Add(iInv.Name + " (" + iInv.SerialNumber + ")", iInv);
+                    m_slInverterTable.Add(iInv.Name, iInv);
                     iTemp.NameDouble = true;
-                    m_slInverterTable.Add(iTemp.Name + " (" + iTemp.SerialNumber + ")", iTemp);
+                    m_slInverterTable.Add(iTemp.Name, iTemp);
                 }
                 else
                 {
+                    // A name already shared by two keyed inverters is shared by this one too.
                     iInv.NameDouble = false;
+                    foreach (Inverter iOther in m_slInverterTable.Values)
+                    {
+                        if (iOther.RealName == iInv.RealName)
+                            iInv.NameDouble = true;
+                    }
                     m_slInverterTable.Add(iInv.Name, iInv);
                 }
             }
@@ -369,12 +376,17 @@ namespace BradaBex.db_functions
                             Inverter iTemp = (Inverter)m_slInverterTable[i_iNewInverter.Name];
                             m_slInverterTable.Remove(i_iNewInverter.Name);
                             i_iNewInverter.NameDouble = true;
-                            m_slInverterTable.Add(i_iNewInverter.Name + " (" + i_iNewInverter.SerialNumber + ")", i_iNewInverter);
+                            m_slInverterTable.Add(i_iNewInverter.Name, i_iNewInverter);
                             iTemp.NameDouble = true;
-                            m_slInverterTable.Add(iTemp.Name + " (" + iTemp.SerialNumber + ")", iTemp);
+                            m_slInverterTable.Add(iTemp.Name, iTemp);
                         }
                         else
                         {
+                            foreach (Inverter iOther in m_slInverterTable.Values)
+                            {
+                                if (iOther.RealName == i_iNewInverter.RealName)
+                                    i_iNewInverter.NameDouble = true;
+                            }
                             m_slInverterTable.Add(i_iNewInverter.Name, i_iNewInverter);
                         }
                         return nInvID;

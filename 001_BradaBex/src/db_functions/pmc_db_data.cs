@@ -245,14 +245,15 @@ namespace BradaBex.db_functions
                             // and "." is used as the decimal separator.
                             string szValue = getFieldValue(null, reader, 0, null, "", null);
 
-                            if (szValue != "NAN" && szValue != "---")
+                            // Only a number above zero makes the column usable.
+                            if (szValue == "NAN" || szValue == "---")
                             {
-                                i_bPlusDayYield = true;
+                                i_bPlusDayYield = false;
                             }
                             else
                             {
                                 Double dValue;
-                                if (double.TryParse(szValue, out dValue))
+                                if (double.TryParse(szValue, NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))
                                 {
                                     if (dValue > 0.0)
                                     {
@@ -287,9 +288,8 @@ namespace BradaBex.db_functions
             TimeSpan tsDifference = Convert.ToDateTime(i_szDayEnd) - Convert.ToDateTime(i_szDayStart);
 
             Boolean bDayValue;
-            // Hours is only the hours component, so a span of exactly one day gives 0 and
-            // bDayValue false. Spans of 13 to 23 hours set it.
-            bDayValue = tsDifference.Hours > 12;
+            // Spans of more than 12 hours, a day or longer included, count as day values.
+            bDayValue = tsDifference.TotalHours > 12;
             string szColumn;
             string szQuery;
             if (i_bPlusDayYield)
@@ -372,9 +372,8 @@ namespace BradaBex.db_functions
                         {
                             if (reader.GetInt32(0) > 0)
                             {
-                                // Unlike the first pass, the fallback ignores bDayValue. Multi-row
-                                // ranges always use max - min here.
-                                if (reader.GetInt32(0) == 1 || i_bForceMax)
+                                // The same rule as in the first pass.
+                                if (reader.GetInt32(0) == 1 || i_bForceMax || bDayValue)
                                 {
                                     // only one value: power consumption all day
                                     // only first consumption value

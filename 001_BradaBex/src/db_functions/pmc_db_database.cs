@@ -648,7 +648,7 @@ namespace BradaBex.db_functions
                         }
                         else
                         {
-                            fValue = i_sqlrReader.GetFloat(i_nIndex); // 256x8
+                            fValue = i_sqlrReader.GetDouble(i_nIndex); // 256x8
                         }
 
                         // Any value that rounds to 888.8 at one decimal is treated as the NAN
@@ -687,7 +687,10 @@ namespace BradaBex.db_functions
                             }
                             else if (iPrecision == 0x010000) // max Precision
                             {
-                                iPrecisionOut = 0;
+                                // As many decimals as the value's own text shows, e.g. 2 for
+                                // 1.53.
+                                string szPlain = fValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                iPrecisionOut = (short)(szPlain.IndexOf('.') < 0 ? 0 : szPlain.Length - szPlain.IndexOf('.') - 1);
                             }
                             else
                             {

@@ -87,8 +87,8 @@ namespace BradaBex.db_functions
                         {
                             bRetVal = ExecNonQuery(szQuery);
                         }
-                        EndTransaction();
                     }
+                    EndTransaction();
                 }
             }
             return bRetVal;
@@ -222,7 +222,7 @@ namespace BradaBex.db_functions
 
                 szQuery = "SELECT timestamp, power FROM data_items WHERE timestamp between \"" +
                      i_dtFirstTimeStamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")) + "\" AND \"" +
-                     dtMaxTimeStamp.ToString("yyyy-MM-dd HH:mm:ss") + "\" ";
+                     dtMaxTimeStamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")) + "\" ";
                 szQuery += " and serialnumber=\"" + EscapeSqlValue(i_szSerialNumber, '"') + "\" ORDER BY timestamp;";
 
                 mreader = ExecQuery(szQuery);
@@ -364,6 +364,8 @@ namespace BradaBex.db_functions
 			                        {
 				                        szBuffer = "";
 			                        }
+			                        // An empty text keeps the statement valid.
+			                        szBuffer += "''";
                                 }
                                 else if (dd.DataTypeChar == 'C')
                                 {

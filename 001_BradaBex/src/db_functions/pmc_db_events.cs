@@ -282,8 +282,8 @@ namespace BradaBex.db_functions
                 // an event when the next one starts.
                 sqlData.Close();
                 // Stores the final event, which has no following row to trigger the store in the
-                // loop.
-                if (i > 0 && szOutputText != "")
+                // loop, with the same inverter filter.
+                if (i > 0 && szOutputText != "" && (bIsInverterEvent || i_bInvAndPlant))
                 {
                     Event oEvent = new Event(Convert.ToDateTime(szLastMessageID), szOutputText, szSerialNumber, 0, dtGoneTime, szEventKind);
                     shRetVal.Add(szOldTimestamp + "||" + szOldGroupID, oEvent);
@@ -318,18 +318,18 @@ namespace BradaBex.db_functions
                     if (sqlData.Read())
                     {
                         // min and max of an empty table are null; then both outputs stay at
-                        // DateTime.MinValue but the method still returns true.
+                        // DateTime.MinValue and the method returns false.
                         if (!sqlData.IsDBNull(0) && !sqlData.IsDBNull(1))
                         {
                             i_dtDateBegin = sqlData.GetDateTime(0);
                             i_dtDateEnd = sqlData.GetDateTime(1);
+                            bRet = true;
                         }
                         else
                         {
                             i_dtDateBegin = DateTime.MinValue;
                             i_dtDateEnd = DateTime.MinValue;
                         }
-                        bRet = true;
                     }
                     sqlData.Close();
                 }

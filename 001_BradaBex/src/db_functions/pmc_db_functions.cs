@@ -50,8 +50,11 @@ namespace BradaBex.db_functions {
             int nEnd = -1;
 
             // Each pass moves the window to the next dot-separated segment. When no further dot is
-            // found, the segment runs to the end of the string.
+            // found, the segment runs to the end of the string; a tag past the last segment is -1.
             for (int a=0; a<=(int)i_eTag; a++) {
+                if (nEnd == szVersionString.Length) {
+                    return -1;
+                }
                 nStart = nEnd;
                 nEnd = szVersionString.IndexOf('.', nEnd+1);
                 if (nEnd==-1) {

@@ -57,11 +57,11 @@ namespace BradaBex.db_functions
 		public override bool OpenDB(bool i_bNew)
 		{
 			string szPath = @"\KOSTAL Solar Electric GmbH\PIKO Master Control\";
-			// Prepends the shared application-data folder, so FileName must still be a bare name
-			// at this point; a second call would prepend the path again.
-			FileName = FileName.Insert(0,  
-				Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + szPath +
-				@"db\" );
+			// Prepends the shared application-data folder once; a later call finds it in place.
+			string szFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + szPath +
+				@"db\";
+			if (!FileName.StartsWith(szFolder))
+				FileName = FileName.Insert(0, szFolder);
 			
 			bool bRet = base.OpenDB(i_bNew);
 			
@@ -110,8 +110,10 @@ namespace BradaBex.db_functions
 							if( m_ciLocalizationSetting.Name == (string)sReader["lang_id"] )
 							{
 								// Cached texts belong to the previous language and must be
-								// dropped.
+								// dropped, after any translation that is running.
+								m_sTranslationLock.WaitOne();
 								m_htTranslations.Clear();
+								m_sTranslationLock.Release();
 								sReader.Close();
 								return true;
 							}
@@ -195,7 +197,7 @@ namespace BradaBex.db_functions
 						else
 						{
 							szRet = i_szDefault;
-							m_htTranslations.Add(i_szDictID, szRet);
+							m_htTranslations[i_szDictID] = szRet;
 						}
 					}
 					catch (SQLiteException ex)
@@ -437,7 +439,7 @@ namespace BradaBex.db_functions
 						{
 							while (sReader.Read())
 							{
-								m_htTranslations.Add( (string)sReader["dict_ref"], (string)sReader["value"] );
+								m_htTranslations[(string)sReader["dict_ref"]] = (string)sReader["value"];
 							}
 					
 							sReader.Close();

@@ -174,9 +174,9 @@ namespace BradaBex.db_functions
                             {
                                 bRet = this.ExecNonQuery(szCreateTable);
                             }
-
-                            EndTransaction();
                         }
+
+                        EndTransaction();
                     }
                 }
             }
@@ -447,13 +447,6 @@ namespace BradaBex.db_functions
                             int actSummPower = dataReader.GetInt32(dataReader.GetOrdinal("power"));
                             String szSerial = dataReader.GetString(dataReader.GetOrdinal("serialnumber"));
 
-                            if (htInverterRegister.Contains(szSerial))
-                            {
-                                // Rows come ordered by timestamp, so this ends up holding each
-                                // inverter's latest day yield of the day.
-                                htInverterRegister[szSerial] = actSumDayYield;
-                            }
-
                             // get the hashtable item of data (one per timestamp item)
                             if (!htActualPower.Contains(actDT))
                             {
@@ -512,6 +505,14 @@ namespace BradaBex.db_functions
                                 int tnActualPower = (int)htActualPower[actDT];
                                 tnActualPower += actSummPower;
                                 htActualPower[actDT] = tnActualPower;
+                            }
+
+                            if (htInverterRegister.Contains(szSerial))
+                            {
+                                // Rows come ordered by timestamp, so this ends up holding each
+                                // inverter's latest day yield of the day. It is updated after the
+                                // previous timestamp was filled in with the yield known before.
+                                htInverterRegister[szSerial] = actSumDayYield;
                             }
 
                             // mark inverter to be present at this timestamp
@@ -705,6 +706,7 @@ namespace BradaBex.db_functions
                             this.FlushQueries(i_bwWorker, i_dMultiplicator, i_dOffset);
 
                             i_dOffset += i_dMultiplicator;
+                            bRet = true;
                         }
 
                         sdr.Close();

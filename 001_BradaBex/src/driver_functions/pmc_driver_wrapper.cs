@@ -393,10 +393,7 @@ namespace BradaBex.driver_functions
             m_dcDriverCore.ClearErrors();
             bool bRet = m_dcDriverCore.changeInverterSettings(i_idInverterData);
             ArrayList oErrroList = m_dcDriverCore.GetErrors();
-            if (HandleErrors(oErrroList) > 0)
-            {
-               HandleErrors(oErrroList);
-            }
+            HandleErrors(oErrroList);
             m_dcDriverCore.ClearErrors();
             return bRet;
         }
@@ -577,9 +574,11 @@ namespace BradaBex.driver_functions
             }
             catch (Exception ex)
             {
-                // Exceptions from the driver are only written to the console; the previous online
-                // state is then returned unchanged.
+                // An exception from the driver counts as a failed connect.
                 Console.WriteLine(ex.Message);
+                m_bOnline = false;
+                DriverError oError = new DriverError(DriverErrors.DriverError_CONNECTION_FAILED, "");
+                m_alErrorList.Add(oError);
             }
             return m_bOnline;
         }
@@ -779,15 +778,15 @@ namespace BradaBex.driver_functions
         /// <returns>actual power</returns>
         public int GetOnlinePower(string i_szSerialNumber, bool i_bIsInformation)
         {
-            // -1 is returned when no power value is available or it does not parse; a failed
-            // TryParse sets 0, not -1.
+            // -1 is returned when no power value is available or it does not parse.
             int nRet = -1;
             if (i_szSerialNumber != "0")
             {
                 Hashtable hData = m_dcDriverCore.getOnlineDetailData(i_szSerialNumber);
                 if (hData != null && hData.Contains("power"))
                 {
-                    int.TryParse((string)hData["power"], out nRet);
+                    if (!int.TryParse((string)hData["power"], out nRet))
+                        nRet = -1;
                 }
             }
             else
@@ -797,7 +796,8 @@ namespace BradaBex.driver_functions
                 {
                     if (hData.Contains("power"))
                     {
-                        int.TryParse((string)hData["power"], out nRet);
+                        if (!int.TryParse((string)hData["power"], out nRet))
+                            nRet = -1;
                     }
                     //  check complete - value is only availabel in summary data -> no other inverter has an
                     //  own complete value
@@ -898,7 +898,7 @@ namespace BradaBex.driver_functions
                     }
                     else if (nFail > 199 && nFail < 300) //   200 - 299
                     {
-                        i_szErrorCode += "_EC_100_199";
+                        i_szErrorCode += "_EC_200_299";
                     }
                     else if (nFail > 299 && nFail < 400) //   300 - 399
                     {

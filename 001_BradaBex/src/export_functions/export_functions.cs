@@ -58,7 +58,7 @@ namespace BradaBex.export_functions
              * <!? xml version="1.0" encoding="ISO-8859-1"?>
              */
             
-            SQLiteDataReader SQLReader;
+            SQLiteDataReader SQLReader = null;
 
             try
             {
@@ -275,6 +275,7 @@ namespace BradaBex.export_functions
                             if (i_bwWorker.CancellationPending)
                             {
                                 SQLReader.Close();
+                                XWriter.Close();
                                 i_dwevArgv.Cancel = true;
                                 return false;
                             }
@@ -365,6 +366,7 @@ namespace BradaBex.export_functions
 
                         if (i_bwWorker.CancellationPending)
                         {
+                            XWriter.Close();
                             i_dwevArgv.Cancel = true;
                             return false;
                         }
@@ -386,6 +388,9 @@ namespace BradaBex.export_functions
             catch (Exception ex)
             {
                 m_dbHandler.Exception = ex.Message;
+                if (SQLReader != null)
+                    SQLReader.Close();
+                XWriter.Close();
                 throw new ArgumentException(ex.Message);
             }
 
@@ -753,12 +758,14 @@ namespace BradaBex.export_functions
                         
                         if (i_bwWorker.CancellationPending)
                         {
+                            SWriter.Close();
                             i_dwevArgv.Cancel = true;
                             return false;
                         }
 
 
-                        i_bwWorker.ReportProgress((int)(((float)nDatasetCount / (float)slData.Count) * 100.0), pmc_gui_progressbar.PBState.EXPORTING);
+                        // nDatasetCount is already the next line number, one more than the events written.
+                        i_bwWorker.ReportProgress((int)(((float)(nDatasetCount - 1) / (float)slData.Count) * 100.0), pmc_gui_progressbar.PBState.EXPORTING);
 
 
                     }
@@ -835,6 +842,7 @@ namespace BradaBex.export_functions
                             if (i_bwWorker.CancellationPending)
                             {
                                 SQLReader.Close();
+                                SWriter.Close();
                                 i_dwevArgv.Cancel = true;
                                 return false;
                             }
@@ -850,6 +858,7 @@ namespace BradaBex.export_functions
             catch (Exception ex)
             {
                 m_dbHandler.Exception = ex.Message;
+                SWriter.Close();
                 throw new ArgumentException(ex.Message);
             }
 
@@ -1085,6 +1094,7 @@ namespace BradaBex.export_functions
         {
 
             // create a worksheet
+            XmlTextWriter XWriter = null;
 
             try
             {
@@ -1092,7 +1102,7 @@ namespace BradaBex.export_functions
                 // Numbers are recognised with the user's decimal separator. With "," as separator,
                 // "12,5" parses and "12.5" does not.
                 ni.NumberDecimalSeparator = m_esSettings.DecimalSeperator;
-                XmlTextWriter XWriter = new XmlTextWriter(i_szFileName, System.Text.Encoding.UTF8);
+                XWriter = new XmlTextWriter(i_szFileName, System.Text.Encoding.UTF8);
                 XWriter.Formatting = Formatting.Indented;
                 XWriter.WriteStartDocument();
 
@@ -1131,9 +1141,8 @@ namespace BradaBex.export_functions
 
                 XWriter.WriteElementString("Author", Environment.UserName);   /* <o:Author>?</o:Author> */
                 XWriter.WriteElementString("LastAuthor", Environment.UserName);   /* <o:LastAuthor>?</o:Author> */
-                // "u" already ends in "Z", so this yields a double "ZZ". It is also local time,
-                // not UTC.
-                XWriter.WriteElementString("Created", DateTime.Now.ToString("u") + "Z");    /* <o:Created>?</o:Created.> */
+                // UTC in the form yyyy-MM-ddTHH:mm:ssZ.
+                XWriter.WriteElementString("Created", DateTime.UtcNow.ToString("s") + "Z");    /* <o:Created>?</o:Created.> */
                 XWriter.WriteElementString("Company", "Unknown");    /* <o:Company>?</o:Author> */
                 XWriter.WriteElementString("Version", "11.8122");     /* <o:Version>11.8122</o:Version> */
 
@@ -1263,7 +1272,8 @@ namespace BradaBex.export_functions
                         else if (DateTime.TryParse((String)ocValue, out testdatetime))
                         {
                             XWriter.WriteAttributeString("ss", "Type", null, "String");
-                            XWriter.WriteValue(testdatetime.ToString(m_esSettings.TimeFormat));
+                            // UNIX is seconds since 1970, as getFieldValue writes it.
+                            XWriter.WriteValue((m_esSettings.TimeFormat != "UNIX") ? testdatetime.ToString(m_esSettings.TimeFormat) : (testdatetime - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds.ToString());
                         }
                         else if (Int32.TryParse((String)ocValue, out testint))
                         {
@@ -1286,6 +1296,7 @@ namespace BradaBex.export_functions
 
                     if (i_bwWorker.CancellationPending)
                     {
+                        XWriter.Close();
                         i_dwevArgv.Cancel = true;
                         return false;
                     }
@@ -1385,6 +1396,8 @@ namespace BradaBex.export_functions
             catch (Exception ex)
             {
                 m_dbHandler.Exception = ex.Message;
+                if (XWriter != null)
+                    XWriter.Close();
                 throw new ArgumentException(ex.Message);
             }
 

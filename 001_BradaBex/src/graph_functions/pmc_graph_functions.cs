@@ -1408,16 +1408,15 @@ namespace BradaBex.graph_functions
                         // Iterate over all inverters. (If plant selected only iterate over plant not all inverters)
                         foreach (Inverter inverter_tmp in m_rsReportingSettings.InverterList.Values)
                         {
-                            // A summary parameter is drawn once, from the plant row, when the
-                            // plant is among the chosen inverters. Without the plant it is drawn
-                            // for every inverter, and a detail parameter is drawn for each
-                            // inverter.
+                            // A summary parameter is drawn once, from the plant row when the
+                            // plant is among the chosen inverters, else from the first inverter.
+                            // A detail parameter is drawn for each inverter.
                             if (!(bool)m_rsReportingSettings.AdditionalParamsIsSummary[m_rsReportingSettings.SelectedParam]
                                 || (inverter_tmp.SerialNumber == "0")
                                 || !m_rsReportingSettings.InverterList.Contains("0"))
                             {
                                 // The plant row has no detail parameters, so a detail parameter
-                                // is drawn from the first chosen inverter.
+                                // is drawn from the chosen inverters.
                                 if (!(bool)m_rsReportingSettings.AdditionalParamsIsSummary[m_rsReportingSettings.SelectedParam] && inverter_tmp.SerialNumber == "0")
                                 {
                                     continue;
@@ -1520,10 +1519,12 @@ namespace BradaBex.graph_functions
                                         lineData.Label.IsVisible = false;
                                     }
                                 }
-                                // Each inverter that passes the filter draws its curves and then
-                                // leaves the loop through this break. So only the first matching
-                                // inverter is drawn.
-                                break;
+                                // A summary parameter is the same for every inverter, so it is
+                                // drawn once; a detail parameter is drawn for each inverter.
+                                if ((bool)m_rsReportingSettings.AdditionalParamsIsSummary[m_rsReportingSettings.SelectedParam])
+                                {
+                                    break;
+                                }
                             }
                         }
                         gpPane.Y2Axis.Title.Text = m_dbHandler.LocalizationDB.translate(szParam, szParam) + " " + (string)m_rsReportingSettings.AdditionalParamsUnits[m_rsReportingSettings.SelectedParam];

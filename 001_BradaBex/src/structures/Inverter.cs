@@ -98,7 +98,7 @@ namespace BradaBex.structures
         public void SetValues(Inverter i_iInverter)
         {
             m_nID = i_iInverter.ID;
-            m_szName = i_iInverter.Name;
+            m_szName = i_iInverter.RealName;
             m_bNameDouble = false;
             m_szHostAddress = i_iInverter.HostAddress;
             m_nAddress = i_iInverter.Address;
