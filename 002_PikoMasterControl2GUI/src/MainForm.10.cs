@@ -436,12 +436,12 @@ namespace PikoMasterControl2_GUI
 						// Create a copy to work with
 						Inverter newInverter = new Inverter();
 
-						newInverter.SetValues( oldInverter );
-
 						// A row whose key is not in the table gives null here, and the edit is
 						// then skipped without a message.
 						if( oldInverter != null )
 						{
+							newInverter.SetValues( oldInverter );
+
 							m_isfInverterSettings = new gui_FormInverterSettings();
 
 							m_isfInverterSettings.m_dbHandler = m_pcCore.s_dbfDataBaseHandler;

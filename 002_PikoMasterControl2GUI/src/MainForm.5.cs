@@ -227,7 +227,7 @@ namespace PikoMasterControl2_GUI
                 //  Additional export # D001
 
                 if (m_pcCore.s_efExportHandler.Settings.InverterList.Contains(
-                    m_pcCore.s_dbfDataBaseHandler.translate("Str_CompletePlant", "Complete plant")))
+                    m_pcCore.s_dbfDataBaseHandler.translate("complete_plant", "Complete plant")))
                 {
                     listBoxExportInverterList.SelectedItems.Add(m_pcCore.s_dbfDataBaseHandler.translate
                         ("complete_plant", "Complete plant"));

@@ -246,11 +246,12 @@ namespace PikoMasterControl2_GUI
             m_htInverterInformations = new Hashtable();
 			
             // *** Initialize Configuration *** //
-            if (m_mcMainConfig.Open() == false && m_pcCore.s_dwInverterDriver.WinSockOK == true)
+            if (m_mcMainConfig.Open() == false)
             {
-                // Opening the config is treated as fatal only when WinSock reports OK. Clearing
-                // m_bInitStatus releases the start dialog worker from its language wait.
+                // Opening the config is fatal. Clearing m_bInitStatus releases the start dialog
+                // worker from its language wait, and m_bCloseDialog ends it.
                 m_bInitStatus = false;
+                m_bCloseDialog = true;
                 Console.WriteLine("Main Config failed! {0}", m_pcCore.s_dwInverterDriver.WinSockOK.ToString());
                 //fatal error => close program
                 Close();
@@ -621,9 +622,10 @@ namespace PikoMasterControl2_GUI
                 this.gui_labelState.ForeColor = m_pcCore.s_pbProgressBarState.ForegroundColor;
                 this.gui_labelState.Text = m_pcCore.s_pbProgressBarState.StateDescription;
 
-                // Progress and Range are converted to int for the control.
-                ProgressBar.Value = Convert.ToInt32(m_pcCore.s_pbProgressBarState.Progress);
+                // Progress and Range are converted to int for the control. The range comes first,
+                // so a progress beyond the old maximum fits.
                 ProgressBar.Maximum = Convert.ToInt32(m_pcCore.s_pbProgressBarState.Range);
+                ProgressBar.Value = Convert.ToInt32(m_pcCore.s_pbProgressBarState.Progress);
 
                 // The block style is shown as Blocks.
                 if (m_pcCore.s_pbProgressBarState.Style == (short)BradaBex.gui_functions.pmc_gui_progressbar.styleType.BLOCK_PERCENT)
@@ -665,40 +667,52 @@ namespace PikoMasterControl2_GUI
         private void backgroundWorkerGetOnlineData_DoWork(object sender, DoWorkEventArgs e)
         {                                
             s_sCloseWindow.WaitOne();
-
-            bool bConnected = false;
-
-            // pmc_progress means a connection already exists. The state is switched to
-            // pmc_cont_progress for the duration of the fetch instead of reconnecting, and it is
-            // switched back at the end.
-            if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE)
+            // Both locks are released also when the driver throws.
+            try
             {
-                m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH;
-                bConnected = true;
-            }
-            else
-            {
-                bConnected = m_pcCore.s_dwInverterDriver.ConnectOnline();
-            }
+                bool bConnected = false;
+
+                // pmc_progress means a connection already exists. The state is switched to
+                // pmc_cont_progress for the duration of the fetch instead of reconnecting, and it is
+                // switched back at the end.
+                if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE)
+                {
+                    m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH;
+                    bConnected = true;
+                }
+                else
+                {
+                    bConnected = m_pcCore.s_dwInverterDriver.ConnectOnline();
+                }
 
 
-            if (bConnected)
-            {
-                // The online-data lock keeps other users of the driver out during GetOnlineData.
-                // The inverter count is passed from the config table.
-                s_sGetOnlineDataLock.WaitOne();
-                e.Result = m_pcCore.s_dwInverterDriver.GetOnlineData(m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
-                s_sGetOnlineDataLock.Release();
+                if (bConnected)
+                {
+                    // The online-data lock keeps other users of the driver out during GetOnlineData.
+                    // The inverter count is passed from the config table.
+                    s_sGetOnlineDataLock.WaitOne();
+                    try
+                    {
+                        e.Result = m_pcCore.s_dwInverterDriver.GetOnlineData(m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
+                    }
+                    finally
+                    {
+                        s_sGetOnlineDataLock.Release();
+                    }
+                }
+                else
+                {
+                    // A failed connect is reported as a result, not as an exception, so
+                    // RunWorkerCompleted handles it like any other state.
+                    e.Result = BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_NoConnection;
+                }
             }
-            else
+            finally
             {
-                // A failed connect is reported as a result, not as an exception, so
-                // RunWorkerCompleted handles it like any other state.
-                e.Result = BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_NoConnection;
+                // Released before the cancellation check, so a closing form can proceed even when the
+                // result is discarded.
+                s_sCloseWindow.Release();
             }
-            // Released before the cancellation check, so a closing form can proceed even when the
-            // result is discarded.
-            s_sCloseWindow.Release();
 
             // Setting e.Cancel makes RunWorkerCompleted skip the result after the form has
             // requested cancellation.
@@ -727,8 +741,9 @@ namespace PikoMasterControl2_GUI
                 return; //nothing to do
             }
 
-            // e.Result always holds an OnlineStates value when the work was not cancelled.
-            m_osState = (BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates)e.Result;
+            // e.Result holds an OnlineStates value when the work was not cancelled and did not
+            // fail; a failure counts as no connection.
+            m_osState = (e.Error == null) ? (BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates)e.Result : BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_NoConnection;
             if (m_osState == BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_OK || m_osState == BradaBex.driver_functions.pmc_driver_wrapper.OnlineStates.OnlineState_NoPower)
             {
                 //if not stoped from user
@@ -1032,6 +1047,7 @@ namespace PikoMasterControl2_GUI
                 {
                         #region gui_tabPageMainSettings
                     case "gui_tabPageMainSettings":
+                        gui_tabPageMainSettings_VisibleChanged(cCurrent.Visible);
                         break;
                         #endregion
                         #region gui_tabPagePVPlants
@@ -1041,7 +1057,7 @@ namespace PikoMasterControl2_GUI
                         #endregion
                         #region gui_tabPagePlantSettings
                     case "gui_tabPagePlantSettings":
-                        gui_tabPageMainSettings_VisibleChanged(cCurrent.Visible);
+                        // gui_tabPlantSettings handles its own visibility.
                         break;
                         #endregion
                     default:

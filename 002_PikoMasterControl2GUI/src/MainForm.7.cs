@@ -202,8 +202,11 @@ namespace PikoMasterControl2_GUI
         {
             // The click is hit-tested against the bars. Only a click on a bar redraws the graph
             // and loads that inverter's details.
-            if (m_pcCore.s_gfGraphFunctions.SelectInverterBar(currentGraphCtrl, CreateGraphics(), 
-                                ((MouseEventArgs)e).X, ((MouseEventArgs)e).Y))
+            Graphics gGraphics = CreateGraphics();
+            bool bHit = m_pcCore.s_gfGraphFunctions.SelectInverterBar(currentGraphCtrl, gGraphics,
+                                ((MouseEventArgs)e).X, ((MouseEventArgs)e).Y);
+            gGraphics.Dispose();
+            if (bHit)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
                 gui_labelDetails.Text =  m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("Str_Details", "Details") + ": " + 

@@ -209,9 +209,9 @@ namespace PikoMasterControl2_GUI
             }
             else if (m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.MONTH)
             {
-                // For the month span, steps back by the length of the previous month. For example,
-                // a start of 1 March 2023 goes back 28 days to 1 February, and 1 January goes back
-                // 31 days, the length of December.
+                // For the month span, the start steps back by the length of the previous month and
+                // the end by that of its own month. For example, 1 to 31 March 2023 goes back to
+                // 1 to 28 February.
                 int nYear, nMonth;
 
                 nYear = m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Year;
@@ -225,7 +225,7 @@ namespace PikoMasterControl2_GUI
                 }
 
                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.AddDays(-DateTime.DaysInMonth(nYear, nMonth));
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime.AddDays(-DateTime.DaysInMonth(nYear, nMonth));
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime.AddDays(-DateTime.DaysInMonth(m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime.Year, m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime.Month));
             }
             else
             {

@@ -354,8 +354,9 @@ namespace PikoMasterControl2_GUI
             }
 
             // Progress is set to fixed milestones between stages, so rounding in the per-step
-            // increments does not carry over into the next stage.
+            // increments, or an inverter without data, does not carry over into the next stage.
             m_pcCore.s_pbProgressBarState.Progress = 50;
+            dProgess = 50.0;
             // The summary stage gets the band from 50 to 75, split into an insert step and a flush
             // step of 12.5 points each.
             dStepSize = (25.0) * (1.0 / 2.0);
@@ -376,6 +377,7 @@ namespace PikoMasterControl2_GUI
             }
 
             m_pcCore.s_pbProgressBarState.Progress = 75;
+            dProgess = 75.0;
 
             if (m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping != null)
             {
