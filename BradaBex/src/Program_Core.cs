@@ -14,9 +14,9 @@ namespace BradaBex
 		/// Construction order matters: the driver comes first, then the database that needs it, and
 		/// the progress display must exist before the export handler is created.
 		/// </summary>
-		public Program_Core(bool i_dDebug)
+		public Program_Core(bool i_bDebug)
 		{
-			s_bDebug = i_dDebug;
+			s_bDebug = i_bDebug;
 			s_dwInverterDriver = new BradaBex.driver_functions.pmc_driver_wrapper();
 			s_dbfDataBaseHandler = new BradaBex.db_functions.pmc_db_functions(s_dwInverterDriver);
 			s_gfGraphFunctions = new BradaBex.graph_functions.pmc_graph_functions(s_dbfDataBaseHandler, s_dwInverterDriver);

@@ -231,7 +231,7 @@ namespace PikoMasterControl2_GUI
 						DataDescription dataDescription = (DataDescription) m_pcCore.s_dbfDataBaseHandler.DetailsDDHash["analog1"];
 						// The custom description is keyed by serial number, so each inverter keeps
 						// its own label and scaling for the same sensor.
-						dataDescription.addCustomDescritption( customDesc, i_iInverter.SerialNumber );
+						dataDescription.addCustomDescription( customDesc, i_iInverter.SerialNumber );
 
 						// and store to Config-Database
 						m_pcCore.s_dbfDataBaseHandler.ConfigDB.AddCustomDataDescription( "analog1", customDesc, i_iInverter );
@@ -254,7 +254,7 @@ namespace PikoMasterControl2_GUI
 						CustomDataDescription customDesc = new CustomDataDescription( szUnitName, szUnitDesc, dblFactor, dblOffset );
 						DataDescription dataDescription = (DataDescription) m_pcCore.s_dbfDataBaseHandler.DetailsDDHash["analog2"];
 
-						dataDescription.addCustomDescritption( customDesc, i_iInverter.SerialNumber );
+						dataDescription.addCustomDescription( customDesc, i_iInverter.SerialNumber );
 						// and store to Config-Database
 						m_pcCore.s_dbfDataBaseHandler.ConfigDB.AddCustomDataDescription( "analog2", customDesc, i_iInverter );
 					}
@@ -276,7 +276,7 @@ namespace PikoMasterControl2_GUI
 						CustomDataDescription customDesc = new CustomDataDescription( szUnitName, szUnitDesc, dblFactor, dblOffset );
 						DataDescription dataDescription = (DataDescription) m_pcCore.s_dbfDataBaseHandler.DetailsDDHash["analog3"];
 
-						dataDescription.addCustomDescritption( customDesc, i_iInverter.SerialNumber );
+						dataDescription.addCustomDescription( customDesc, i_iInverter.SerialNumber );
 						// and store to Config-Database
 						m_pcCore.s_dbfDataBaseHandler.ConfigDB.AddCustomDataDescription( "analog3", customDesc, i_iInverter );
 					}
@@ -298,7 +298,7 @@ namespace PikoMasterControl2_GUI
 						CustomDataDescription customDesc = new CustomDataDescription( szUnitName, szUnitDesc, dblFactor, dblOffset );
 						DataDescription dataDescription = (DataDescription) m_pcCore.s_dbfDataBaseHandler.DetailsDDHash["analog4"];
 
-						dataDescription.addCustomDescritption( customDesc, i_iInverter.SerialNumber );
+						dataDescription.addCustomDescription( customDesc, i_iInverter.SerialNumber );
 						// and store to Config-Database
 						m_pcCore.s_dbfDataBaseHandler.ConfigDB.AddCustomDataDescription( "analog4", customDesc, i_iInverter );
 					}

@@ -155,11 +155,11 @@ namespace BradaBex.config_functions
                 return false;
             }           
 
-            String szMessage;
+            String szProjectName;
 
             bool bLastProjectFound = false;
             String szConfigName;
-            string szError;
+            string szProjectPath;
             String lastProject = "";
 
             // get the last project which should be opened on programm start...
@@ -178,7 +178,7 @@ namespace BradaBex.config_functions
                 SetInitialToolTipWait(DateTime.Now - firstStartTime);
             }
 
-            // set the database timeout to the configfile value...
+            // set the driver timeout to the configfile value...
             int nTimeout = Convert.ToInt32(m_cMainConfig.getConfigValue("Timeout", "0"));
 
             // A timeout of 0 counts as unset, and the driver's current timeout is written back to
@@ -203,16 +203,16 @@ namespace BradaBex.config_functions
                     // config.
                     if (File.Exists(key.Value) && !m_slProjectHash.Contains(szConfigName))
                     {
-                        szError = m_dbHandler.InitProject(key.Value, false, out szMessage);
+                        szProjectPath = m_dbHandler.InitProject(key.Value, false, out szProjectName);
                         // An empty string from InitProject is treated as failure. A non-empty
                         // result is kept with the project.
-                        if (szError != "")
+                        if (szProjectPath != "")
                         {                            
                             if (!m_slProjectHash.Contains(szConfigName))
                             {
                                 DateTime dtLastConnect = Convert.ToDateTime(m_dbHandler.ProjectConfig.getConfigValue("LastConnect", DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"))));
 
-                                Project newProject = new Project(m_dbHandler.ProjectConfig.getConfigValue("ProjectName", "Demo"), szError, key.Value, dtLastConnect);
+                                Project newProject = new Project(m_dbHandler.ProjectConfig.getConfigValue("ProjectName", "Demo"), szProjectPath, key.Value, dtLastConnect);
 
                                 // When two entries share a project name, only the first one loaded
                                 // is kept, so both maps stay one-to-one.
@@ -244,7 +244,7 @@ namespace BradaBex.config_functions
             {
                 // The selected project is opened for real. If that fails, no project stays
                 // selected.
-                if (m_dbHandler.InitProject(((Project)m_slProjectHash[m_szActualProject]).FileName, true, out szMessage) == "")
+                if (m_dbHandler.InitProject(((Project)m_slProjectHash[m_szActualProject]).FileName, true, out szProjectName) == "")
                 {
                     m_szActualProject = "";
                 }
@@ -395,19 +395,19 @@ namespace BradaBex.config_functions
                 // suffix are ignored. For example, ProjectFile0 and ProjectFile3 lead to
                 // ProjectFile4; with no projects, ProjectFile0 is used.
                 string szNumber = szKey.Remove(0, "ProjectFile".Length);
-                int num;
-                if (int.TryParse(szNumber, out num))
+                int nNumber;
+                if (int.TryParse(szNumber, out nNumber))
                 {
-                    if (num > nMax)
+                    if (nNumber > nMax)
                     {
-                        nMax = num;
+                        nMax = nNumber;
                     }
                 }
             }
 
             nMax++;
 
-            m_slProjectHash.Add("ProjectFile" + nMax.ToString(), (object)i_pProject);
+            m_slProjectHash.Add("ProjectFile" + nMax.ToString(), i_pProject);
             m_htProjectMap.Add(i_pProject.ProjectName, "ProjectFile" + nMax.ToString());
             this.ActualProject = "ProjectFile" + nMax.ToString();
 

@@ -175,9 +175,9 @@ namespace BradaBex.db_functions
                         string szSerial = reader.GetString(reader.GetOrdinal("serialno"));
                         string szNewColRef = reader.GetString(reader.GetOrdinal("new_col_ref"));
                         string szUnit = reader.GetString(reader.GetOrdinal("unit"));
-                        double nOffset = reader.GetDouble(reader.GetOrdinal("offset"));
-                        double nFactor = reader.GetDouble(reader.GetOrdinal("factor"));
-                        CustomDataDescription cddNew = new CustomDataDescription(szNewColRef, szUnit, nFactor, nOffset);
+                        double dOffset = reader.GetDouble(reader.GetOrdinal("offset"));
+                        double dFactor = reader.GetDouble(reader.GetOrdinal("factor"));
+                        CustomDataDescription cddNew = new CustomDataDescription(szNewColRef, szUnit, dFactor, dOffset);
                         htDescription.Add(szSerial, cddNew);
                     }
                     reader.Close();
@@ -450,8 +450,8 @@ namespace BradaBex.db_functions
             // The test is > 0 because autoincrement ids start at 1 and -1 means not found.
             if ((nInvID = getInverterID(i_szClass, i_szSerialNumber)) > 0)
             {
-                string szTest = getInverterValue(i_szClass, nInvID, "status");
-                if (szTest == "2" || szTest == "3")
+                string szStatus = getInverterValue(i_szClass, nInvID, "status");
+                if (szStatus == "2" || szStatus == "3")
                 {
                     setInverterValue(i_szClass, nInvID, "status", "1");
                 }
@@ -502,11 +502,11 @@ namespace BradaBex.db_functions
                                     getFieldValue(null, reader, reader.GetOrdinal("serialno"), null, "", null),
                                     getFieldValue(null, reader, reader.GetOrdinal("class"), null, "", null),
                                     getFieldValue(null, reader, reader.GetOrdinal("type"), null, "", null),
-                                    (int)reader.GetInt32(reader.GetOrdinal("loginterval")),
+                                    reader.GetInt32(reader.GetOrdinal("loginterval")),
                                     (Inverter.InverterStates)reader.GetInt32(reader.GetOrdinal("status")),
-                                    (int)reader.GetInt32(reader.GetOrdinal("ppeak")),
-                                    (DateTime)reader.GetDateTime(reader.GetOrdinal("starttime")),
-                                    (DateTime)reader.GetDateTime(reader.GetOrdinal("lastdata")),
+                                    reader.GetInt32(reader.GetOrdinal("ppeak")),
+                                    reader.GetDateTime(reader.GetOrdinal("starttime")),
+                                    reader.GetDateTime(reader.GetOrdinal("lastdata")),
                                     Color.FromArgb(reader.GetInt32(reader.GetOrdinal("color"))))
                                 );
                         }
@@ -550,7 +550,7 @@ namespace BradaBex.db_functions
                                     getFieldValue(null, reader, reader.GetOrdinal("type"), null, "", null),
                                     0,
                                     (Inverter.InverterStates)reader.GetInt32(reader.GetOrdinal("status")),
-                                    (int)reader.GetInt32(reader.GetOrdinal("ppeak")),
+                                    reader.GetInt32(reader.GetOrdinal("ppeak")),
                                     DateTime.MinValue,
                                     DateTime.MinValue,
                                     csrNewRotator.NextColor)

@@ -70,15 +70,15 @@ namespace BradaBex.db_functions
         /****************************************************************************************/
         override public Boolean OpenDB(Boolean i_bNew)
         {
-            Boolean Return = base.OpenDB(i_bNew);
+            Boolean bRet = base.OpenDB(i_bNew);
 
-            if (Return)
+            if (bRet)
             {
                 // The pending-query list is created only on a successful open. FlushQueries fails
                 // before that.
                 m_alQueries = new ArrayList();
             }
-            return Return;
+            return bRet;
         }
         /****************************************************************************************/
         public override Boolean IsSane
@@ -170,7 +170,7 @@ namespace BradaBex.db_functions
                         ddCurrent.setDataType(reader.GetString(reader.GetOrdinal("data_type"))[0]);
                         ddCurrent.Unit = reader.GetString(reader.GetOrdinal("unit"));
                         ddCurrent.DataSize = reader.GetInt16(reader.GetOrdinal("data_size"));
-                        ddCurrent.DataPrecision = getPresicionValue(Convert.ToDouble(reader[reader.GetOrdinal("data_precision")]));
+                        ddCurrent.DataPrecision = getPrecisionValue(Convert.ToDouble(reader[reader.GetOrdinal("data_precision")]));
                         ddCurrent.Flags = reader.GetInt32(reader.GetOrdinal("flags"));
                         ddCurrent.Position = reader.GetInt16(reader.GetOrdinal("position"));
                         ddCurrent.PrimaryKey = bIsPrimary;

@@ -318,8 +318,7 @@ namespace BradaBex.db_functions
                     // before running the next statement on this object.
                     m_sqlcoCommand.CommandText = i_szQuery;
                     m_sqlcoCommand.Parameters.Clear();
-                    SQLiteDataReader sqlrQuery = m_sqlcoCommand.ExecuteReader();
-                    return sqlrQuery;
+                    return m_sqlcoCommand.ExecuteReader();
                 }
                 catch (SQLiteException e)
                 {
@@ -350,8 +349,7 @@ namespace BradaBex.db_functions
                     // The parameters are attached after Clear, so nothing is left from the
                     // previous call. Parameters the SQL does not name are attached as well.
                     m_sqlcoCommand.Parameters.AddRange(i_aParameters);
-                    SQLiteDataReader sqlrQuery = m_sqlcoCommand.ExecuteReader();
-                    return sqlrQuery;
+                    return m_sqlcoCommand.ExecuteReader();
                 }
                 catch (SQLiteException e)
                 {
@@ -487,7 +485,7 @@ namespace BradaBex.db_functions
             }
         }
         /****************************************************************************************/
-        public static int getPresicionValue(double i_dPrecision)
+        public static int getPrecisionValue(double i_dPrecision)
         {
             // Encoding: a value of 0x10000 or above holds a power of ten in the upper 16 bits
             // (digits = value >> 16). A value below that is a number of decimal places. 0x10000 on
@@ -535,7 +533,7 @@ namespace BradaBex.db_functions
             return nPrecision;
         }
         /****************************************************************************************/
-        public static string presicion(double i_dValue, short i_nMinDecimalPlaces, short i_nMaxDecimalPlaces)
+        public static string getPrecisionFormat(double i_dValue, short i_nMinDecimalPlaces, short i_nMaxDecimalPlaces)
         {
             // Splits off the integer part, so only the fraction's string length decides the
             // decimals. Casting to int overflows for values beyond the int range.
@@ -595,7 +593,7 @@ namespace BradaBex.db_functions
             {
                 if (i_ddDescription.IsCustomDD && i_szSerialNumber != "")
                 {
-                    // Custom descriptions always show 3 decimals, whatever precision is stored for
+                    // Custom descriptions show at most 3 decimals, whatever precision is stored for
                     // them.
                     iPrecision = 0x0003;
                     bWasCustom = i_ddDescription.getCustomValues(i_szSerialNumber, out fMultiplicator, out fOffset);
@@ -639,7 +637,7 @@ namespace BradaBex.db_functions
                             {
                                 // Example: raw 1023, multiplier 2 and offset 1 give 1 + (1023 /
                                 // 102.3) * 2 = 21.
-                                fValue = fOffset + (((double)(nValue)) / ((double)(102.3))) * (fMultiplicator);
+                                fValue = fOffset + (nValue / 102.3) * fMultiplicator;
                             }
                             else
                             {
@@ -679,10 +677,9 @@ namespace BradaBex.db_functions
                                 int exp = iPrecision >> 16;
                                 double dPow = Math.Pow(10, exp);
 
-                                double fVal = fValue;
-                                double fRounded = fVal / dPow;
-                                int offset = Convert.ToInt32(Math.Round(fRounded, MidpointRounding.AwayFromZero));
-                                fValue = offset * dPow;
+                                double dQuotient = fValue / dPow;
+                                int nRounded = Convert.ToInt32(Math.Round(dQuotient, MidpointRounding.AwayFromZero));
+                                fValue = nRounded * dPow;
                                 iPrecisionOut = 0;
                             }
                             else if (iPrecision == 0x010000) // max Precision
@@ -695,14 +692,14 @@ namespace BradaBex.db_functions
                             else
                             {
                                 // A value below 0x10000 is a fixed maximum number of decimals.
-                                // presicion below may use fewer places when the fraction is
-                                // shorter.
+                                // getPrecisionFormat below may use fewer places when the fraction
+                                // is shorter.
                                 iPrecisionOut = (short)iPrecision;
                             }
 
-                            // presicion returns a format string such as "f2", and nfInfo supplies
-                            // the decimal separator.
-                            szFieldValue = fValue.ToString(presicion(fValue, 0, iPrecisionOut), nfInfo);
+                            // getPrecisionFormat returns a format string such as "f2", and nfInfo
+                            // supplies the decimal separator.
+                            szFieldValue = fValue.ToString(getPrecisionFormat(fValue, 0, iPrecisionOut), nfInfo);
                         }
                         else
                         {
@@ -727,11 +724,10 @@ namespace BradaBex.db_functions
                                 int exp = iPrecision >> 16;
                                 double dPow = Math.Pow(10, exp);
 
-                                double fVal = lValue;
-                                double fRounded = fVal / dPow;
-                                long offset = Convert.ToInt64(Math.Round(fRounded, MidpointRounding.AwayFromZero));
+                                double dQuotient = lValue / dPow;
+                                long lRounded = Convert.ToInt64(Math.Round(dQuotient, MidpointRounding.AwayFromZero));
                                 // Example: exp 2, so 1234 becomes 12 * 100 = 1200.
-                                lValue = offset * (long)dPow;
+                                lValue = lRounded * (long)dPow;
                             }
                             // Converted without a culture, so the machine's settings can still
                             // apply, and no precision suffix is used for integers.

@@ -99,7 +99,7 @@ namespace BradaBex.db_functions
             bool bRetVal = true; //so called optimist :-)
 
             int nCurrentPower;
-            double nCurrentYield;
+            double dCurrentYield;
 
             foreach (DataDescription dd in DDHash.Values)
             {
@@ -126,9 +126,9 @@ namespace BradaBex.db_functions
                 {
                     if (i_htDataRow.Contains(dd.ColRef))
                     {
-                        if (Double.TryParse((String)i_htDataRow[dd.ColRef], out nCurrentYield))
+                        if (Double.TryParse((String)i_htDataRow[dd.ColRef], out dCurrentYield))
                         {
-                            if (nCurrentYield < 0)
+                            if (dCurrentYield < 0)
                             {
                                 bRetVal = false;
                                 break;
@@ -169,8 +169,8 @@ namespace BradaBex.db_functions
 
         public bool InsertDayYieldQueries(SortedList i_slDayYields, String i_szSerialNumber)
         {
-            NumberFormatInfo m_nfiFormat = new NumberFormatInfo();
-            m_nfiFormat.NumberDecimalSeparator = ".";
+            NumberFormatInfo nfiFormat = new NumberFormatInfo();
+            nfiFormat.NumberDecimalSeparator = ".";
 
             if (i_slDayYields != null)
             {
@@ -179,9 +179,9 @@ namespace BradaBex.db_functions
 
                 foreach (DateTime dtCurrentTimestamp in i_slDayYields.Keys)
                 {
-                    Double nCurrentDayYield = (double)i_slDayYields[dtCurrentTimestamp];
+                    Double dCurrentDayYield = (double)i_slDayYields[dtCurrentTimestamp];
 
-                    szQuery = "UPDATE data_items SET day_yield=\"" + nCurrentDayYield.ToString("f3", m_nfiFormat) +
+                    szQuery = "UPDATE data_items SET day_yield=\"" + dCurrentDayYield.ToString("f3", nfiFormat) +
                          "\" WHERE timestamp=\"" +
                          dtCurrentTimestamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"))
                          + "\"";
@@ -202,15 +202,15 @@ namespace BradaBex.db_functions
             DateTime dtMaxTimeStamp = DateTime.MaxValue;
 
             String szQuery = "SELECT max(timestamp) FROM data_items WHERE serialnumber =\"" + EscapeSqlValue(i_szSerialNumber, '"') + "\";";
-            SQLiteDataReader mreader = ExecQuery(szQuery);
+            SQLiteDataReader reader = ExecQuery(szQuery);
 
-            if (mreader != null)
+            if (reader != null)
             {
-                if (mreader.Read())
+                if (reader.Read())
                 {
-                    if (!mreader.IsDBNull(0))
+                    if (!reader.IsDBNull(0))
                     {
-                        dtMaxTimeStamp = mreader.GetDateTime(0);
+                        dtMaxTimeStamp = reader.GetDateTime(0);
                     }
                     else
                     {
@@ -218,24 +218,24 @@ namespace BradaBex.db_functions
                     }
                     
                 }
-                mreader.Close();
+                reader.Close();
 
                 szQuery = "SELECT timestamp, power FROM data_items WHERE timestamp between \"" +
                      i_dtFirstTimeStamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")) + "\" AND \"" +
                      dtMaxTimeStamp.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")) + "\" ";
                 szQuery += " and serialnumber=\"" + EscapeSqlValue(i_szSerialNumber, '"') + "\" ORDER BY timestamp;";
 
-                mreader = ExecQuery(szQuery);
-                if (mreader != null)
+                reader = ExecQuery(szQuery);
+                if (reader != null)
                 {
                     slYield = new SortedList();
 
                     Double dYield = 0;
                     DateTime dtLastDate = DateTime.MinValue;
-                    while (mreader.Read())
+                    while (reader.Read())
                     {
-                        DateTime dtCurrentTime = mreader.GetDateTime(0);
-                        Int32 nCurPower = mreader.GetInt32(1);
+                        DateTime dtCurrentTime = reader.GetDateTime(0);
+                        Int32 nCurPower = reader.GetInt32(1);
                         if (dtLastDate.Date != dtCurrentTime.Date)
                         {
                             dtLastDate = dtCurrentTime;
@@ -244,7 +244,7 @@ namespace BradaBex.db_functions
                         dYield += (nCurPower * 600.0) / 3600.0 / 1000.0;
                         slYield.Add(dtCurrentTime, dYield);
                     }
-                    mreader.Close();
+                    reader.Close();
                 }
             }
             return slYield;

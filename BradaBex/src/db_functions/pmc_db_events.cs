@@ -28,7 +28,7 @@ namespace BradaBex.db_functions
         /// <summary>
         /// getter for isSane member
         /// 
-        /// check for tables errors and placeholders
+        /// check for tables events and placeholders
         /// 
         /// </summary>
         public override bool IsSane
@@ -121,7 +121,7 @@ namespace BradaBex.db_functions
             /*
               * ACHTUNG: für die ausgewählten INV alle events anzeigen ist trotz localization wichtige info, "serialkey" wird durch localization ersetzt
                  */
-            SortedList shRetVal = new SortedList();
+            SortedList slRetVal = new SortedList();
             // The left join gives one row per placeholder of an event, and one row with empty
             // ph_id and ph_val for an event with no placeholders; the loop below folds these rows
             // back into one event.
@@ -165,7 +165,7 @@ namespace BradaBex.db_functions
                 string szOldTimestamp = "";
                 string szOldGroupID = "";
                 string szOutputText = ""; 
-                string szLastMessageID = "";
+                string szEventTimestamp = "";
                 DateTime dtGoneTime = DateTime.MinValue;
                 int i = 0;
                 bool bIsInverterEvent = false;
@@ -217,10 +217,10 @@ namespace BradaBex.db_functions
                             // set, which also includes plant events without a serial.
                             if (bIsInverterEvent || i_bInvAndPlant)
                             {
-                                Event oEvent = new Event(Convert.ToDateTime(szLastMessageID), szOutputText, szSerialNumber, 0, dtGoneTime, szEventKind);
+                                Event oEvent = new Event(Convert.ToDateTime(szEventTimestamp), szOutputText, szSerialNumber, 0, dtGoneTime, szEventKind);
                                 // Key is timestamp plus group, so the SortedList orders events by
                                 // time; a repeated key would make Add throw.
-                                shRetVal.Add(szOldTimestamp + "||" + szOldGroupID, oEvent);
+                                slRetVal.Add(szOldTimestamp + "||" + szOldGroupID, oEvent);
                             }
                             // Per-event state is reset here so the next event does not inherit the
                             // serial or inverter flag of the previous one.
@@ -228,8 +228,7 @@ namespace BradaBex.db_functions
                             szEventKind = "";
                             bIsInverterEvent = false;
                         }
-                        DateTime oDate = sqlData.GetDateTime(sqlData.GetOrdinal("timestamp"));
-                        szLastMessageID = oDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                        szEventTimestamp = sqlData.GetDateTime(sqlData.GetOrdinal("timestamp")).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                         // Format "u" gives a sortable, culture-independent timestamp used both for
                         // grouping and for the list key.
                         szOldTimestamp = sqlData.GetDateTime(sqlData.GetOrdinal("timestamp")).ToString ("u");
@@ -285,12 +284,12 @@ namespace BradaBex.db_functions
                 // loop, with the same inverter filter.
                 if (i > 0 && szOutputText != "" && (bIsInverterEvent || i_bInvAndPlant))
                 {
-                    Event oEvent = new Event(Convert.ToDateTime(szLastMessageID), szOutputText, szSerialNumber, 0, dtGoneTime, szEventKind);
-                    shRetVal.Add(szOldTimestamp + "||" + szOldGroupID, oEvent);
+                    Event oEvent = new Event(Convert.ToDateTime(szEventTimestamp), szOutputText, szSerialNumber, 0, dtGoneTime, szEventKind);
+                    slRetVal.Add(szOldTimestamp + "||" + szOldGroupID, oEvent);
                 }
             }
 
-            return shRetVal;
+            return slRetVal;
         }
 
         /// <summary>

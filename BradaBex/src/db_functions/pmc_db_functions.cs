@@ -28,8 +28,7 @@ namespace BradaBex.db_functions {
                 } else if (szResult.EndsWith("b")) {
                     szResult = szResult.Substring(0, szResult.Length-1) + " Beta";
                 } else if (szResult.Contains("rc")) {
-                    string szBase = szResult;
-                    szResult = szResult.Substring(0, szResult.Length-3) + " (RC " + szBase.Substring(szBase.Length-1, 1) + ")";
+                    szResult = szResult.Substring(0, szResult.Length-3) + " (RC " + szResult.Substring(szResult.Length-1, 1) + ")";
                 }
             }
 
@@ -330,17 +329,14 @@ namespace BradaBex.db_functions {
                         // start with "analog" get custom descriptions.
                         m_dbDetails.DDHash = m_dbDetails.readbackDataDescription();
 
-                        string szDataHeader;
-
                         foreach (string szHeader in m_dbDetails.DDHash.Keys) {
-                            szDataHeader = (string)szHeader;
-                            if (szDataHeader.StartsWith("analog")) {
-                                Hashtable htCustomDesc = m_dbConfig.getCustomDataDescription(szDataHeader);
+                            if (szHeader.StartsWith("analog")) {
+                                Hashtable htCustomDesc = m_dbConfig.getCustomDataDescription(szHeader);
                                 if (htCustomDesc!=null) {
-                                    DataDescription dDataDesc = (DataDescription)m_dbDetails.DDHash[szDataHeader];
+                                    DataDescription ddDataDesc = (DataDescription)m_dbDetails.DDHash[szHeader];
                                     foreach (string szKey in htCustomDesc.Keys) {
                                         CustomDataDescription cDesc = (CustomDataDescription)htCustomDesc[szKey];
-                                        dDataDesc.addCustomDescritption(cDesc, szKey);
+                                        ddDataDesc.addCustomDescription(cDesc, szKey);
                                     }
                                 }
                             }
@@ -382,16 +378,16 @@ namespace BradaBex.db_functions {
                             m_rReimbursement.SetAllowance       = Convert.ToDouble(m_cProjektConfig.getConfigValue("AllowanceSet", "0.0"), new CultureInfo("en-US"));
                         }
 
-                        double dDouble;
+                        double dValue;
                         // If CO2Factor or StartYield cannot be parsed, the same defaults used for
                         // missing keys are applied.
-                        if (getDoubleValue(m_cProjektConfig.getConfigValue("CO2Factor", "0.92"), out dDouble)) {
-                            m_rReimbursement.CO2Factor      = dDouble;
+                        if (getDoubleValue(m_cProjektConfig.getConfigValue("CO2Factor", "0.92"), out dValue)) {
+                            m_rReimbursement.CO2Factor      = dValue;
                         } else {
                             m_rReimbursement.CO2Factor      = 0.920;
                         }
-                        if (getDoubleValue(m_cProjektConfig.getConfigValue("StartYield", "0.0"), out dDouble)) {
-                            m_rReimbursement.StartYield      = dDouble;
+                        if (getDoubleValue(m_cProjektConfig.getConfigValue("StartYield", "0.0"), out dValue)) {
+                            m_rReimbursement.StartYield      = dValue;
                         } else {
                             m_rReimbursement.StartYield      = 0.0;
                         }
@@ -429,7 +425,7 @@ namespace BradaBex.db_functions {
                     cDesc.DictRef       = szKey;
                     cDesc.Unit          = cDataDesc.m_szUnit;
                     cDesc.DataSize      = (short)cDataDesc.m_nDataSize;
-                    cDesc.DataPrecision = pmc_db_database.getPresicionValue(cDataDesc.m_dDataPrecision);
+                    cDesc.DataPrecision = pmc_db_database.getPrecisionValue(cDataDesc.m_dDataPrecision);
                     cDesc.setDataType((char)cDataDesc.m_cDataType);
                     cDesc.Position      = (short)cDataDesc.m_nPosition;
                     if (cDesc.ColRef == "timestamp" || cDesc.ColRef == "serialnumber") cDesc.PrimaryKey = true;
@@ -446,7 +442,7 @@ namespace BradaBex.db_functions {
                         cDesc.DictRef       = szKey;
                         cDesc.Unit          = cDataDesc.m_szUnit;
                         cDesc.DataSize      = (short)cDataDesc.m_nDataSize;
-                        cDesc.DataPrecision = pmc_db_database.getPresicionValue(cDataDesc.m_dDataPrecision);
+                        cDesc.DataPrecision = pmc_db_database.getPrecisionValue(cDataDesc.m_dDataPrecision);
                         cDesc.setDataType((char)cDataDesc.m_cDataType);
                         cDesc.Position      = (short)cDataDesc.m_nPosition;
                         if (cDesc.ColRef == "timestamp" || cDesc.ColRef == "serialnumber") cDesc.PrimaryKey = true;

@@ -103,7 +103,7 @@ namespace BradaBex.db_functions
 					{
 						if (sReader.Read() )
 						{
-							m_ciLocalizationSetting = new CultureInfo( (Int32)i_nLCID );
+							m_ciLocalizationSetting = new CultureInfo( i_nLCID );
 							// The language is accepted only if the culture name derived from the
 							// LCID matches the stored lang_id, because translations are looked up
 							// by that name.

@@ -20,7 +20,7 @@ namespace BradaBex.db_functions
         /// </summary>
         public class InverterCheck
         {
-            public bool m_bCheck; //!< yes if a new check is needed
+            public bool m_bCheck; //!< true if the inverter reported at the current timestamp
 
             /// <summary>
             /// constructor to initialize the check variable
@@ -347,11 +347,11 @@ namespace BradaBex.db_functions
             nfi.NumberDecimalSeparator = ".";
 
             Hashtable htActualPower = new Hashtable();
-            Hashtable htSumPower = new Hashtable();
+            Hashtable htSumDayYield = new Hashtable();
 
             Hashtable htInverterCheck = new Hashtable();
-            Hashtable htInverterPower = new Hashtable();
-            Hashtable htInverterRegister = new Hashtable();
+            Hashtable htInverterHasYield = new Hashtable();
+            Hashtable htInverterLastYield = new Hashtable();
 
             ArrayList alData = new ArrayList();
 
@@ -396,8 +396,8 @@ namespace BradaBex.db_functions
                 // reach the summary.
                 while (actDate < DateTime.Now)
                 {
-                    htInverterPower.Clear();
-                    htInverterRegister.Clear();
+                    htInverterHasYield.Clear();
+                    htInverterLastYield.Clear();
                     htInverterCheck.Clear();
 
                     // get the maximum yield of each inverter sorted by inverters
@@ -414,14 +414,14 @@ namespace BradaBex.db_functions
                             string szSerial = dataReader.GetString(dataReader.GetOrdinal("serialnumber"));
                             Double dDayYield = dataReader.GetDouble(1);
 
-                            if (!htInverterRegister.Contains(szSerial))
+                            if (!htInverterLastYield.Contains(szSerial))
                             {
                                 // Only inverters with rows in the day window are tracked. The
                                 // tables are cleared per day, so an inverter absent today is not
                                 // carried over.
-                                htInverterRegister.Add(szSerial, 0);
+                                htInverterLastYield.Add(szSerial, 0);
                                 htInverterCheck.Add(szSerial, new InverterCheck());
-                                htInverterPower.Add(szSerial, false);
+                                htInverterHasYield.Add(szSerial, false);
                             }
                         }
                         dataReader.Close();
@@ -443,15 +443,15 @@ namespace BradaBex.db_functions
                         {
                             // get the actual timestamp
                             DateTime actDT = dataReader.GetDateTime(dataReader.GetOrdinal("timestamp"));
-                            Double actSumDayYield = dataReader.GetDouble(dataReader.GetOrdinal("day_yield"));
-                            int actSummPower = dataReader.GetInt32(dataReader.GetOrdinal("power"));
+                            Double actDayYield = dataReader.GetDouble(dataReader.GetOrdinal("day_yield"));
+                            int actPower = dataReader.GetInt32(dataReader.GetOrdinal("power"));
                             String szSerial = dataReader.GetString(dataReader.GetOrdinal("serialnumber"));
 
                             // get the hashtable item of data (one per timestamp item)
                             if (!htActualPower.Contains(actDT))
                             {
-                                htActualPower.Add(actDT, actSummPower);
-                                htSumPower.Add(actDT, actSumDayYield);
+                                htActualPower.Add(actDT, actPower);
+                                htSumDayYield.Add(actDT, actDayYield);
 
                                 if (last != DateTime.MinValue)
                                 {
@@ -461,10 +461,10 @@ namespace BradaBex.db_functions
                                         if (!((InverterCheck)htInverterCheck[reg]).m_bCheck)
                                         {
                                             // if the inverter was registered
-                                            if (htInverterRegister.Contains(reg))
+                                            if (htInverterLastYield.Contains(reg))
                                             {
                                                 // if the inverter has at least one day that was != 0
-                                                if (htInverterPower.Contains(reg) && (bool)htInverterPower[reg])
+                                                if (htInverterHasYield.Contains(reg) && (bool)htInverterHasYield[reg])
                                                 {
                                                     // The inverter sent nothing at the previous
                                                     // timestamp, so its last known day yield is added to
@@ -472,8 +472,7 @@ namespace BradaBex.db_functions
                                                     // at 10:00 and 10:05, and B reports 3.0 at 10:00 but
                                                     // nothing at 10:05. When 10:10 opens, the 10:05 row
                                                     // becomes 5.0 + 3.0 = 8.0.
-                                                    double off = ((double)htSumPower[last]) + ((double)htInverterRegister[reg]);
-                                                    htSumPower[last] = off;
+                                                    htSumDayYield[last] = ((double)htSumDayYield[last]) + ((double)htInverterLastYield[reg]);
                                                 }
                                             }
                                         }
@@ -481,16 +480,16 @@ namespace BradaBex.db_functions
 
                                     Hashtable olddata = new Hashtable();
                                     olddata.Add("timestamp", last.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")));
-                                    olddata.Add("day_yield", ((double)htSumPower[last]).ToString(nfi));
+                                    olddata.Add("day_yield", ((double)htSumDayYield[last]).ToString(nfi));
                                     olddata.Add("power", ((int)htActualPower[last]).ToString());
 
                                     alData.Add(olddata);
 
                                     // Presence flags are reset after each emitted row, so the next
                                     // timestamp is checked from scratch.
-                                    foreach (string vData in htInverterCheck.Keys)
+                                    foreach (string reg in htInverterCheck.Keys)
                                     {
-                                        ((InverterCheck)htInverterCheck[vData]).m_bCheck = false;
+                                        ((InverterCheck)htInverterCheck[reg]).m_bCheck = false;
                                     }
                                 }
 
@@ -498,21 +497,21 @@ namespace BradaBex.db_functions
                             }
                             else // add data (summarize the day yield) to existing item
                             {
-                                Double tdSumPower = (Double)htSumPower[actDT];
-                                tdSumPower += actSumDayYield;
-                                htSumPower[actDT] = tdSumPower;
+                                Double dSumDayYield = (Double)htSumDayYield[actDT];
+                                dSumDayYield += actDayYield;
+                                htSumDayYield[actDT] = dSumDayYield;
 
                                 int tnActualPower = (int)htActualPower[actDT];
-                                tnActualPower += actSummPower;
+                                tnActualPower += actPower;
                                 htActualPower[actDT] = tnActualPower;
                             }
 
-                            if (htInverterRegister.Contains(szSerial))
+                            if (htInverterLastYield.Contains(szSerial))
                             {
                                 // Rows come ordered by timestamp, so this ends up holding each
                                 // inverter's latest day yield of the day. It is updated after the
                                 // previous timestamp was filled in with the yield known before.
-                                htInverterRegister[szSerial] = actSumDayYield;
+                                htInverterLastYield[szSerial] = actDayYield;
                             }
 
                             // mark inverter to be present at this timestamp
@@ -521,19 +520,19 @@ namespace BradaBex.db_functions
                                 ((InverterCheck)htInverterCheck[szSerial]).m_bCheck = true;
                             }
 
-                            if (htInverterPower.Contains(szSerial))
+                            if (htInverterHasYield.Contains(szSerial))
                             {
                                 // An inverter whose day yield stays at 0 all day is never added in
                                 // for silent timestamps.
-                                if (actSumDayYield > 0.0)
+                                if (actDayYield > 0.0)
                                 {
-                                    htInverterPower[szSerial] = true;
+                                    htInverterHasYield[szSerial] = true;
                                 }
                             }
                         }
                         dataReader.Close();
 
-                        // also if there is no more day yield for one or more inverters (they were not active during day yield calculation), add their value from yesterday
+                        // also if there is no more day yield for one or more inverters (they were not active during day yield calculation), add their last value of this day
                         if (last != DateTime.MinValue)
                         {
                             // The last timestamp of the day has no following timestamp to close
@@ -544,13 +543,12 @@ namespace BradaBex.db_functions
                                 if (!((InverterCheck)htInverterCheck[reg]).m_bCheck)
                                 {
                                     // if the inverter was registered
-                                    if (htInverterRegister.Contains(reg))
+                                    if (htInverterLastYield.Contains(reg))
                                     {
-                                        if (htInverterPower.Contains(reg) && (bool)htInverterPower[reg])
+                                        if (htInverterHasYield.Contains(reg) && (bool)htInverterHasYield[reg])
                                         {
                                             // if the inverter has at least one day that was != 0
-                                            double off = ((double)htSumPower[last]) + ((double)htInverterRegister[reg]);
-                                            htSumPower[last] = off;
+                                            htSumDayYield[last] = ((double)htSumDayYield[last]) + ((double)htInverterLastYield[reg]);
                                         }
                                     }
                                 }
@@ -558,7 +556,7 @@ namespace BradaBex.db_functions
 
                             Hashtable data = new Hashtable();
                             data.Add("timestamp", last.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US")));
-                            data.Add("day_yield", ((double)htSumPower[last]).ToString(nfi));
+                            data.Add("day_yield", ((double)htSumDayYield[last]).ToString(nfi));
                             data.Add("power", ((int)htActualPower[last]).ToString());
 
                             alData.Add(data);
@@ -679,14 +677,14 @@ namespace BradaBex.db_functions
                             Hashtable ht = new Hashtable();
                             string timestamp = sdr.GetDateTime(sdr.GetOrdinal("timestamp")).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                             string value = this.getFieldValue(null, sdr, sdr.GetOrdinal(i_szColRef), ddData, i_szSerialNumber, null);
-                            double nValue;
-                            if (pmc_db_database.getDoubleValue(value, out nValue))
+                            double dValue;
+                            if (pmc_db_database.getDoubleValue(value, out dValue))
                             {
                                 // Radiation values are stored as whole numbers, rounded away from
                                 // zero, so 12.5 becomes 13.
                                 if (i_szSensorColRef.Contains("radiation"))
                                 {
-                                    value = ((int)Math.Round(nValue, MidpointRounding.AwayFromZero)).ToString();
+                                    value = ((int)Math.Round(dValue, MidpointRounding.AwayFromZero)).ToString();
                                 }
                             }
 

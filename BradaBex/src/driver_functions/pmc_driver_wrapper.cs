@@ -248,8 +248,8 @@ namespace BradaBex.driver_functions
         {
             StringBuilder oRet = new StringBuilder();
 
-            long l = 0;
-            while (l < 16)
+            long nCount = 0;
+            while (nCount < 16)
             {
                 // Random bytes are drawn until 16 fall in '0'-'9' or 'A'-'F'; all others are
                 // discarded, so the loop runs about 16 times longer than the result length.
@@ -261,7 +261,7 @@ namespace BradaBex.driver_functions
                 }
 
                 oRet.Append(c);
-                l++;
+                nCount++;
             }
             return oRet.ToString();
         }
@@ -349,11 +349,11 @@ namespace BradaBex.driver_functions
         #region public methods
         // Publish Driver Functions
 
-        public bool IsInverterError(string i_szHost, string i_nPort)
+        public bool IsInverterError(string i_szHost, string i_szPort)
         {
             // Hosts are looked up as "host - port", so this only matches if the driver reports its
             // host field in that form.
-            string szHostname = i_szHost + " - " + i_nPort;
+            string szHostname = i_szHost + " - " + i_szPort;
             if (m_htHostErrorList.Contains(szHostname))
             {
                 return true;
@@ -392,8 +392,7 @@ namespace BradaBex.driver_functions
             ClearErrors();
             m_dcDriverCore.ClearErrors();
             bool bRet = m_dcDriverCore.changeInverterSettings(i_idInverterData);
-            ArrayList oErrroList = m_dcDriverCore.GetErrors();
-            HandleErrors(oErrroList);
+            HandleErrors(m_dcDriverCore.GetErrors());
             m_dcDriverCore.ClearErrors();
             return bRet;
         }
@@ -468,10 +467,9 @@ namespace BradaBex.driver_functions
             InverterInformation oRet = null;
             if (oInvInfo != null)
             {
-                ArrayList oErrroList = m_dcDriverCore.GetErrors();
                 // An inverter counts as added only when the driver returned it and reported no
                 // errors for any host.
-                if (HandleErrors(oErrroList) == 0)
+                if (HandleErrors(m_dcDriverCore.GetErrors()) == 0)
                 {
                     oRet = new InverterInformation(oInvInfo.m_szHost, oInvInfo.m_nDownloadPort, oInvInfo.m_nOnlinePort,
                         oInvInfo.m_nAddress, oInvInfo.m_szSerialNumber, oInvInfo.m_szManufactureCode, oInvInfo.m_szName,
@@ -481,8 +479,7 @@ namespace BradaBex.driver_functions
             }
             else
             {
-                ArrayList oErrroList = m_dcDriverCore.GetErrors();
-                HandleErrors(oErrroList);
+                HandleErrors(m_dcDriverCore.GetErrors());
             }
             m_dcDriverCore.ClearErrors();
             return oRet;
@@ -501,8 +498,7 @@ namespace BradaBex.driver_functions
             InverterInformation oRet = null;
             if (oInvInfo != null)
             {
-                ArrayList oErrroList = m_dcDriverCore.GetErrors();
-                if (HandleErrors(oErrroList) == 0)
+                if (HandleErrors(m_dcDriverCore.GetErrors()) == 0)
                 {
                     oRet = new InverterInformation(oInvInfo.m_szHost, oInvInfo.m_nDownloadPort, oInvInfo.m_nOnlinePort,
                         oInvInfo.m_nAddress, oInvInfo.m_szSerialNumber, oInvInfo.m_szManufactureCode, oInvInfo.m_szName,
@@ -511,8 +507,7 @@ namespace BradaBex.driver_functions
             }
             else
             {
-                ArrayList oErrroList = m_dcDriverCore.GetErrors();
-                HandleErrors(oErrroList);
+                HandleErrors(m_dcDriverCore.GetErrors());
             }
             m_dcDriverCore.ClearErrors();
             return oRet;
@@ -546,8 +541,7 @@ namespace BradaBex.driver_functions
             {
                 if (m_dcDriverCore.Connect())
                 {
-                    ArrayList oErrroList = m_dcDriverCore.GetErrors();
-                    int nCountErrors = HandleErrors(oErrroList);
+                    int nCountErrors = HandleErrors(m_dcDriverCore.GetErrors());
                     // The wrapper's error list is emptied after counting, so per-inverter connect
                     // errors are not left for GetLastError.
                     ClearErrors();
@@ -636,8 +630,7 @@ namespace BradaBex.driver_functions
                 m_dcDriverCore.downloadData(i_dtStartTime);
             }
 
-            ArrayList oErrroList = m_dcDriverCore.GetErrors();
-            int nCountErrors = HandleErrors(oErrroList);
+            int nCountErrors = HandleErrors(m_dcDriverCore.GetErrors());
             // Counts as success while fewer hosts failed than there are inverters.
             if (nCountErrors < i_nInverterCount)
             {
@@ -735,8 +728,7 @@ namespace BradaBex.driver_functions
             }
             OnlineStates eRetState = OnlineStates.OnlineState_OK;
             m_dcDriverCore.downloadOnlineData();
-            ArrayList oErrroList = m_dcDriverCore.GetErrors();
-            int nCountErrors = HandleErrors(oErrroList);
+            int nCountErrors = HandleErrors(m_dcDriverCore.GetErrors());
             // Some inverters failing is reported as no power, all failing as no connection.
             if (nCountErrors > 0)
             {

@@ -335,7 +335,7 @@ namespace BradaBex.export_functions
 
                     foreach (Event CheckEvent in slData.Values)
                     {
-                        String MsgBoxText = m_dbHandler.getMessage(CheckEvent);
+                        String szEventText = m_dbHandler.getMessage(CheckEvent);
 
                         XWriter.WriteStartElement("event");
                         /*
@@ -351,7 +351,7 @@ namespace BradaBex.export_functions
                         /*
                          * type="x"
                          */
-                        XWriter.WriteAttributeString("text", MsgBoxText);
+                        XWriter.WriteAttributeString("text", szEventText);
                         /*
                          * text="x"
                          */
@@ -455,8 +455,9 @@ namespace BradaBex.export_functions
 
         /// <summary>
         /// Fills a DataTable (progress 0 to 50) and hands it to ExportDataTableToWorksheet (50 to
-        /// 100). Details get one row per timestamp and one column block per selected inverter,
-        /// labelled by the rows of addSerial_InverterName. It returns false on cancel.
+        /// 100). Details get one row per timestamp and one column block per selected column, one
+        /// cell per selected inverter, labelled by the rows of addSerial_InverterName. It returns
+        /// false on cancel.
         /// </summary>
         private Boolean ExcelExport(String i_szFileName, BackgroundWorker i_bwWorker, DoWorkEventArgs i_dwevArgv)
         {
@@ -750,8 +751,7 @@ namespace BradaBex.export_functions
                         SWriter.Write(m_esSettings.Seperator);
                         SWriter.Write(CheckEvent.Type);
                         SWriter.Write(m_esSettings.Seperator);
-                        String MsgBoxText = m_dbHandler.getMessage(CheckEvent);
-                        SWriter.Write(MsgBoxText);
+                        SWriter.Write(m_dbHandler.getMessage(CheckEvent));
                         SWriter.WriteLine();
 
                         nDatasetCount++;
@@ -781,7 +781,6 @@ namespace BradaBex.export_functions
                         m_dtFirstTimeStamp = DateTime.MinValue;
                         while (SQLReader.Read())
                         {
-                            // write an attribute element
                             if (m_esSettings.InverterSerials.Contains(SQLReader.GetString(SQLReader.GetOrdinal("serialnumber"))) ||
                                 m_esSettings.Source == pmc_export_settings.ExportSource.SUMMARY)
                             {
@@ -1537,8 +1536,7 @@ namespace BradaBex.export_functions
             // rather than a database column.
             for (int j = 0; j < alCols.Count; j++)
             {
-                String szColName = (String)alCols[j];
-                if (szColName == "")
+                if ((String)alCols[j] == "")
                     alCols[j] = "inverter_name";
             }
 
@@ -1686,7 +1684,7 @@ namespace BradaBex.export_functions
         /// </summary>
         private void bgWorkerExport_RunWorkerCompleted(Object i_oSender, RunWorkerCompletedEventArgs i_eaArgv)
         {
-            m_guiProgressBarHandler.Progress = (uint)100;
+            m_guiProgressBarHandler.Progress = 100;
             m_guiProgressBarHandler.State = pmc_gui_progressbar.PBState.EXPORT_FINISHED;
 
             if (i_eaArgv.Error != null)
@@ -2016,7 +2014,7 @@ namespace BradaBex.export_functions
             /// appear here, so a new flag added to the enum but not to this array is never
             /// returned.
             /// </summary>
-            private static Int32[] s_aExportFlags = new Int32[]{0x00000010,0x00000020,0x00000040};
+            private static Int32[] s_aExportFlags = new Int32[]{(Int32)ExportFlags.FLAG_LINENUMBER,(Int32)ExportFlags.FLAG_TIMELINE,(Int32)ExportFlags.FLAG_HEADLINE};
             #endregion
 
 
@@ -2111,8 +2109,8 @@ namespace BradaBex.export_functions
                     m_slInverterList.Clear();
                     if (value != "")
                     {
-                        String[] splSerialNumbers = value.Split(',');
-                        foreach (String inverterName in splSerialNumbers)
+                        String[] aszInverterNames = value.Split(',');
+                        foreach (String inverterName in aszInverterNames)
                         {
                             // The whole-plant entry is synthesised with serial "0" so that rows
                             // stored under serial "0" pass the InverterSerials filter. It is keyed
@@ -2153,13 +2151,13 @@ namespace BradaBex.export_functions
             {
                 get
                 {
-                    ArrayList szSerialList = new ArrayList();
+                    ArrayList alSerialList = new ArrayList();
 
                     foreach (Inverter pmcInverter in m_slInverterList.Values)
                     {
-                        szSerialList.Add(pmcInverter.SerialNumber);
+                        alSerialList.Add(pmcInverter.SerialNumber);
                     }
-                    return szSerialList;
+                    return alSerialList;
                 }
             }
 
@@ -2255,8 +2253,7 @@ namespace BradaBex.export_functions
                 }
                 set
                 {
-                    int ExportFormatIndex = value;
-                    switch (ExportFormatIndex)
+                    switch (value)
                     {
                         case 0:
                             this.Format = ExportFormat.FORMAT_XLS;
@@ -2391,8 +2388,7 @@ namespace BradaBex.export_functions
                 }
                 set
                 {
-                    int nExportSepIndex = value;
-                    switch (nExportSepIndex)
+                    switch (value)
                     {
                         case 0:
                             this.ExportSeperator = ExportSeperators.SEPERATOR_TAB;
@@ -2427,22 +2423,22 @@ namespace BradaBex.export_functions
                     switch (this.ExportSeperator)
                     {
                         case ExportSeperators.SEPERATOR_TAB:
-                            cSeperator = (char)'\t';
+                            cSeperator = '\t';
                             break;
                         case ExportSeperators.SEPERATOR_SPACE:
-                            cSeperator = (char)' ';
+                            cSeperator = ' ';
                             break;
                         case ExportSeperators.SEPERATOR_SEMI:
-                            cSeperator = (char)';';
+                            cSeperator = ';';
                             break;
                         case ExportSeperators.SEPERATOR_COMMA:
-                            cSeperator = (char)',';
+                            cSeperator = ',';
                             break;
                         case ExportSeperators.SEPERATOR_COLON:
-                            cSeperator = (char)':';
+                            cSeperator = ':';
                             break;
                         default:
-                            cSeperator = (char)'\t';
+                            cSeperator = '\t';
                             break;
                     }
                     return cSeperator;
@@ -2500,8 +2496,7 @@ namespace BradaBex.export_functions
                 }
                 set
                 {
-                    int ExportICommaIndex = value;
-                    switch (ExportICommaIndex)
+                    switch (value)
                     {
                         case 0:
                             this.ExportInvertedComma = ExportInvertedCommas.ICOMMA_NONE;
@@ -2523,24 +2518,24 @@ namespace BradaBex.export_functions
             {
                 get
                 {
-                    char c_InvertedComma;
+                    char cInvertedComma;
                     switch (this.ExportInvertedComma)
                     {
                         case ExportInvertedCommas.ICOMMA_NONE:
                             // NONE yields a space, not an empty value.
-                            c_InvertedComma = (char)' ';
+                            cInvertedComma = ' ';
                             break;
                         case ExportInvertedCommas.ICOMMA_SINGLE:
-                            c_InvertedComma = (char)'\'';
+                            cInvertedComma = '\'';
                             break;
                         case ExportInvertedCommas.ICOMMA_DOUBLE:
-                            c_InvertedComma = (char)'\"';
+                            cInvertedComma = '\"';
                             break;
                         default:
-                            c_InvertedComma = (char)'\"';
+                            cInvertedComma = '\"';
                             break;
                     }
-                    return c_InvertedComma;
+                    return cInvertedComma;
                 }
             }
 
@@ -2591,8 +2586,7 @@ namespace BradaBex.export_functions
                 }
                 set
                 {
-                    int nExportDSepIndex = value;
-                    switch (nExportDSepIndex)
+                    switch (value)
                     {
                         case 0:
                             this.ExportDecimalSeperator = ExportDecimalSeperators.DECIMAL_SEPERATOR_POINT;
@@ -2691,8 +2685,7 @@ namespace BradaBex.export_functions
                 }
                 set
                 {
-                    int nExportTimeFormatIndex = value;
-                    switch (nExportTimeFormatIndex)
+                    switch (value)
                     {
                         case 0:
                             this.ExportTimeFormat = ExportTimeFormats.TIMEFORMAT_UNIX;
@@ -2876,16 +2869,16 @@ namespace BradaBex.export_functions
                     // ignored. getEvents is passed only Contains("fail"/"warn"/"info").
                     for (Int16 i = 0; i < i_ocLVItems.Count; i++)
                     {
-                        String szColRef = (String)i_ocLVItems[i];
-                        if (szColRef == m_dbHandler.LocalizationDB.translate("eventtype_warn", "warn"))
+                        String szItemText = (String)i_ocLVItems[i];
+                        if (szItemText == m_dbHandler.LocalizationDB.translate("eventtype_warn", "warn"))
                         {
                             m_alSelectedColRefs[i] = "warn";
                         }
-                        else if (szColRef == m_dbHandler.LocalizationDB.translate("eventtype_info", "info"))
+                        else if (szItemText == m_dbHandler.LocalizationDB.translate("eventtype_info", "info"))
                         {
                             m_alSelectedColRefs[i] = "info";
                         }
-                        else if (szColRef == m_dbHandler.LocalizationDB.translate("eventtype_fail", "fail"))
+                        else if (szItemText == m_dbHandler.LocalizationDB.translate("eventtype_fail", "fail"))
                         {
                             m_alSelectedColRefs[i] = "fail";
                         }
@@ -2903,24 +2896,23 @@ namespace BradaBex.export_functions
             }
 
             /// <summary>
-            /// The names mirror the inverter list setter, but this holds column refs. An empty slot
-            /// "" is written as an empty entry between commas, and a value made only of commas
-            /// reloads as that many empty slots.
+            /// An empty slot "" is written as an empty entry between commas, and a value made only of
+            /// commas reloads as that many empty slots.
             /// </summary>
             public String SelectedColRefsString
             {
                 get
                 {
-                    String szInverterList = "";
+                    String szColRefList = "";
 
                     foreach (String szColRef in m_alSelectedColRefs)
                     {
-                        if (szInverterList != "")
-                            szInverterList += ",";
-                        szInverterList += szColRef;
+                        if (szColRefList != "")
+                            szColRefList += ",";
+                        szColRefList += szColRef;
                     }
 
-                    return szInverterList;
+                    return szColRefList;
                 }
                 set
                 {
@@ -2933,11 +2925,11 @@ namespace BradaBex.export_functions
                     // as NOCOLREFS.
                     if (value != "")
                     {
-                        String[] splSerialNumbers = value.Split(',');
+                        String[] aszColRefs = value.Split(',');
 
-                        foreach (String inverterName in splSerialNumbers)
+                        foreach (String szColRef in aszColRefs)
                         {
-                            m_alSelectedColRefs.Add(inverterName);
+                            m_alSelectedColRefs.Add(szColRef);
                         }
                     }
                 }
@@ -2993,8 +2985,7 @@ namespace BradaBex.export_functions
                 {
                     if (i_bLoadSource == true)
                     {
-                        String szExportSource = i_cProjectConfig.getConfigValue("Export_FileFormat", "SUMMARY");
-                        this.SourceString = szExportSource;
+                        this.SourceString = i_cProjectConfig.getConfigValue("Export_FileFormat", "SUMMARY");
                     }
 
                     switch (this.Source)

@@ -280,7 +280,7 @@ namespace BradaBex.graph_functions
             private string m_szReportingTitle;
             private string m_szAdditionalTitle;
             private string m_szUnit;
-            private string m_szYAxixTitle;
+            private string m_szYAxisTitle;
             private Image m_imBackground;
             private Image m_imEventSign;
             private string m_szProjectName;
@@ -305,7 +305,7 @@ namespace BradaBex.graph_functions
                 m_dbHandler = i_dbHandler;
 
                 m_eReportingValue = ReportingValue.YIELD;
-                m_szYAxixTitle = "";
+                m_szYAxisTitle = "";
                 m_szAdditionalTitle = "";
                 m_szReportingTitle = "";
                 m_imBackground = null;
@@ -424,14 +424,14 @@ namespace BradaBex.graph_functions
                     switch (m_eReportingValue)
                     {
                         case ReportingValue.YIELD:
-                            m_szYAxixTitle = m_dbHandler.LocalizationDB.translate("Str_Yield", "Yield") + " [kWh]";
+                            m_szYAxisTitle = m_dbHandler.LocalizationDB.translate("Str_Yield", "Yield") + " [kWh]";
                             m_szAdditionalTitle = " " + m_dbHandler.LocalizationDB.translate("Str_Yield", "Yield") + "\n\t";
                             m_imBackground = null;
                             m_szUnit = "kWh";
                             break;
 
                         case ReportingValue.PROCEEDS:
-                            m_szYAxixTitle = m_dbHandler.LocalizationDB.translate("Str_Yield", "Yield") + " [€]";
+                            m_szYAxisTitle = m_dbHandler.LocalizationDB.translate("Str_Yield", "Yield") + " [€]";
                             m_szAdditionalTitle = " " + m_dbHandler.LocalizationDB.translate("Str_Yield", "Yield") + "\n\t";
                             // If the image file is missing, the background from the earlier report
                             // value is kept.
@@ -443,7 +443,7 @@ namespace BradaBex.graph_functions
                             break;
 
                         case ReportingValue.CARBON_DIOXIDE:
-                            m_szYAxixTitle = m_dbHandler.LocalizationDB.translate("Str_CO2Saving", "CO² saving") + " [kg]";
+                            m_szYAxisTitle = m_dbHandler.LocalizationDB.translate("Str_CO2Saving", "CO² saving") + " [kg]";
                             m_szAdditionalTitle = " " + m_dbHandler.LocalizationDB.translate("Str_CO2Saving", "CO² saving") + "\n\t";
                             if (System.IO.File.Exists("img\\ambience.jpg"))
                             {
@@ -453,7 +453,7 @@ namespace BradaBex.graph_functions
                             break;
 
                         case ReportingValue.POWER:
-                            m_szYAxixTitle = m_dbHandler.LocalizationDB.translate("Str_Power", "Power") + " [W]";
+                            m_szYAxisTitle = m_dbHandler.LocalizationDB.translate("Str_Power", "Power") + " [W]";
                             m_szAdditionalTitle = " " + m_dbHandler.LocalizationDB.translate("Str_Power", "Power") + "\n\t";
                             m_imBackground = null;
                             m_szUnit = "W";
@@ -555,9 +555,9 @@ namespace BradaBex.graph_functions
             /// <summary>
             ///     Gets the title for the y axix
             /// </summary>
-            public string YAxixTitle
+            public string YAxisTitle
             {
-                get { return m_szYAxixTitle; }
+                get { return m_szYAxisTitle; }
             }
             /// <summary>
             ///     Gets the background image for the graph
@@ -596,7 +596,7 @@ namespace BradaBex.graph_functions
         /// </summary>
         private pmc_gf_currentsettings m_csCurrentSettings;
         /// <summary>
-        /// Handle of the description string in the upper left corner
+        /// Handle of the description string above the chart
         /// </summary>
         private TextObj m_toCurrentDescriptionText;
         /// <summary>
@@ -616,7 +616,7 @@ namespace BradaBex.graph_functions
         /// </summary>
         private TextObj m_toNoDataText;
         /// <summary>
-        /// Handle of the description in the upper left corner
+        /// Handle of the description above the chart
         /// </summary>
         private TextObj m_toReportingDescriptionText;
 
@@ -855,16 +855,16 @@ namespace BradaBex.graph_functions
                             //Iterate over all data points
                             for (int i = 0; i < points.Count; i++)
                             {
-                                double xVal, yVal, sValue;
-                                valueHandler.GetValues(curveItem, i, out xVal, out yVal, out sValue);
+                                double dBaseVal, dLowVal, dHiVal;
+                                valueHandler.GetValues(curveItem, i, out dBaseVal, out dLowVal, out dHiVal);
 
                                 // Zero bars and bars with an empty label, such as the fill bars,
                                 // get no text; only the outline bars carry a name.
-                                if (sValue > 0 && curveAsBar.Label.Text != "")
+                                if (dHiVal > 0 && curveAsBar.Label.Text != "")
                                 {
                                     TextObj label;
                                     // calculate vertical center of bar as alignment
-                                    double val = valueHandler.BarCenterValue(curveAsBar, curveAsBar.GetBarWidth(i_gpPane), i, xVal, nCnt);
+                                    double dBarCenter = valueHandler.BarCenterValue(curveAsBar, curveAsBar.GetBarWidth(i_gpPane), i, dBaseVal, nCnt);
 
                                     // An alpha of exactly 254 on the border color marks an offline
                                     // inverter; UpdateCurrentGraph sets it that way, so the color
@@ -874,8 +874,8 @@ namespace BradaBex.graph_functions
                                     {
                                         // The offline label is centered between the bar start and
                                         // its peak value, so it sits inside the outline.
-                                        double value = (sValue + yVal) / 2;
-                                        label = new TextObj(m_dbHandler.LocalizationDB.translate("Str_CapitalOffline", "OFFLINE"), value, val);
+                                        double value = (dHiVal + dLowVal) / 2;
+                                        label = new TextObj(m_dbHandler.LocalizationDB.translate("Str_CapitalOffline", "OFFLINE"), value, dBarCenter);
                                         label.FontSpec.IsBold = true;
                                         label.FontSpec.FontColor = Color.Red;
 
@@ -883,18 +883,18 @@ namespace BradaBex.graph_functions
                                     else
                                     {
                                         // calculate right edge for additional space
-                                        double value = sValue + spacing;
+                                        double value = dHiVal + spacing;
 
                                         if (curveAsBar.Label.Text != "0")
                                         {
                                             // This assumes every non-"0" bar label is a serial in
                                             // InverterTable. A missing serial throws, and the
                                             // catch below then skips all the remaining labels.
-                                            label = new TextObj(((Inverter)m_dbHandler.ConfigDB.InverterTable[curveAsBar.Label.Text]).Name, value, val);
+                                            label = new TextObj(((Inverter)m_dbHandler.ConfigDB.InverterTable[curveAsBar.Label.Text]).Name, value, dBarCenter);
                                         }
                                         else
                                         {
-                                            label = new TextObj(m_dbHandler.LocalizationDB.translate("Str_Plant", "Plant"), value, val);
+                                            label = new TextObj(m_dbHandler.LocalizationDB.translate("Str_Plant", "Plant"), value, dBarCenter);
                                         }
                                         label.FontSpec.IsBold = false;
                                         label.FontSpec.FontColor = Color.Black;
@@ -964,18 +964,18 @@ namespace BradaBex.graph_functions
                     PointPairList list_border = new PointPairList();
 
                     // Get the value and set the border accordingly
-                    int val = m_dwDriver.GetOnlinePower(inverter_tmp.SerialNumber, false);
-                    System.Console.WriteLine(string.Format("WR: {0} - Power: {1}", inverter_tmp.HostAddress, val));
+                    int nPower = m_dwDriver.GetOnlinePower(inverter_tmp.SerialNumber, false);
+                    System.Console.WriteLine(string.Format("WR: {0} - Power: {1}", inverter_tmp.HostAddress, nPower));
 
                     // A negative power from the driver means the inverter is offline. The value is
                     // clamped to 0 so the bar does not grow leftward and the peak is not lowered;
                     // bOffline keeps the offline state for the border color below.
-                    bool bOffline = val < 0;
-                    if (bOffline) val = 0;
+                    bool bOffline = nPower < 0;
+                    if (bOffline) nPower = 0;
 
                     // SetPPeak returns true only when the stored peak changed, so the config
                     // database is written only on a new peak and not on every refresh.
-                    if (inverter_tmp.SetPPeak(val))
+                    if (inverter_tmp.SetPPeak(nPower))
                     {
                         m_dbHandler.ConfigDB.UpdatePPeak(inverter_tmp);
                     }
@@ -992,12 +992,12 @@ namespace BradaBex.graph_functions
 
                     if (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.ABSOLUTE_VALUE)
                     {
-                        list_fill.Add(val, nCount);
+                        list_fill.Add(nPower, nCount);
                         // The outline bar reaches the peak power and carries the current value as
                         // its tag, which the point value tooltip can show. The fill bar holds only
                         // the current value, so the gap between the two ends shows how far the
                         // output is below the peak.
-                        list_border.Add(inverter_tmp.PPeak, nCount, val.ToString());
+                        list_border.Add(inverter_tmp.PPeak, nCount, nPower.ToString());
                     }
                     nPPeakSum += inverter_tmp.PPeak;
 
@@ -1028,7 +1028,7 @@ namespace BradaBex.graph_functions
                         m_csCurrentSettings.AddErrorMessage(inverter_tmp.SerialNumber, m_dbHandler.LocalizationDB.translate(szStateInfo, szStateInfo), nErrorCode);
                         barBorder.Bar.Border.Color = Color.Red;
                         // This stores the curve index of the outline bar just added. The list is
-                        // not read again in the shown code.
+                        // not read again.
                         alErrorInverters.Add(gpPane.CurveList.Count - 1);
                     }
                     else
@@ -1041,7 +1041,7 @@ namespace BradaBex.graph_functions
                     // GetErrorLine switches between 6 and 1 on each call for an inverter in error,
                     // so the red outline blinks between refreshes. It returns 1 for inverters
                     // without an error.
-                    barBorder.Bar.Border.Width = (float)m_csCurrentSettings.GetErrorLine(inverter_tmp.SerialNumber);
+                    barBorder.Bar.Border.Width = m_csCurrentSettings.GetErrorLine(inverter_tmp.SerialNumber);
                     // A width of 1 means the inverter is not in its thick blink phase. Only then
                     // is the selected inverter shown with width 3, so a blinking error outline is
                     // not overwritten.
@@ -1061,21 +1061,21 @@ namespace BradaBex.graph_functions
             // Add a listing for total power
             if (m_csCurrentSettings.TotalPower || m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.NORMALIZED_VALUE)
             {
-                PointPairList list1 = new PointPairList();
-                PointPairList list2 = new PointPairList();
+                PointPairList list_fill = new PointPairList();
+                PointPairList list_border = new PointPairList();
 
                 for (short i = 0; i < nCount; i++)
                 {
-                    list1.Add(0, i);
-                    list2.Add(0, i);
+                    list_fill.Add(0, i);
+                    list_border.Add(0, i);
                 }
 
-                int val = m_dwDriver.GetOnlinePower("0", false);
+                int nPower = m_dwDriver.GetOnlinePower("0", false);
 
                 if (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.ABSOLUTE_VALUE)
                 {
-                    list1.Add(val, nCount);
-                    list2.Add(nPPeakSum, nCount, val.ToString());
+                    list_fill.Add(nPower, nCount);
+                    list_border.Add(nPPeakSum, nCount, nPower.ToString());
                 }
                 else
                 {
@@ -1083,34 +1083,34 @@ namespace BradaBex.graph_functions
                     // The watts are divided by 1000 to compare them with the peak, which therefore
                     // comes in kW. For example, 4500 W at a 5 kW peak gives 90, shown as "90.0". A
                     // peak of 0 would make the result infinite or NaN.
-                    list1.Add(val / 1000.0 / m_dbHandler.SummaryDB.PPeak * 100, nCount, (val / 1000.0 / m_dbHandler.SummaryDB.PPeak * 100).ToString("f1"));
+                    list_fill.Add(nPower / 1000.0 / m_dbHandler.SummaryDB.PPeak * 100, nCount, (nPower / 1000.0 / m_dbHandler.SummaryDB.PPeak * 100).ToString("f1"));
                 }
 
 
-                BarItem bar1;
+                BarItem barFill;
                 if (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.ABSOLUTE_VALUE)
                 {
-                    bar1 = gpPane.AddBar("", list1, Color.DarkRed);
+                    barFill = gpPane.AddBar("", list_fill, Color.DarkRed);
                 }
                 else
                 {
                     // In normalized mode the single plant bar is labeled "0" so that
                     // CreateBarLabels names it and bar selection picks the plant. In absolute mode
                     // that label goes on the outline bar instead.
-                    bar1 = gpPane.AddBar("0", list1, Color.DarkRed);
+                    barFill = gpPane.AddBar("0", list_fill, Color.DarkRed);
                 }
-                bar1.Bar.Fill = new Fill(Color.DarkRed);
-                bar1.Bar.Border.Color = Color.DarkRed;
+                barFill.Bar.Fill = new Fill(Color.DarkRed);
+                barFill.Bar.Border.Color = Color.DarkRed;
 
                 if (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.ABSOLUTE_VALUE)
                 {
-                    BarItem bar2 = gpPane.AddBar("0", list2, Color.DarkRed);
-                    bar2.Bar.Border.Color = Color.DarkRed;
-                    bar2.Bar.Fill = new Fill(Color.Transparent);
+                    BarItem barBorder = gpPane.AddBar("0", list_border, Color.DarkRed);
+                    barBorder.Bar.Border.Color = Color.DarkRed;
+                    barBorder.Bar.Fill = new Fill(Color.Transparent);
 
                     if (m_csCurrentSettings.SelectedInverter == "0")
                     {
-                        bar2.Bar.Border.Width = 3;
+                        barBorder.Bar.Border.Width = 3;
                     }
                 }
                 gpPane.CurveList.Move(gpPane.CurveList.Count - 1, -1);
@@ -1118,17 +1118,17 @@ namespace BradaBex.graph_functions
             }
             if (m_csCurrentSettings.ValueState == pmc_gf_currentsettings.ValueStates.NORMALIZED_VALUE)
             {
-                PointPairList list1 = new PointPairList();
+                PointPairList list_reference = new PointPairList();
 
                 // The dotted line at 100 marks the plant peak across all rows in normalized mode.
                 // It is drawn only after nCount covers every bar.
                 for (int i = 0; i < nCount; i++)
                 {
-                    list1.Add(100, i);
+                    list_reference.Add(100, i);
                 }
 
-                LineItem rebornCurve = gpPane.AddCurve("", list1, Color.Gray, SymbolType.None);
-                rebornCurve.Line.Style = System.Drawing.Drawing2D.DashStyle.Dot;
+                LineItem lineReference = gpPane.AddCurve("", list_reference, Color.Gray, SymbolType.None);
+                lineReference.Line.Style = System.Drawing.Drawing2D.DashStyle.Dot;
             }
 
             // Set the rellation from bar to scale
@@ -1461,7 +1461,7 @@ namespace BradaBex.graph_functions
                                         {
                                             // Calculate time stamp string to xdate
                                             DateTime time = sqlResults.GetDateTime(0);
-                                            double time_zed = (double)new ZedGraph.XDate(time);
+                                            double time_zed = new ZedGraph.XDate(time);
 
                                             // If changed set a new value
                                             if (time != time_last)
@@ -1688,7 +1688,7 @@ namespace BradaBex.graph_functions
             // For "nice" values, starting at 0
             gpPane.XAxis.Scale.Mag = 0;
             gpPane.YAxis.Scale.Min = 0;
-            gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxixTitle;
+            gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxisTitle;
 
             // Show labels top and bottom
             gpPane.YAxis.MajorTic.IsOpposite = true;
@@ -1751,14 +1751,14 @@ namespace BradaBex.graph_functions
         /// <param name="i_zgcControl">graph control</param>
         private void DrawDayYieldGraph(ZedGraphControl i_zgcControl)
         {
-            bool bInvertFrom = false;
+            bool bPlusDayYield = false;
             bool bNoData = true;
             Hashtable cache = new Hashtable();
 
             CultureInfo cInfo = new CultureInfo(m_rsReportingSettings.LanguageID);
             GraphPane gpPane = i_zgcControl.GraphPane;
 
-            if (m_dbHandler.SummaryDB.getYieldSource(m_rsReportingSettings.StartTime, m_rsReportingSettings.EndTime, out bInvertFrom))
+            if (m_dbHandler.SummaryDB.getYieldSource(m_rsReportingSettings.StartTime, m_rsReportingSettings.EndTime, out bPlusDayYield))
             {
                 foreach (Inverter inverter_tmp in m_rsReportingSettings.InverterList.Values)
                 {
@@ -1793,7 +1793,7 @@ namespace BradaBex.graph_functions
                         {
                             if (m_dbHandler.SummaryDB.getYield(dtTimeIntervall.ToString("u"),
                                 (dtTimeIntervall + new TimeSpan(0, 1, 0, 0)).ToString("u"),
-                                bInvertFrom, true, "0",
+                                bPlusDayYield, true, "0",
                                 out nYield))
                             {
                                 // getYield seems to give a running total. The hourly bar is the
@@ -1820,7 +1820,7 @@ namespace BradaBex.graph_functions
                         {
                             if (m_dbHandler.DetailsDB.getYield(dtTimeIntervall.ToString("u"),
                                 (dtTimeIntervall + new TimeSpan(0, 1, 0, 0)).ToString("u"),
-                                bInvertFrom, true, inverter_tmp.SerialNumber,
+                                bPlusDayYield, true, inverter_tmp.SerialNumber,
                                 out nYield))
                             {
                                 if (nYield - nYieldLast > 0.0f)
@@ -1861,7 +1861,7 @@ namespace BradaBex.graph_functions
 
                 gpPane.XAxis.Type = AxisType.Date;
                 gpPane.YAxis.Scale.Min = 0;
-                gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxixTitle;
+                gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxisTitle;
 
                 if (m_rsReportingSettings.BackgroundImage != null)
                 {
@@ -1892,13 +1892,13 @@ namespace BradaBex.graph_functions
         /// <param name="i_zgcControl">graph control</param>
         private void DrawWeekMonthYieldGraph(ZedGraphControl i_zgcControl)
         {
-            bool bInvertFrom = false;
+            bool bPlusDayYield = false;
             bool bNoData = true;
             Hashtable cachedReporting = new Hashtable();
             CultureInfo cInfo = new CultureInfo(m_rsReportingSettings.LanguageID);
             GraphPane gpPane = i_zgcControl.GraphPane;
 
-            if (m_dbHandler.SummaryDB.getYieldSource(m_rsReportingSettings.StartTime, m_rsReportingSettings.EndTime, out bInvertFrom))
+            if (m_dbHandler.SummaryDB.getYieldSource(m_rsReportingSettings.StartTime, m_rsReportingSettings.EndTime, out bPlusDayYield))
             {
                 foreach (Inverter inverter_tmp in m_rsReportingSettings.InverterList.Values)
                 {
@@ -1930,7 +1930,7 @@ namespace BradaBex.graph_functions
                         {
                             if (m_dbHandler.SummaryDB.getYield(dtTimeIntervall.ToString("yyyy-MM-dd 02:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
                                 dtTimeIntervall.ToString("yyyy-MM-dd 23:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
-                                bInvertFrom, false, "0",
+                                bPlusDayYield, false, "0",
                                 out nErzeugung))
                             {
                                 list_data.Add(fEndValueX,
@@ -1949,7 +1949,7 @@ namespace BradaBex.graph_functions
                         {
                             if (m_dbHandler.DetailsDB.getYield(dtTimeIntervall.ToString("yyyy-MM-dd 02:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
                                 dtTimeIntervall.ToString("yyyy-MM-dd 23:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
-                                bInvertFrom, false, inverter_tmp.SerialNumber,
+                                bPlusDayYield, false, inverter_tmp.SerialNumber,
                                 out nErzeugung))
                             {
                                 list_data.Add(fEndValueX,
@@ -1986,7 +1986,7 @@ namespace BradaBex.graph_functions
 
                 gpPane.XAxis.Type = AxisType.Date;
                 gpPane.YAxis.Scale.Min = 0;
-                gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxixTitle;
+                gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxisTitle;
 
                 if (m_rsReportingSettings.BackgroundImage != null)
                 {
@@ -2044,13 +2044,13 @@ namespace BradaBex.graph_functions
         /// <param name="i_zgcControl">zed graph control</param>
         private void DrawYearYieldGraph(ZedGraphControl i_zgcControl)
         {
-            bool bInvertFrom = false;
+            bool bPlusDayYield = false;
             bool bNoData = true;
             Hashtable cachedReporting = new Hashtable();
             CultureInfo cInfo = new CultureInfo(m_rsReportingSettings.LanguageID);
             GraphPane gpPane = i_zgcControl.GraphPane;
 
-            if (m_dbHandler.SummaryDB.getYieldSource(m_rsReportingSettings.StartTime, m_rsReportingSettings.EndTime, out bInvertFrom))
+            if (m_dbHandler.SummaryDB.getYieldSource(m_rsReportingSettings.StartTime, m_rsReportingSettings.EndTime, out bPlusDayYield))
             {
                 foreach (Inverter inverter_tmp in m_rsReportingSettings.InverterList.Values)
                 {
@@ -2084,7 +2084,7 @@ namespace BradaBex.graph_functions
                             {
                                 if (m_dbHandler.SummaryDB.getYield(dtDay.ToString("yyyy-MM-dd 02:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
                                     dtDay.ToString("yyyy-MM-dd 23:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
-                                    bInvertFrom, false, "0",
+                                    bPlusDayYield, false, "0",
                                     out nYieldTemp))
                                 {
                                     nYield += nFactor * nYieldTemp;
@@ -2095,7 +2095,7 @@ namespace BradaBex.graph_functions
                             {
                                 if (m_dbHandler.DetailsDB.getYield(dtDay.ToString("yyyy-MM-dd 02:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
                                         dtDay.ToString("yyyy-MM-dd 23:00:00", System.Globalization.CultureInfo.CreateSpecificCulture("en-US")),
-                                        bInvertFrom, false, inverter_tmp.SerialNumber,
+                                        bPlusDayYield, false, inverter_tmp.SerialNumber,
                                         out nYieldTemp))
                                 {
                                     nYield += nFactor * nYieldTemp;
@@ -2142,7 +2142,7 @@ namespace BradaBex.graph_functions
 
                 gpPane.XAxis.Type = AxisType.Date;
                 gpPane.YAxis.Scale.Min = 0;
-                gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxixTitle;
+                gpPane.YAxis.Title.Text = m_rsReportingSettings.YAxisTitle;
 
                 if (m_rsReportingSettings.BackgroundImage != null)
                 {

@@ -182,7 +182,7 @@ namespace BradaBex.gui_functions
 					// Elapsed seconds modulo 4 picks the suffix, e.g. 5.3 s gives index 1 (" .");
 					// the clock starts on the first read, so the first frame is always the bare
 					// text.
-					short index =(short)( ( ((TimeSpan)(DateTime.Now - m_dtLastAnimation)).TotalSeconds ) % 4);
+					short index =(short)( ( (DateTime.Now - m_dtLastAnimation).TotalSeconds ) % 4);
 					szDesc += s_szAnimation[ index ];
 				}
 				return szDesc;

@@ -36,19 +36,19 @@ namespace BradaBex.structures
 		/// Both tables are indexed by DataType, so their order must match the enum values 0 to 6.
 		/// </summary>
 		private static char[] s_aDataTypeShort = { 'U', 'I', 'J', 'R', 'S', 'T', 'C' };
-		private static string[] s_aColRefs = { "UNDEF", "INTEGER", "INTEGER", "FLOAT", "VARCHAR(32) NOT NULL", "DATETIME", "VARCHAR(32) NOT NULL" };
+		private static string[] s_aDataTypeStrings = { "UNDEF", "INTEGER", "INTEGER", "FLOAT", "VARCHAR(32) NOT NULL", "DATETIME", "VARCHAR(32) NOT NULL" };
 
 		public DataDescription()
 		{
 			m_szColRef = "";
 			m_szDictRef = "";
 			m_eDataType = DataType.DATATYPE_UNDEF;
-			m_szDataTypeString = s_aColRefs[(int)m_eDataType];
+			m_szDataTypeString = s_aDataTypeStrings[(int)m_eDataType];
 			m_szUnit = "";
 			m_nDataSize = 0;
 			// 65536 marks the unscaled default; DataPrecisionString returns "1.0" for exactly this
 			// value.
-			m_nDataPrecision = (int)UInt16.MaxValue + 1;
+			m_nDataPrecision = UInt16.MaxValue + 1;
 			m_nFlags = 0;
 			m_nPosition = 0;
 			m_bPrimaryKey = false;
@@ -93,7 +93,7 @@ namespace BradaBex.structures
 				m_eDataType = value;
 				// The SQL column type is cached here, so it only stays current when the type is
 				// set through this property.
-				m_szDataTypeString = s_aColRefs[(int)m_eDataType];
+				m_szDataTypeString = s_aDataTypeStrings[(int)m_eDataType];
 			}
 		}
 
@@ -154,17 +154,15 @@ namespace BradaBex.structures
 				// Values above 65536 carry a power of ten in the upper 16 bits, e.g. 0x20000 gives
 				// 10^2 = "100"; values below take the low 16 bits as decimals, e.g. 2 gives 0.1^2
 				// = "0.01".
-				if (m_nDataPrecision == (int)UInt16.MaxValue + 1)
+				if (m_nDataPrecision == UInt16.MaxValue + 1)
 				{
 					return "1.0";
 				}
-				else if (m_nDataPrecision > (int)UInt16.MaxValue + 1)
+				else if (m_nDataPrecision > UInt16.MaxValue + 1)
 				{
 					short nFactor = (short)(m_nDataPrecision >> 16);
 
-					double nValue = Math.Pow(10.0, nFactor);
-
-					return nValue.ToString(nfiInfo);
+					return Math.Pow(10.0, nFactor).ToString(nfiInfo);
 				}
 
 				short nFac = (short)m_nDataPrecision;
@@ -217,7 +215,7 @@ namespace BradaBex.structures
 		/// <summary>
 		/// A second call for the same serial replaces the earlier override.
 		/// </summary>
-		public void addCustomDescritption(
+		public void addCustomDescription(
 					CustomDataDescription i_cddDescription,
 					string i_szSerialNumber)
 		{

@@ -235,8 +235,7 @@ namespace BradaBex.structures
 
             foreach (ReimbursementInterval ri in slSource.Values)
             {
-                DateTime dtTemp = ri.StartDate;
-                riTemporary = new ReimbursementInterval(dtTemp.Date, ri.EndDate.Date, ri.Allowance);
+                riTemporary = new ReimbursementInterval(ri.StartDate.Date, ri.EndDate.Date, ri.Allowance);
                 slDestination.Add(riTemporary.StartDate.Date.ToString("u"), riTemporary);
             }
         }
