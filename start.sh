@@ -9,7 +9,7 @@ exe=PikoMasterControl2GUI/bin/Debug/net48/PikoMasterControl2GUI.exe
 # The sub-folders are those the code names (its "\" become "/"); Mono's common folder is /usr/share.
 folder() { sed -n "s/.*$2 = @\?\"\(.*\)\";.*/\1/p" "$1" | sed 's/\\\\*/\//g'; }
 common=/usr/share
-config="$common$(folder PikoMasterControl2GUI/src/MainForm.6.cs szConfigSubPath)"
+config="$common$(folder PikoMasterControl2GUI/src/MainForm.StartAndConnection.cs szConfigSubPath)"
 db="$common$(folder BradaBex/src/db_functions/pmc_db_localization.cs szPath)db"
 mkdir -p "$config" "$db"
 cp PikoMasterControl2GUI/data/pmc.config "$config/pmc.config"
