@@ -957,10 +957,10 @@ namespace PikoMasterControl2_GUI
         {
             if (Program_Core.Demomode)
             {
-                const string Qserial = "\\EVRAVAN Solar Electric GmbH";
-                const string QproductFolder = "\\PIKO Master Control\\";
+                const string szCompanyFolder = "\\EVRAVAN Solar Electric GmbH";
+                const string szProductFolder = "\\PIKO Master Control\\";
                 string appDatapath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
-                    Qserial + QproductFolder;
+                    szCompanyFolder + szProductFolder;
 
                 if (m_swDebugLog == null)
                     m_swDebugLog = new StreamWriter(appDatapath + "ErrorLog_PMC.txt", true);

@@ -72,7 +72,7 @@ namespace PikoMasterControl2_GUI
         public GroupBox gui_groupBoxDisplay;
 
 
-        // ³³³³³ TabPage Information ³³³³³
+        // ³³³³³ TabPage Current ³³³³³
         public CheckBox gui_cBoxSumPower;
         public RadioButton gui_rBtnNormValues;
         public RadioButton gui_rBtnAbsValues;
@@ -457,9 +457,6 @@ namespace PikoMasterControl2_GUI
         #region Tabpage Reporting
         // this controls the reporting tab
         // it gets initialized when the tab gets the focus.
-        // background task: if a project is selected, it loads stuff into the
-        // datasets as well as into the viewmodel
-        // the datasets are for the grid, the viewmodels for the tree
         // the listbox is initialized 'on the fly'.
         private bool m_bInitializingTab = false;
         private bool m_bIsReportingTabInitialized = false;
@@ -500,12 +497,12 @@ namespace PikoMasterControl2_GUI
         private bool m_bInExportTab;
         #endregion Tabpage Export
 
-        #region TabPage Inverter
+        #region TabPage MainSettings
         private bool m_bMainSettingsInitializing;
-        #endregion TabPage Inverter
+        #endregion TabPage MainSettings
 
         #region TabPage Reimbursement
-        private bool m_bReimursementTabInitializing;
+        private bool m_bReimbursementTabInitializing;
         #endregion TabPage Reimbursement
 
         #region Tabpage PV Plants
@@ -530,7 +527,7 @@ namespace PikoMasterControl2_GUI
         /// Set while an inverter is being added so the settings tab is not reinitialized mid-add.
         /// </summary>
         private bool m_bInverterAdding;
-        private bool m_bVisibiltyChanged;
+        private bool m_bVisibilityChanged;
         private bool m_bTestInverterSucceded;
         #endregion Tabpage PlantSettings
 
@@ -653,26 +650,23 @@ namespace PikoMasterControl2_GUI
         /// </summary>
         private void backgroundWorkerInitProject_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            // inits project:
-            // - get db connection string, init DB handler (if DB configured)
-            // - call readDeviceCatConfigFile with project specific file
-            // - call readInverterConfigFile with project specific file
+            // inits the project through the database handler
 
-            string szUnsafeConfString = "";
-            string i_szProjectName = (string)e.Argument;
+            string szProjectPath = "";
+            string szProjectName = (string)e.Argument;
             
             // InitProject may return a different project name through the out parameter, and the
             // passed-in name is overwritten with it. Everything below, including e.Result, uses
             // that returned name, not the one requested.
-            szUnsafeConfString = m_pcCore.s_dbfDataBaseHandler.InitProject(i_szProjectName, true, out i_szProjectName);
+            szProjectPath = m_pcCore.s_dbfDataBaseHandler.InitProject(szProjectName, true, out szProjectName);
 
-            // The returned string is the project's database configuration; an empty result means
-            // InitProject failed, so that alone marks the init as failed.
-            this.m_bInitProjectSucceded = szUnsafeConfString != "";
+            // The returned string is the project's folder; an empty result means InitProject
+            // failed, so that alone marks the init as failed.
+            this.m_bInitProjectSucceded = szProjectPath != "";
 
 
             //add the project to the project map
-            if (!m_mcMainConfig.ProjectMap.Contains(i_szProjectName)
+            if (!m_mcMainConfig.ProjectMap.Contains(szProjectName)
                 && this.m_bInitProjectSucceded)
             {
                 // "LastConnect" falls back to DateTime.MinValue's text when absent, which the
@@ -682,8 +676,8 @@ namespace PikoMasterControl2_GUI
 
                 // The project is keyed by the name returned by InitProject, the same name the
                 // ProjectMap check above uses.
-                Project proj = new Project(i_szProjectName,
-                                            szUnsafeConfString,
+                Project proj = new Project(szProjectName,
+                                            szProjectPath,
                                             m_pcCore.s_dbfDataBaseHandler.ProjectConfig.ConfigFile,
                                             dtProjectLastConnect);
                 m_mcMainConfig.AddNewProject(proj);
@@ -691,7 +685,7 @@ namespace PikoMasterControl2_GUI
 
             // The completion handler receives the effective project name, which can differ from
             // the argument the worker was started with.
-            e.Result = i_szProjectName;
+            e.Result = szProjectName;
         }
         #endregion
         #endregion STARTUP_ONLINE_PM2

@@ -25,18 +25,18 @@ namespace PikoMasterControl2_GUI
             {
                 // -1 from the driver means the inverter could not be read. It is shown as
                 // "offline" rather than as a value.
-                int val = m_pcCore.s_dwInverterDriver.GetOnlinePower("0", true);
-                if (val == -1)
+                int nPower = m_pcCore.s_dwInverterDriver.GetOnlinePower("0", true);
+                if (nPower == -1)
                     txtBoxCurPower.Text = "offline";
                 else
-                    txtBoxCurPower.Text = val + " W";
-                double dVal = m_pcCore.s_dwInverterDriver.GetOnlineDayYield("0");
-                if (dVal == -1)
+                    txtBoxCurPower.Text = nPower + " W";
+                double dDayYield = m_pcCore.s_dwInverterDriver.GetOnlineDayYield("0");
+                if (dDayYield == -1)
                     txtBoxEnergyToday.Text = "offline";
                 else
-                    txtBoxEnergyToday.Text = dVal.ToString("f2") + " kWh";
-                int yield = m_pcCore.s_dwInverterDriver.GetOnlineYield("0");
-                if (yield == -1)
+                    txtBoxEnergyToday.Text = dDayYield.ToString("f2") + " kWh";
+                int nYield = m_pcCore.s_dwInverterDriver.GetOnlineYield("0");
+                if (nYield == -1)
                 {
                     // Total energy, CO2 and money all come from the same total, so all three go
                     // offline together.
@@ -49,7 +49,7 @@ namespace PikoMasterControl2_GUI
                     // The driver's total is divided by 1000 because the box shows kWh, and
                     // StartYield is added on top. For example, a raw 12345000 with a StartYield of
                     // 500 shows as 12845.00 kWh.
-                    double dYield = (double)(yield) / 1000 + m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.StartYield;
+                    double dYield = (double)(nYield) / 1000 + m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.StartYield;
                     txtBoxEnergyTotal.Text = dYield.ToString("f2") + " kWh";
                     double dCO2 = m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CO2Factor * dYield;
                     // Above 9999 kg the value switches to tonnes to keep the text short. For
@@ -125,8 +125,8 @@ namespace PikoMasterControl2_GUI
                 tabControlMain.SelectedTab = gui_tabPageSettings;
                 return;
             }
-            // On entry, the graph is only drawn in the ONLINE_STARTED state. The timer tick also
-            // draws during ONLINE_STARTED_FIRST.
+            // On entry, the graph is only drawn in the ONLINE state. The timer tick also draws
+            // during ONLINE_REFRESH and CHECK_ONLINECONNECTIVITY.
             if (m_pcCore.s_pbProgressBarState.State == pmc_gui_progressbar.PBState.ONLINE)
             {
                 m_pcCore.s_gfGraphFunctions.UpdateCurrentGraph(currentGraphCtrl);
@@ -139,7 +139,7 @@ namespace PikoMasterControl2_GUI
                 // Clearing the curves and the graph objects empties the chart when there is no
                 // online data to show.
                 currentGraphCtrl.GraphPane.CurveList.Clear();
-                ((PaneBase)currentGraphCtrl.GraphPane).GraphObjList.Clear();
+                currentGraphCtrl.GraphPane.GraphObjList.Clear();
             }
                 
             // The refresh timer runs only while this tab is shown. Leaving the tab stops it.
@@ -238,20 +238,20 @@ namespace PikoMasterControl2_GUI
                 {
                     foreach (AssignedValue val in onlineDetails.Values)
                     {
-                        ListViewItem item2 = listViewDetails.Items.Add(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate(val.Description.DictRef, val.Description.ColRef));
-                        item2.Tag = item2.Text;
-                        ListViewItem.ListViewSubItem item = null;
+                        ListViewItem lviRow = listViewDetails.Items.Add(m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate(val.Description.DictRef, val.Description.ColRef));
+                        lviRow.Tag = lviRow.Text;
+                        ListViewItem.ListViewSubItem lviValue = null;
                         if (val.Description.Unit != "")
-                            item = item2.SubItems.Add(val.Value + " " + val.Description.Unit);
+                            lviValue = lviRow.SubItems.Add(val.Value + " " + val.Description.Unit);
                         else
-                            item = item2.SubItems.Add(val.Value);
+                            lviValue = lviRow.SubItems.Add(val.Value);
 
                         if (val.Description.ColRef == "power")
                         {
-                            Font font2 = item2.Font;
-                            Font font = new Font(font2.FontFamily, font2.Size, FontStyle.Bold);
-                            item2.Font = font;
-                            item.Font = font;
+                            Font fontRow = lviRow.Font;
+                            Font fontBold = new Font(fontRow.FontFamily, fontRow.Size, FontStyle.Bold);
+                            lviRow.Font = fontBold;
+                            lviValue.Font = fontBold;
                             // A blank spacer row goes under the bold power row. The in-place
                             // update branch below has to skip it to keep its row index aligned.
                             listViewDetails.Items.Add("");
@@ -314,7 +314,7 @@ namespace PikoMasterControl2_GUI
                 gui_labelDetails.Text = m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translate("Str_Details", "Details");
                 listViewDetails.Items.Clear();
                 currentGraphCtrl.GraphPane.CurveList.Clear();
-                ((PaneBase)currentGraphCtrl.GraphPane).GraphObjList.Clear();
+                currentGraphCtrl.GraphPane.GraphObjList.Clear();
             }
         }
 

@@ -179,12 +179,12 @@ namespace PikoMasterControl2_GUI
 
 		private void gui_btnPPeakApply_Click( object sender, System.EventArgs e )
 		{
-			double value;
+			double dPPeak;
 			// Zero and negative peak powers are rejected along with text that does not parse, and
 			// the stored value stays as it was.
-			if( (m_pcCore.s_dbfDataBaseHandler.getDoubleValue( this.txtBoxPPeak.Text, out value ) == true) && (value > 0) )
+			if( (m_pcCore.s_dbfDataBaseHandler.getDoubleValue( this.txtBoxPPeak.Text, out dPPeak ) == true) && (dPPeak > 0) )
 			{
-				m_pcCore.s_dbfDataBaseHandler.SummaryDB.PPeak = value;
+				m_pcCore.s_dbfDataBaseHandler.SummaryDB.PPeak = dPPeak;
 
 				// The config value is always written with "." and two decimals, whatever the
 				// user's culture. For example, 1234.5 is stored as "1234.50", so it reads back the
@@ -361,7 +361,7 @@ namespace PikoMasterControl2_GUI
 				pInfo.Password = txtBoxPassword.Text;
 
 			// Marks the progress bar busy. The add, edit and delete handlers accept actions only
-			// in the FINISHED state, so they are blocked until the search ends.
+			// in the OFFLINE state, so they are blocked until the search ends.
 			m_pcCore.s_pbProgressBarState.State = pmc_gui_progressbar.PBState.SEARCHING_INVERTER;
 
 			this.backgroundWorkerAddInverter.RunWorkerAsync( pInfo );
@@ -396,7 +396,7 @@ namespace PikoMasterControl2_GUI
 			{
 				HandleVisibility_InverterSettings( true, true );
 			}
-			else if( m_bVisibiltyChanged == false )
+			else if( m_bVisibilityChanged == false )
 			{				
 				HandleVisibility_InverterSettings( true, false );
 			}
@@ -424,14 +424,14 @@ namespace PikoMasterControl2_GUI
 				// handler uses.
 				if( listViewInverterList.SelectedIndicies.Count > 0 )
 				{
-					GlacialComponents.Controls.GLItem values = (GlacialComponents.Controls.GLItem) this.listViewInverterList.SelectedItems[0];
+					GlacialComponents.Controls.GLItem glItem = (GlacialComponents.Controls.GLItem) this.listViewInverterList.SelectedItems[0];
 				
-					if( values != null )
+					if( glItem != null )
 					{
-						GlacialComponents.Controls.GLSubItem itemValues = values.SubItems[1];
+						GlacialComponents.Controls.GLSubItem glSubItemKey = glItem.SubItems[1];
 
 						// Retrieve the actual inverter
-						Inverter oldInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ itemValues.Text ];
+						Inverter oldInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ glSubItemKey.Text ];
 
 						// Create a copy to work with
 						Inverter newInverter = new Inverter();
@@ -584,11 +584,11 @@ namespace PikoMasterControl2_GUI
 			// A negative index means no row was clicked, and the previous selection is kept.
 			if( e.ItemIndex > -1 )
 			{
-				string iKey = this.listViewInverterList.Items[e.ItemIndex].SubItems[1].Text;
+				string szKey = this.listViewInverterList.Items[e.ItemIndex].SubItems[1].Text;
 
-				if( m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Contains( iKey ) )
+				if( m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Contains( szKey ) )
 				{
-					m_iSelectedInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ iKey ];
+					m_iSelectedInverter =  (Inverter) m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[ szKey ];
 					// Deleting is allowed for every inverter that is not deleted already, also for
 					// one that was just added or is not reachable.
 					if( m_iSelectedInverter.State != Inverter.InverterStates.DELETE )

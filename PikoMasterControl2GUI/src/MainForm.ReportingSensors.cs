@@ -172,8 +172,8 @@ namespace PikoMasterControl2_GUI
             }
             else if (m_pcCore.s_gfGraphFunctions.ReportingsSettings.ReportTimeSpan == pmc_gf_reportingsettings.ReportingTimeSpan.MONTH)
             {
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.AddDays((double)DateTime.DaysInMonth(m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Year, m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Month));
-                m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime.AddDays((double)DateTime.DaysInMonth(m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Year, m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Month));
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.AddDays(DateTime.DaysInMonth(m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Year, m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Month));
+                m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime = m_pcCore.s_gfGraphFunctions.ReportingsSettings.EndTime.AddDays(DateTime.DaysInMonth(m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Year, m_pcCore.s_gfGraphFunctions.ReportingsSettings.StartTime.Date.Month));
             }
             else
             {
@@ -782,9 +782,9 @@ namespace PikoMasterControl2_GUI
                     // The inverter combo lists the keys of SortedInverterTable in order, so the
                     // combo index is also the index into that list. Reordering the combo items
                     // would break this lookup.
-                    Inverter oReturn = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxRadInv.SelectedIndex);
+                    Inverter iInverter = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxRadInv.SelectedIndex);
 
-                    if (oReturn != null)
+                    if (iInverter != null)
                     {
                         // The lists m_alRadiation, m_alDayYield and m_alTemperature hold column
                         // references in the same order as the input combo items. Index 2 in the
@@ -793,11 +793,11 @@ namespace PikoMasterControl2_GUI
 
                         if (szColRef != "")
                         {
-                            htStore.Add("plus_radiation", new SensorData(oReturn.SerialNumber, szColRef));
+                            htStore.Add("plus_radiation", new SensorData(iInverter.SerialNumber, szColRef));
 
                             // The result decides whether later groups are checked at all. Once a
                             // duplicate is found, the following checked groups add nothing.
-                            bStore = CheckColRef(oReturn.SerialNumber, szColRef);
+                            bStore = CheckColRef(iInverter.SerialNumber, szColRef);
                         }
                     }
                 }
@@ -818,16 +818,16 @@ namespace PikoMasterControl2_GUI
             {
                 if (comboBoxImpInput.SelectedIndex != -1 && comboBoxImpInv.SelectedIndex != -1)
                 {
-                    Inverter oReturn = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxImpInv.SelectedIndex);
+                    Inverter iInverter = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxImpInv.SelectedIndex);
 
-                    if (oReturn != null)
+                    if (iInverter != null)
                     {
                         string szColRef = (string)m_alDayYield[comboBoxImpInput.SelectedIndex];
                         if (szColRef != "")
                         {
-                            htStore.Add("plus_day_yield", new SensorData(oReturn.SerialNumber, szColRef));
+                            htStore.Add("plus_day_yield", new SensorData(iInverter.SerialNumber, szColRef));
 
-                            bStore = CheckColRef(oReturn.SerialNumber, szColRef);
+                            bStore = CheckColRef(iInverter.SerialNumber, szColRef);
                         }
                     }
                 }
@@ -844,9 +844,9 @@ namespace PikoMasterControl2_GUI
             {
                 if (comboBoxModTempInput.SelectedIndex != -1 && comboBoxModTempInv.SelectedIndex != -1)
                 {
-                    Inverter oReturn = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxModTempInv.SelectedIndex);
+                    Inverter iInverter = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxModTempInv.SelectedIndex);
 
-                    if (oReturn != null)
+                    if (iInverter != null)
                     {
                         // Module and environment temperature both index into m_alTemperature,
                         // because both input combos were filled from the same temperature columns
@@ -855,9 +855,9 @@ namespace PikoMasterControl2_GUI
 
                         if (szColRef != "")
                         {
-                            htStore.Add("plus_mod_temp", new SensorData(oReturn.SerialNumber, szColRef));
+                            htStore.Add("plus_mod_temp", new SensorData(iInverter.SerialNumber, szColRef));
 
-                            bStore = CheckColRef(oReturn.SerialNumber, szColRef);
+                            bStore = CheckColRef(iInverter.SerialNumber, szColRef);
                         }
                     }
                 }
@@ -874,17 +874,17 @@ namespace PikoMasterControl2_GUI
             {
                 if (comboBoxEnvTempInput.SelectedIndex != -1 && comboBoxEnvTempInv.SelectedIndex != -1)
                 {
-                    Inverter oReturn = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxEnvTempInv.SelectedIndex);
+                    Inverter iInverter = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SortedInverterTable.GetByIndex(comboBoxEnvTempInv.SelectedIndex);
 
-                    if (oReturn != null)
+                    if (iInverter != null)
                     {
                         string szColRef = (string)m_alTemperature[comboBoxEnvTempInput.SelectedIndex];
 
                         if (szColRef != "")
                         {
-                            htStore.Add("plus_env_temp", new SensorData(oReturn.SerialNumber, szColRef));
+                            htStore.Add("plus_env_temp", new SensorData(iInverter.SerialNumber, szColRef));
 
-                            bStore = CheckColRef(oReturn.SerialNumber, szColRef);
+                            bStore = CheckColRef(iInverter.SerialNumber, szColRef);
                         }
                     }
                 }

@@ -103,14 +103,14 @@ namespace PikoMasterControl2_GUI
                             // the new LCID.
                             if (m_pcCore.s_dbfDataBaseHandler.LocalizationDB.setLanguage(lgNewLanguage.LCID))
                             {
-                                m_mcMainConfig.SetLanguage((int)lgNewLanguage.LCID);
+                                m_mcMainConfig.SetLanguage(lgNewLanguage.LCID);
                                 m_pcCore.s_efExportHandler.Language = lgNewLanguage.ShortName;
                                 // The UI thread's culture follows the configured LCID, which
                                 // affects later culture-dependent formatting and resource lookup.
                                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(m_mcMainConfig.LCID);
                                 m_pcCore.s_dbfDataBaseHandler.LocalizationDB.translateControl(toolTipGlobal, this, m_mcMainConfig.InitialWait);
                                 this.Text = m_mcMainConfig.WindowText;
-                                m_pcCore.s_gfGraphFunctions.ReportingsSettings.LanguageID = (int)lgNewLanguage.LCID;
+                                m_pcCore.s_gfGraphFunctions.ReportingsSettings.LanguageID = lgNewLanguage.LCID;
                                 m_pcCore.s_gfGraphFunctions.ReportingsSettings.NewLanguage();
 
                                 m_pcCore.s_gfGraphFunctions.CreateCurrentGraph(currentGraphCtrl);
@@ -149,17 +149,17 @@ namespace PikoMasterControl2_GUI
 
         private void gui_buttonApplyTimeout_Click(object sender, EventArgs e)
         {
-            int iTemp;
-            if (Int32.TryParse(textBoxTimeout.Text, out iTemp))
+            int nTimeout;
+            if (Int32.TryParse(textBoxTimeout.Text, out nTimeout))
             {
                 // Accepted timeouts are 3 to 60 inclusive. For example, 2 and 61 are both
                 // rejected, and the box falls back to the driver's current value.
-                if (iTemp > 2 && iTemp < 61)
+                if (nTimeout > 2 && nTimeout < 61)
                 {
-                    m_pcCore.s_dwInverterDriver.Timeout = iTemp;
+                    m_pcCore.s_dwInverterDriver.Timeout = nTimeout;
                     // The driver is updated immediately, and the value is also stored in the main
                     // configuration.
-                    m_mcMainConfig.MainConfig.setConfigValue("Timeout", "" + iTemp);
+                    m_mcMainConfig.MainConfig.setConfigValue("Timeout", "" + nTimeout);
                 }
                 else
                 {
@@ -183,7 +183,7 @@ namespace PikoMasterControl2_GUI
         {
             // While this flag is set, gui_tabPageReimbursement_VisibleChanged does not start a
             // second initialisation.
-            m_bReimursementTabInitializing = true;
+            m_bReimbursementTabInitializing = true;
 
             //prepare everything
             m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ClearIntervalls(ManualStorageContainer.PROVISIONAL);
@@ -232,7 +232,7 @@ namespace PikoMasterControl2_GUI
             // Marks the tab as initialised, so later Enter or VisibleChanged calls do not reload
             // it until Leave or a hide resets the flag.
             m_bPVPLantTabInitialized = true;
-            m_bReimursementTabInitializing = false;
+            m_bReimbursementTabInitializing = false;
         }
 
         private void gui_tabPageReimbursement_Enter(object sender, EventArgs e)
@@ -245,7 +245,7 @@ namespace PikoMasterControl2_GUI
             // Three conditions must hold before the tab is reloaded. Reloading is skipped while an
             // initialisation is already running, when the tab is already initialised, and when the
             // tab is being hidden.
-            if (!m_bReimursementTabInitializing && !m_bPVPLantTabInitialized && i_bIsShown)
+            if (!m_bReimbursementTabInitializing && !m_bPVPLantTabInitialized && i_bIsShown)
             {
                 InitReimbursementTab();
             }
@@ -262,12 +262,12 @@ namespace PikoMasterControl2_GUI
 
         private void gui_btnCO2Apply_Click(object sender, EventArgs e)
         {
-            double dNValue;
-            if (m_pcCore.s_dbfDataBaseHandler.getDoubleValue(txtBoxCo2Factor.Text, out dNValue))
+            double dValue;
+            if (m_pcCore.s_dbfDataBaseHandler.getDoubleValue(txtBoxCo2Factor.Text, out dValue))
             {
-                if (dNValue > 0)
+                if (dValue > 0)
                 {
-                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CO2Factor = dNValue;
+                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CO2Factor = dValue;
                 }
                 else
                 {
@@ -289,11 +289,11 @@ namespace PikoMasterControl2_GUI
             // as "0.92" even under a culture that uses a comma.
             m_pcCore.s_dbfDataBaseHandler.ProjectConfig.setConfigValue("CO2Factor", m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.CO2Factor.ToString(numInfo));
 
-            if (m_pcCore.s_dbfDataBaseHandler.getDoubleValue(txtBoxYieldStartvalue.Text, out dNValue))
+            if (m_pcCore.s_dbfDataBaseHandler.getDoubleValue(txtBoxYieldStartvalue.Text, out dValue))
             {
-                if (dNValue > 0)
+                if (dValue > 0)
                 {
-                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.StartYield = dNValue;
+                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.StartYield = dValue;
                 }
                 else
                 {
@@ -359,8 +359,7 @@ namespace PikoMasterControl2_GUI
             listViewManualReimbursement.Items.Clear();
             foreach (ReimbursementInterval tmpInterval in m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ProvisionalReimbursementIntervals.Values)
             {
-                DateTime t = tmpInterval.StartDate;
-                ListViewItem tmpItem = new ListViewItem(t.ToShortDateString());
+                ListViewItem tmpItem = new ListViewItem(tmpInterval.StartDate.ToShortDateString());
                 tmpItem.SubItems.Add(tmpInterval.EndDate.ToShortDateString());
                 tmpItem.SubItems.Add(tmpInterval.Allowance.ToString());
                 listViewManualReimbursement.Items.Add(tmpItem);
@@ -429,18 +428,18 @@ namespace PikoMasterControl2_GUI
             }
             if (m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.ReimbursementType == ReimbursementTypes.REIMBURSEMENT_EEG)
             {
-                double dNValue;
+                double dValue;
                 // This uses double.TryParse with the current culture, unlike the CO2 handler,
                 // which uses getDoubleValue. A negative size is clamped to 0, while unparsable
                 // text leaves the stored size and start-up year unchanged and only resets the box.
-                if (double.TryParse(txtBoxPlantsize.Text, out dNValue))
+                if (double.TryParse(txtBoxPlantsize.Text, out dValue))
                 {
-                    if (dNValue < 0)
+                    if (dValue < 0)
                     {
-                        dNValue = 0;
+                        dValue = 0;
                         txtBoxPlantsize.Text = "0";
                     }
-                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.PlantSize = dNValue;
+                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.PlantSize = dValue;
                     m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.StartUpYear = datePickerStartUpYear.Value.Date;
 
                 }
@@ -475,10 +474,10 @@ namespace PikoMasterControl2_GUI
             }
             else
             {
-                double dNValue;
-                if (double.TryParse(txtBoxReimbursement.Text, out dNValue))
+                double dValue;
+                if (double.TryParse(txtBoxReimbursement.Text, out dValue))
                 {
-                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.SetAllowance = dNValue;
+                    m_pcCore.s_dbfDataBaseHandler.ActualReimbursement.SetAllowance = dValue;
                 }
                 else
                 {
@@ -554,9 +553,9 @@ namespace PikoMasterControl2_GUI
 
         private void HandleVisibility_InverterSettings(bool i_bIsShown, bool i_bIsText)
         {
-            // m_bVisibiltyChanged is held true for the whole method. The selected inverter is
+            // m_bVisibilityChanged is held true for the whole method. The selected inverter is
             // cleared and delete is disabled whichever way this method is called.
-            m_bVisibiltyChanged = true;
+            m_bVisibilityChanged = true;
             m_iSelectedInverter = null;
             gui_btnDeleteInverter.Enabled = false;
             if (i_bIsShown)
@@ -626,7 +625,7 @@ namespace PikoMasterControl2_GUI
                 gui_labelOnlinePort.Visible = false;
                 gui_labelPassword.Visible = false;
             }
-            m_bVisibiltyChanged = false;
+            m_bVisibilityChanged = false;
         }
 
         private void InitInverterTab()

@@ -21,8 +21,8 @@ namespace PikoMasterControl2_GUI
 	public partial class MainForm : System.Windows.Forms.Form
 	{
         /// <summary>
-        /// Closes the debug log only in demo mode. The field is always cleared afterwards, so a
-        /// later LogMessage call writes nothing.
+        /// Closes the debug log only in demo mode. The field is then cleared, so a later
+        /// LogMessage call writes nothing.
         /// </summary>
         private void CloseLogFile()
         {
@@ -176,14 +176,14 @@ namespace PikoMasterControl2_GUI
 			{
 				// ... and multiply max width with factor to calculate new height
                 i_nNewWidth = i_nMaxWidth;
-                i_nNewHeight = (int)((double)(i_iImage.Height) * dbScaleFactorWidth);
+                i_nNewHeight = (int)(i_iImage.Height * dbScaleFactorWidth);
 			}
 			else
 			{
 				// if height is greater then calculate factor to scaling image width
 				// ... and multiply max height with factor to calculate new width
                 i_nNewHeight = i_nMaxHeight;
-                i_nNewWidth = (int)((double)(i_iImage.Width) * dbScaleFactorHeight);
+                i_nNewWidth = (int)(i_iImage.Width * dbScaleFactorHeight);
 			}
 		}
 
@@ -484,11 +484,6 @@ namespace PikoMasterControl2_GUI
                 //create current chart
                 m_pcCore.s_gfGraphFunctions.CreateCurrentGraph(this.currentGraphCtrl);
                 #region Initialize project settings
-                    // Set number format info
-                    NumberFormatInfo i_nfi = new NumberFormatInfo();
-                    // A "." decimal separator is set regardless of the UI culture.
-                    i_nfi.NumberDecimalSeparator = ".";
-
                     // The reporting tab is initialised only when a project config was opened.
                     if (m_pcCore.s_dbfDataBaseHandler.ProjectConfig != null)
                     {
@@ -672,8 +667,8 @@ namespace PikoMasterControl2_GUI
             {
                 bool bConnected = false;
 
-                // pmc_progress means a connection already exists. The state is switched to
-                // pmc_cont_progress for the duration of the fetch instead of reconnecting, and it is
+                // ONLINE means a connection already exists. The state is switched to
+                // ONLINE_REFRESH for the duration of the fetch instead of reconnecting, and it is
                 // switched back at the end.
                 if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE)
                 {
@@ -720,7 +715,7 @@ namespace PikoMasterControl2_GUI
             {
                 e.Cancel = true;
             }
-            // Restores pmc_progress only if the state is still the one set above. Any other state
+            // Restores ONLINE only if the state is still the one set above. Any other state
             // set meanwhile is left alone.
             if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE_REFRESH)
             {
@@ -729,7 +724,7 @@ namespace PikoMasterControl2_GUI
                 
         }
         /// <summary>
-        /// Runs on the UI thread. After a good result, the timer is restarted only in pmc_progress
+        /// Runs on the UI thread. After a good result, the timer is restarted only in ONLINE
         /// and only if the form is not closing. After a failure, it is stopped and the UI returns
         /// to the Connect state.
         /// </summary>
@@ -749,7 +744,7 @@ namespace PikoMasterControl2_GUI
                 //if not stoped from user
                 if (m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.CHECK_ONLINECONNECTIVITY)
                 {
-                    // pmc_visible_cont is turned into pmc_progress, which the following check then
+                    // CHECK_ONLINECONNECTIVITY is turned into ONLINE, which the following check then
                     // uses to restart polling.
                     m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE;
                     gui_btnConnectNow.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnDisconnect", "Disconnect");
@@ -778,7 +773,7 @@ namespace PikoMasterControl2_GUI
 
                 gui_btnConnectNow.Text = m_pcCore.s_dbfDataBaseHandler.translate("gui_btnConnectNow", "gui_btnConnectNow"); ;
 
-                // pmc_visible keeps Download All available while Connect is shown again.
+                // OFFLINE keeps Download All available while Connect is shown again.
                 m_pcCore.s_pbProgressBarState.State = BradaBex.gui_functions.pmc_gui_progressbar.PBState.OFFLINE;
 
             }
@@ -848,7 +843,7 @@ namespace PikoMasterControl2_GUI
                 || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.ONLINE
                 || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.OFFLINE)
             {
-                // Download All is enabled only in the connected and idle-visible states.
+                // Download All is enabled only in the ONLINE, ONLINE_REFRESH and OFFLINE states.
                 gui_btnDownloadAll.Enabled = true;
             }
             else
@@ -860,8 +855,8 @@ namespace PikoMasterControl2_GUI
                 || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.DOWNLOAD_DATA
                 || m_pcCore.s_pbProgressBarState.State == BradaBex.gui_functions.pmc_gui_progressbar.PBState.INSERT_DATA)
             {
-                // In the hidden and error states, Connect is disabled directly, without changing
-                // the Connection flag.
+                // In the CONNECTING, DOWNLOAD_DATA and INSERT_DATA states, Connect is disabled
+                // directly, without changing the Connection flag.
                 gui_btnConnectNow.Enabled = false;
             }
             else if (Connection == true)
@@ -1115,7 +1110,7 @@ namespace PikoMasterControl2_GUI
         }
 
         /// <summary>
-        /// Outside pmc_progress there is no live data, so the live fields show "X" until the
+        /// Outside ONLINE there is no live data, so the live fields show "X" until the
         /// refresh below or later timer ticks fill them.
         /// </summary>
         private void gui_tabPageInformation_Enter(object sender, EventArgs e)

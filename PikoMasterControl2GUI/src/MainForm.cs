@@ -236,14 +236,14 @@ namespace PikoMasterControl2_GUI
 
         private void backgroundWorkerDownloadData_DoWork(object sender, DoWorkEventArgs e)
         {
-            DateTime dtWhere = (DateTime)e.Argument;
+            DateTime dtStartTime = (DateTime)e.Argument;
             {
-				LogMessage("Download Data from: " + dtWhere.ToUniversalTime(), "", 0);
-                m_bDownloadOK = m_pcCore.s_dwInverterDriver.StartDownload(dtWhere, m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
+				LogMessage("Download Data from: " + dtStartTime.ToUniversalTime(), "", 0);
+                m_bDownloadOK = m_pcCore.s_dwInverterDriver.StartDownload(dtStartTime, m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
             }
 
             // Return the start time so the completed handler can hand it to the insert worker.
-            e.Result = dtWhere;
+            e.Result = dtStartTime;
         }
 
         private void backgroundWorkerDownloadData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -275,7 +275,7 @@ namespace PikoMasterControl2_GUI
 			// back below to update each inverter's LastData.
 			Hashtable hashLastDatas = new Hashtable(m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count);
 
-			DateTime dtWhere = (DateTime)e.Argument;
+			DateTime dtStartTime = (DateTime)e.Argument;
 			DateTime dayYieldCalc = DateTime.MaxValue;
 
             m_pcCore.s_pbProgressBarState.Range = 100;
@@ -283,15 +283,15 @@ namespace PikoMasterControl2_GUI
             // steps each: insert and flush. With 5 inverters that is 50 * (1 / 10) = 5 points per
             // step.
             double dStepSize = (50.0) * (1.0 / (m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Count * 2));
-            double dProgess = 0.0;
+            double dProgress = 0.0;
 
 
             ArrayList DetailData = null;
 
-            foreach (string szHost in m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Keys)
+            foreach (string szSerial in m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable.Keys)
             {
-                Inverter eInv = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[szHost];
-                DetailData = m_pcCore.s_dwInverterDriver.DetailsDownload(szHost);
+                Inverter eInv = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[szSerial];
+                DetailData = m_pcCore.s_dwInverterDriver.DetailsDownload(szSerial);
                 if (DetailData != null)
                 {
                     LogMessage("Detail Data retrieved: " + DetailData.Count.ToString(), eInv.HostAddress, eInv.DownloadPort);
@@ -301,15 +301,15 @@ namespace PikoMasterControl2_GUI
                         m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable,
                         ref dayYieldCalc,
 						ref hashLastDatas,
-                        (BackgroundWorker)sender, dStepSize, dProgess))
+                        (BackgroundWorker)sender, dStepSize, dProgress))
                     {
-                        dProgess += dStepSize;
-                        m_pcCore.s_dbfDataBaseHandler.DetailsDB.FlushQueries((BackgroundWorker)sender, dStepSize, dProgess);
-                        dProgess += dStepSize;
+                        dProgress += dStepSize;
+                        m_pcCore.s_dbfDataBaseHandler.DetailsDB.FlushQueries((BackgroundWorker)sender, dStepSize, dProgress);
+                        dProgress += dStepSize;
                     }
 
                 }
-                eInv = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[szHost];
+                eInv = (Inverter)m_pcCore.s_dbfDataBaseHandler.ConfigDB.InverterTable[szSerial];
             }
             m_pcCore.s_dwInverterDriver.ClearErrors();
 
@@ -356,19 +356,19 @@ namespace PikoMasterControl2_GUI
             // Progress is set to fixed milestones between stages, so rounding in the per-step
             // increments, or an inverter without data, does not carry over into the next stage.
             m_pcCore.s_pbProgressBarState.Progress = 50;
-            dProgess = 50.0;
+            dProgress = 50.0;
             // The summary stage gets the band from 50 to 75, split into an insert step and a flush
             // step of 12.5 points each.
             dStepSize = (25.0) * (1.0 / 2.0);
-            ArrayList SummaryData = m_pcCore.s_dbfDataBaseHandler.SummaryDB.buildSummaryData(m_pcCore.s_dbfDataBaseHandler.DetailsDB, dtWhere);
+            ArrayList SummaryData = m_pcCore.s_dbfDataBaseHandler.SummaryDB.buildSummaryData(m_pcCore.s_dbfDataBaseHandler.DetailsDB, dtStartTime);
 
             DateTime newLastData;
-            if (m_pcCore.s_dbfDataBaseHandler.SummaryDB.InsertQueries(SummaryData, out newLastData, (BackgroundWorker)sender, dStepSize, dProgess))
+            if (m_pcCore.s_dbfDataBaseHandler.SummaryDB.InsertQueries(SummaryData, out newLastData, (BackgroundWorker)sender, dStepSize, dProgress))
             {
                 m_pcCore.s_dbfDataBaseHandler.LastData = newLastData;
-                dProgess += dStepSize;
-                m_pcCore.s_dbfDataBaseHandler.SummaryDB.FlushQueries((BackgroundWorker)sender, dStepSize, dProgess);
-                dProgess += dStepSize;
+                dProgress += dStepSize;
+                m_pcCore.s_dbfDataBaseHandler.SummaryDB.FlushQueries((BackgroundWorker)sender, dStepSize, dProgress);
+                dProgress += dStepSize;
 
                 // The project config keeps the newest summary timestamp in the same fixed format.
                 m_pcCore.s_dbfDataBaseHandler.ProjectConfig.setConfigValue(
@@ -377,19 +377,18 @@ namespace PikoMasterControl2_GUI
             }
 
             m_pcCore.s_pbProgressBarState.Progress = 75;
-            dProgess = 75.0;
+            dProgress = 75.0;
 
             if (m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping != null)
             {
                 int iSensorsCount = 0;
-                foreach (string szBusNumber in m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping.Keys)
+                foreach (string szSerial in m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping.Keys)
                 {
-                    Hashtable aDevMapping = (Hashtable)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping[szBusNumber];
-                    if (aDevMapping != null)
+                    Hashtable htSensors = (Hashtable)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping[szSerial];
+                    if (htSensors != null)
                     {
-                        foreach (object oDeviceName in aDevMapping.Keys)
+                        foreach (object oSensorColRef in htSensors.Keys)
                         {
-                            string szDeviceName = (string)oDeviceName;
                             // Each sensor device counts as two progress steps, so the final band
                             // of 25 points is split across them. For example, 4 devices give 8
                             // steps of 3.125 points.
@@ -398,24 +397,24 @@ namespace PikoMasterControl2_GUI
                     }
                 }
 
-                dStepSize = (25.0) / (double)iSensorsCount;
+                dStepSize = (25.0) / iSensorsCount;
 
-                foreach (string szBusNumber in m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping.Keys)
+                foreach (string szSerial in m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping.Keys)
                 {
-                    Hashtable aDevMapping = (Hashtable)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping[szBusNumber];
-                    if (aDevMapping != null)
+                    Hashtable htSensors = (Hashtable)m_pcCore.s_dbfDataBaseHandler.ConfigDB.SensorMapping[szSerial];
+                    if (htSensors != null)
                     {
-                        foreach (string szDeviceName in aDevMapping.Keys)
+                        foreach (string szSensorColRef in htSensors.Keys)
                         {
-                            string value = (string)aDevMapping[szDeviceName];
+                            string szColRef = (string)htSensors[szSensorColRef];
                             m_pcCore.s_dbfDataBaseHandler.SummaryDB.addSensorData(
                                 m_pcCore.s_dbfDataBaseHandler.DetailsDB,
-                                szDeviceName,
-                                szBusNumber,
-                                value,
-                                dtWhere,
+                                szSensorColRef,
+                                szSerial,
+                                szColRef,
+                                dtStartTime,
                                 DateTime.Now,
-                                (BackgroundWorker)sender, dStepSize, ref dProgess);
+                                (BackgroundWorker)sender, dStepSize, ref dProgress);
                         }
                     }
                 }
@@ -666,9 +665,9 @@ namespace PikoMasterControl2_GUI
                         m_pcCore.s_dbfDataBaseHandler.ProjectConfig.saveConfiguration();
 
                         // MinValue marks a project that has no data yet.
-                        Project nProject = new Project(i_szPlantName, i_szDirectory, i_szDirectory + "\\" + szBaseName + ".pmc", DateTime.MinValue);
+                        Project pProject = new Project(i_szPlantName, i_szDirectory, i_szDirectory + "\\" + szBaseName + ".pmc", DateTime.MinValue);
 
-                        m_mcMainConfig.AddNewProject(nProject);
+                        m_mcMainConfig.AddNewProject(pProject);
 
                         // Export settings from the previously loaded plant must not carry over to
                         // the new one.
@@ -711,7 +710,7 @@ namespace PikoMasterControl2_GUI
             // The suggested name gets a running number to avoid clashing with existing plants.
             pNewProject.txtBoxPlantName.Text = m_pcCore.s_dbfDataBaseHandler.translate("Str_NewPlant", "New Plant") + m_mcMainConfig.NewProjectNumber.ToString();
             pNewProject.txtBoxDirectory.Text = m_mcMainConfig.ProjectPath + "\\" + pNewProject.txtBoxPlantName.Text;
-            pNewProject.s_mcMainConfig = m_mcMainConfig;
+            pNewProject.m_mcMainConfig = m_mcMainConfig;
             if (pNewProject.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Disconnect from the current plant before the new one replaces it.

@@ -8,7 +8,7 @@ namespace PikoMasterControl2_GUI {
 
     public partial class gui_FormCreateNewProject : Form {
         /// <summary>
-        /// Callers must set m_dbHandler and s_mcMainConfig before showing the form; the Load, OK
+        /// Callers must set m_dbHandler and m_mcMainConfig before showing the form; the Load, OK
         /// and key handlers dereference them.
         /// </summary>
         public gui_FormCreateNewProject() {
@@ -18,7 +18,7 @@ namespace PikoMasterControl2_GUI {
         /// <summary>
         /// Local handle to the main configuration
         /// </summary>
-        public pmc_mainConfig s_mcMainConfig;
+        public pmc_mainConfig m_mcMainConfig;
 
         /// <summary>
         /// Local handle to the database functions
@@ -37,7 +37,7 @@ namespace PikoMasterControl2_GUI {
 
         private void gui_FormCreateNewProject_Load(object sender, EventArgs e) {
             //translate the elements of this GUI
-            this.m_dbHandler.translateControl(this.toolTipGlobal, this, this.s_mcMainConfig.InitialWait);
+            this.m_dbHandler.translateControl(this.toolTipGlobal, this, this.m_mcMainConfig.InitialWait);
 
             //By default the name is correct
             this.m_bCorrectName = true;
@@ -108,7 +108,7 @@ namespace PikoMasterControl2_GUI {
             if (this.m_szSelectedDirectory == "") {
                 // Rebuilt on every key release, so manual edits to the directory box are
                 // overwritten by the next keystroke in the name box.
-                this.txtBoxDirectory.Text = this.s_mcMainConfig.ProjectPath + "\\" + this.txtBoxPlantName.Text;
+                this.txtBoxDirectory.Text = this.m_mcMainConfig.ProjectPath + "\\" + this.txtBoxPlantName.Text;
             } else {
                 this.txtBoxDirectory.Text = this.m_szSelectedDirectory + @"\" + this.txtBoxPlantName.Text;
             }
